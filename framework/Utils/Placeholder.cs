@@ -1,0 +1,1 @@
+namespace Cognex.GalnoRia.DataMan.Utils { internal static class Placeholder { } }

@@ -1,0 +1,1 @@
+namespace TD.SandBar { internal class X{} }
