@@ -1,1 +1,390 @@
-class P{static void Main(){}}
+// Stand-in for the barcode reader device: a plain simulated reader for the setup tool. It is no rebuilt reader; it
+// answers the program's requests over the serial link (the protocol of CONTRACT: frames "<verb> <resource> <N>\n"
+// + N payload bytes), holds its setup description and values (setup.xml), the image it "sees" and its image slots,
+// and decodes with ZXing.Net. stubs/start-reader.sh runs it on one end of a pseudo-terminal pair.
+// Options: --port PATH (its end of the link), --device-id N ("/Info/DeviceID", default 13), --image FILE (what it
+// sees; without it, a Code 128 code drawn at start).
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using ZXing;
+
+namespace ReaderSimulator
+{
+	/// <summary>
+	/// Starts the simulated reader.
+	/// </summary>
+	public static class Program
+	{
+		/// <summary>
+		/// Reads the options, loads the setup description and serves the link until it closes.
+		/// </summary>
+		public static int Main(string[] args)
+		{
+			string port = null;
+			string imageFile = null;
+			int deviceId = 13;
+			for (int i = 0; i < args.Length; i++)
+			{
+				string value = i + 1 < args.Length ? args[i + 1] : null;
+				if (args[i] == "--port" && value != null)
+				{
+					port = value;
+				}
+				else if (args[i] == "--image" && value != null)
+				{
+					imageFile = value;
+				}
+				else if (args[i] == "--device-id" && value != null && int.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out deviceId))
+				{
+				}
+				else
+				{
+					Console.Error.WriteLine("usage: ReaderSimulator.exe --port PATH [--device-id N] [--image FILE]");
+					return 2;
+				}
+				i++;
+			}
+			if (port == null)
+			{
+				Console.Error.WriteLine("usage: ReaderSimulator.exe --port PATH [--device-id N] [--image FILE]");
+				return 2;
+			}
+			Bitmap image = imageFile == null
+				? CodeReader.Draw(BarcodeFormat.CODE_128, "SIM-0123456789", 480, 160)
+				: CodeReader.LoadImage(File.ReadAllBytes(imageFile));
+			string description = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setup.xml");
+			Reader reader = new Reader(new ReaderSetup(description, deviceId), image, new ReaderLink(port));
+			Console.Error.WriteLine("reader: device {0} on {1}", deviceId, port);
+			reader.Run();
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// The simulated reader: its state and its answers to the requests.
+	/// </summary>
+	internal class Reader
+	{
+		private const int SlotCount = 6;
+		private const string ImageTypePath = "/Image storage/Image type";
+		private const string ImageSizePath = "/Graphic/Image size";
+		private const string NoReadPath = "/Communication/Protocols/raw/Error code";
+		private const string CodeQualityPath = "/Code Quality Settings/";
+		private const int CalibrateSystem = 0;
+		private const int ProtectOtherSettings = 1;
+
+		private readonly ReaderSetup mSetup;
+		private readonly ReaderLink mLink;
+		private readonly Stopwatch mClock = Stopwatch.StartNew();
+		private readonly Bitmap[] mSlots = new Bitmap[SlotCount];
+		private Bitmap mImage;
+		private int mNextSlot;
+		private int mGood, mBad, mMissed;
+		private bool mTriggerOn, mProcessMonitor, mFormatTest;
+		private int mActiveSetup;
+		private byte[] mFirmware;
+
+		/// <summary>Creates the reader with its parameters, the image it sees and its link.</summary>
+		public Reader(ReaderSetup setup, Bitmap image, ReaderLink link)
+		{
+			mSetup = setup;
+			mImage = image;
+			mLink = link;
+		}
+
+		/// <summary>
+		/// Answers requests until the link closes. A refused request gets its 4xx status, a fault 500.
+		/// </summary>
+		public void Run()
+		{
+			Frame frame;
+			while ((frame = mLink.ReadFrame()) != null)
+			{
+				Console.Error.WriteLine("reader: {0} {1} ({2} bytes)", frame.Verb, frame.Resource, frame.Payload.Length);
+				try
+				{
+					Handle(frame);
+				}
+				catch (RequestException refusal)
+				{
+					Reply(frame, refusal.Status, refusal.Message);
+				}
+				catch (Exception fault)
+				{
+					Reply(frame, 500, fault.Message);
+				}
+			}
+		}
+
+		private void Handle(Frame frame)
+		{
+			string request = frame.Verb + " " + frame.Resource;
+			string text = Encoding.UTF8.GetString(frame.Payload);
+			switch (request)
+			{
+				case "GET /identify":
+					Reply(frame, 200, mSetup.Get(0, "/Info/Device"));
+					break;
+				case "GET /setup":
+					Reply(frame, 200, mSetup.ToXml());
+					break;
+				case "GET /values":
+					Reply(frame, 200, mSetup.ValueLines(false, false));
+					break;
+				case "GET /value":
+					string[] fields = text.TrimEnd('\n').Split('\t');
+					if (fields.Length != 2)
+					{
+						throw new RequestException(400, "GET /value needs \"setup id<TAB>path\".");
+					}
+					Reply(frame, 200, mSetup.ValueLine(ReaderSetup.ParseSetupId(fields[0]), fields[1]));
+					break;
+				case "PUT /values":
+				case "PUT /config":
+					mSetup.SetValueLines(text);
+					Reply(frame, 200, "");
+					break;
+				case "PUT /apply":
+					mSetup.Save();
+					Reply(frame, 200, "");
+					break;
+				case "PUT /default":
+					mSetup.ResetToDefaults(text.Length == 0 ? -1 : ReaderSetup.ParseSetupId(text));
+					Reply(frame, 200, "");
+					break;
+				case "GET /config":
+					Reply(frame, 200, "# ReaderSimulator configuration\n" + mSetup.ValueLines(true, false));
+					break;
+				case "PUT /firmware":
+					Reboot(frame);
+					break;
+				case "PUT /license":
+					throw new RequestException(403, "The reader cannot validate this licence key; no licence was enabled.");
+				case "PUT /trigger":
+					bool on = OnOff(text);
+					bool overrun = on && mTriggerOn;
+					mTriggerOn = on;
+					Reply(frame, 200, "");
+					if (overrun)
+					{
+						mMissed++;
+					}
+					else if (on)
+					{
+						ReadCode();
+					}
+					break;
+				case "PUT /image":
+					mImage = CodeReader.LoadImage(frame.Payload);
+					Reply(frame, 200, "");
+					ReadCode();
+					break;
+				case "GET /snapshot":
+				case "GET /livestream":
+					Reply(frame, 200, CodeReader.Png(mImage, mSetup.GetInt(0, ImageSizePath)));
+					break;
+				case "GET /statistics":
+					Reply(frame, 200, Statistics());
+					break;
+				case "PUT /statistics/clear":
+					mGood = mBad = mMissed = 0;
+					Reply(frame, 200, "");
+					break;
+				case "PUT /imageslots/clear":
+					Array.Clear(mSlots, 0, SlotCount);
+					mNextSlot = 0;
+					Reply(frame, 200, "");
+					break;
+				case "PUT /processmonitor":
+					mProcessMonitor = OnOff(text);
+					Reply(frame, 200, "");
+					break;
+				case "PUT /formattest":
+					mFormatTest = OnOff(text);
+					Reply(frame, 200, "");
+					break;
+				case "GET /configcode":
+					Reply(frame, 200, ConfigurationCode());
+					break;
+				case "PUT /command":
+					Reply(frame, 200, Command(text.Trim()));
+					break;
+				default:
+					if (request.StartsWith("GET /buffered/", StringComparison.Ordinal))
+					{
+						Reply(frame, 200, BufferedImage(frame.Resource.Substring("/buffered/".Length)));
+						break;
+					}
+					throw new RequestException(404, "The reader does not know the request " + request + ".");
+			}
+		}
+
+		private static bool OnOff(string text)
+		{
+			if (text != "on" && text != "off")
+			{
+				throw new RequestException(400, "Expected \"on\" or \"off\", not \"" + text + "\".");
+			}
+			return text == "on";
+		}
+
+		private string Statistics()
+		{
+			return mGood + "\t" + mBad + "\t" + mMissed;
+		}
+
+		// Stores the firmware, reboots: announces it, ignores the link for about 2 s, then starts again with the
+		// saved values and cleared counters.
+		private void Reboot(Frame frame)
+		{
+			mFirmware = frame.Payload;
+			Reply(frame, 200, "");
+			mLink.Send("EVT", "/reboot", new byte[0]);
+			Console.Error.WriteLine("reader: firmware of {0} bytes stored, rebooting", mFirmware.Length);
+			mLink.Ignore(TimeSpan.FromSeconds(2));
+			mSetup.Restore();
+			mGood = mBad = mMissed = 0;
+			mTriggerOn = mProcessMonitor = mFormatTest = false;
+			mActiveSetup = 0;
+			Console.Error.WriteLine("reader: running again");
+		}
+
+		// Decodes what the reader sees with every enabled setup in turn (the main setup when none is enabled) and
+		// sends the result: EVT /info (the setup that read it), EVT /result, EVT /formatted (formatting test on),
+		// EVT /resultimage (not while the process monitor runs; the image then goes to the image slots only).
+		private void ReadCode()
+		{
+			long triggerTime = mClock.ElapsedMilliseconds;
+			Stopwatch decodeTime = Stopwatch.StartNew();
+			CodeRead read = null;
+			bool anyEnabled = false;
+			for (int id = 0; id < ReaderSetup.SetupCount && read == null; id++)
+			{
+				if (mSetup.GetBool(id, ReaderSetup.SetupEnabledPath))
+				{
+					anyEnabled = true;
+					read = CodeReader.Decode(mImage, mSetup, id);
+				}
+			}
+			if (!anyEnabled)
+			{
+				read = CodeReader.Decode(mImage, mSetup, 0);
+			}
+			decodeTime.Stop();
+			int imageType = mSetup.GetInt(0, ImageTypePath);
+			int slot = -1;
+			if (imageType == 2 || (imageType == 1 && read == null))
+			{
+				slot = mNextSlot;
+				mSlots[slot] = new Bitmap(mImage);
+				mNextSlot = (mNextSlot + 1) % SlotCount;
+			}
+			string times = triggerTime + "\t" + decodeTime.ElapsedMilliseconds + "\t" + slot + "\t";
+			if (read != null)
+			{
+				mGood++;
+				mActiveSetup = read.SetupId;
+				Calibrate();
+				mLink.Send("EVT", "/info", Encoding.UTF8.GetBytes(mActiveSetup.ToString(CultureInfo.InvariantCulture)));
+				mLink.Send("EVT", "/result", Encoding.UTF8.GetBytes("good\t" + CodeReader.SymbologyName(read.Format) + "\t" + times + read.Code));
+			}
+			else
+			{
+				mBad++;
+				mLink.Send("EVT", "/result", Encoding.UTF8.GetBytes("noread\t\t" + times));
+			}
+			if (mFormatTest)
+			{
+				string formatted = read != null
+					? CodeReader.Format(read, mSetup, triggerTime, decodeTime.ElapsedMilliseconds)
+					: mSetup.Get(mActiveSetup, NoReadPath);
+				mLink.Send("EVT", "/formatted", Encoding.UTF8.GetBytes(formatted));
+			}
+			if (!mProcessMonitor)
+			{
+				mLink.Send("EVT", "/resultimage", CodeReader.Png(mImage, mSetup.GetInt(0, ImageSizePath)));
+			}
+		}
+
+		// With code quality on and its mode "Calibrate System", a code read calibrates the reader: it notes the
+		// calibration date and switches the mode to "Protect other settings".
+		private void Calibrate()
+		{
+			if (mSetup.GetBool(0, CodeQualityPath + "Enabled") && mSetup.GetInt(0, CodeQualityPath + "Code Quality Mode") == CalibrateSystem)
+			{
+				mSetup.Set(0, CodeQualityPath + "Calibration date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
+				mSetup.Set(0, CodeQualityPath + "Code Quality Mode", ProtectOtherSettings.ToString(CultureInfo.InvariantCulture));
+			}
+		}
+
+		private byte[] BufferedImage(string slotText)
+		{
+			int slot;
+			if (!int.TryParse(slotText, NumberStyles.None, CultureInfo.InvariantCulture, out slot) || slot >= SlotCount || mSlots[slot] == null)
+			{
+				throw new RequestException(404, "Image slot " + slotText + " holds no image.");
+			}
+			return CodeReader.Png(mSlots[slot], 0);
+		}
+
+		// A QR code of the settings that differ from the defaults (lines "setupId\tpath\tvalue").
+		private byte[] ConfigurationCode()
+		{
+			string content = "ReaderSimulator configuration\n" + mSetup.ValueLines(true, true);
+			try
+			{
+				using (Bitmap code = CodeReader.Draw(BarcodeFormat.QR_CODE, content, 400, 400))
+				{
+					return CodeReader.Png(code, 0);
+				}
+			}
+			catch (WriterException)
+			{
+				throw new RequestException(500, "Too many changed settings to fit in one configuration code.");
+			}
+		}
+
+		// The plain commands: "GET [setupId] path", "ECHO text", "VERSION", "STATISTICS".
+		private string Command(string command)
+		{
+			int space = command.IndexOf(' ');
+			string word = (space < 0 ? command : command.Substring(0, space)).ToUpperInvariant();
+			string rest = space < 0 ? "" : command.Substring(space + 1).Trim();
+			switch (word)
+			{
+				case "GET":
+					int id = 0;
+					int pathStart = rest.IndexOf('/');
+					if (pathStart > 0)
+					{
+						id = ReaderSetup.ParseSetupId(rest.Substring(0, pathStart).Trim());
+						rest = rest.Substring(pathStart);
+					}
+					mSetup.ValueLine(id, rest);
+					return mSetup.Get(id, rest);
+				case "ECHO":
+					return rest;
+				case "VERSION":
+					return mSetup.Get(0, "/Info/Version");
+				case "STATISTICS":
+					return Statistics();
+				default:
+					throw new RequestException(400, "Unknown command \"" + command + "\".");
+			}
+		}
+
+		private void Reply(Frame frame, int status, string text)
+		{
+			Reply(frame, status, Encoding.UTF8.GetBytes(text));
+		}
+
+		private void Reply(Frame frame, int status, byte[] payload)
+		{
+			mLink.Send(status.ToString(CultureInfo.InvariantCulture), frame.Resource, payload);
+		}
+	}
+}
