@@ -83,7 +83,10 @@ namespace Cognex.GalnoRia.DataMan.DataObjects
 			set { mForceConnect = value; }
 		}
 
-		/// <summary>True: a plain serial cable to a DM7xxx reader (as opposed to a cabled reader or a base station).</summary>
+		/// <summary>
+		/// True: a plain serial cable to a DM7xxx reader (as opposed to a cabled reader or a base
+		/// station). The link and the protocol are the same for all three.
+		/// </summary>
 		public bool SerialConnectionToDm7xxx
 		{
 			get { return mSerialConnectionToDm7xxx; }
