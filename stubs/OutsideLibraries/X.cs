@@ -1,1 +1,0 @@
-namespace TD.SandBar { internal class X{} }
