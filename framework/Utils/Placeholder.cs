@@ -1,1 +1,0 @@
-namespace Cognex.GalnoRia.DataMan.Utils { internal static class Placeholder { } }
