@@ -15,7 +15,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 	using TD.SandBar;
 	
 
-	public partial class FormMain : System.Windows.Forms.Form, UnsafeNativeMethods.IOleClientSite, UnsafeNativeMethods.IDocHostUIHandler, UnsafeNativeMethods.IOleDocumentSite, UnsafeNativeMethods.IDocHostShowUI
+	public partial class FormMain : System.Windows.Forms.Form, IOleClientSite, IDocHostUIHandler, IOleDocumentSite, IDocHostShowUI
 	{
 			private void SetLanguage()
 			{
@@ -58,15 +58,15 @@ namespace Cognex.GalnoRia.DataMan.UI
 					menuBarItemTasks.Text = UIResources.GetString("MenuBarItemTasks");
 					menuButtonItemViewGeneralToolBar.Text = UIResources.GetString("MenuButtonItemGeneralToolBar");
 				
-					// currentViewMode must be 1 or 2; any other value throws, and the rest of the
+					// currentViewMode must be Basic or Advanced; any other value throws, and the rest of the
 					// relabelling is skipped.
 					switch(currentViewMode)
 					{
-						case 1:
+						case ViewMode.Basic:
 							containerBarBasicView.SelectedClientPanel.Text = 
 								UIResources.GetString("MenuButtonItemViewBasic");
 							break;
-						case 2:
+						case ViewMode.Advanced:
 							containerBarBasicView.SelectedClientPanel.Text = 
 								UIResources.GetString("MenuButtonItemViewAdvanced");
 							break;
@@ -125,7 +125,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 						menuButtonItemChinese.Text = UIResources.GetString("MenuButtonItemSimplifiedChineseInEn");
 					}
 
-					if(currentViewMode == 1)
+					if(currentViewMode == ViewMode.Basic)
 					{
 						menuButtonItemViewToggle.Text = UIResources.GetString("MenuButtonItemViewAdvanced");
 					}

@@ -22,6 +22,19 @@ namespace Cognex.GalnoRia.DataMan.UI
 
 		private MainFormState FormState
 		{
+			get
+			{
+				MainFormState state = new MainFormState();
+				state.HelpPaneVisible = containerBarHelp.Visible;
+				state.TaskPaneVisible = containerBarBasicView.Visible;
+				state.TaskToolbarVisible = toolBarTasks.Visible;
+				state.WindowState = this.WindowState;
+				state.StartPosition = this.StartPosition;
+				// The last normal-state bounds, so a maximized window comes back at its restored size.
+				state.FormLocation = new Point(formLocationX, formLocationY);
+				state.FormSize = new Size(formSizeX, formSizeY);
+				return state;
+			}
 			set
 			{
 				// Set the general form appearance
@@ -107,8 +120,6 @@ namespace Cognex.GalnoRia.DataMan.UI
 					// FileMode.Create truncates an existing file, so a failing Serialize can leave
 					// a partial file; loading then fails and falls back to the current layout.
 					stream = new FileStream(filePath, System.IO.FileMode.Create);
-					// Reading FormState here relies on a getter in another part of this partial
-					// class; only the setter is in this file.
 					b.Serialize(stream, FormState);
 				}
 				catch (SerializationException ex3)
@@ -479,8 +490,14 @@ namespace Cognex.GalnoRia.DataMan.UI
 			this.menuBarItemTasks.Items.Clear();
 			this.panesOrdered.Clear();
 
+			// Some TreeViews select each next node while clearing; BeforeSelect would then refuse
+			// every pane node (panesInitialised is false) and reselect node 0 again and again.
+			this.treeViewBasic.BeforeSelect -= new TreeViewCancelEventHandler(treeViewBasic_BeforeSelect);
+			this.treeViewAdvanced.BeforeSelect -= new TreeViewCancelEventHandler(treeViewAdvanced_BeforeSelect);
 			this.treeViewBasic.Nodes.Clear();
 			this.treeViewAdvanced.Nodes.Clear();
+			this.treeViewBasic.BeforeSelect += new TreeViewCancelEventHandler(treeViewBasic_BeforeSelect);
+			this.treeViewAdvanced.BeforeSelect += new TreeViewCancelEventHandler(treeViewAdvanced_BeforeSelect);
 
 			this.imageListTreeViewIcons.Images.Clear();
 			this.imageListTreeViewIconsGr.Images.Clear();

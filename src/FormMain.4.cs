@@ -11,9 +11,9 @@ using System.IO;
 using System.Text;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.Business;
+using SetupToolBusinessLayer = Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.Utils;
-using Cognex.GalnoRia.DataMan.Data;
 using mshtml;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
@@ -27,10 +27,10 @@ using SHDocVw;
 	/// </summary>
 	/// 
 	public partial class FormMain : System.Windows.Forms.Form, 
-						    mshtml.IOleClientSite, 
-						        mshtml.IDocHostUIHandler, 
-							    mshtml.IOleDocumentSite,
-								mshtml.IDocHostShowUI
+						    IOleClientSite, 
+						        IDocHostUIHandler, 
+							    IOleDocumentSite,
+								IDocHostShowUI
 	{
         #region Private members
 

@@ -10,9 +10,7 @@ using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Utils;
-using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.DataObjects.Content;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 
 namespace Cognex.GalnoRia.DataMan.UI

@@ -7,16 +7,11 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.UI.Controls;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Business.Tasks;
 using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
-using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.DataObjects.Constructs;
-using Cognex.GalnoRia.DataMan.DataObjects.RAResults;
 using TD.SandBar;
 using PinkieControls;
 using System.Data;
@@ -676,6 +671,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 				SetCurrentPane(c, true);
 			}
 			menuButtonItemViewToggle.Text = UIResources.GetString("MenuButtonItemViewBasic");
+			currentViewMode = ViewMode.Advanced;
 			buttonItemViewToggle.Icon = buttonItemBasic.Icon;
 			menuButtonItemViewToggle.Icon = buttonItemBasic.Icon;
 			(viewModes[UIResources.GetString("MenuButtonItemViewAdvanced")] as Panel).Visible = true;
@@ -715,6 +711,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 				SetCurrentPane(c, false);
 			}
 			menuButtonItemViewToggle.Text = UIResources.GetString("MenuButtonItemViewAdvanced");
+			currentViewMode = ViewMode.Basic;
 			buttonItemViewToggle.Icon = buttonItemAdvanced.Icon;
 			menuButtonItemViewToggle.Icon = buttonItemAdvanced.Icon;
 			(viewModes[UIResources.GetString("MenuButtonItemViewBasic")] as Panel).Visible = true;

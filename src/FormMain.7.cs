@@ -9,7 +9,8 @@ namespace Cognex.GalnoRia.DataMan.UI
 	using Cognex.GalnoRia.DataMan.UI;
 	using Cognex.GalnoRia.DataMan.UI.Panes;
 	using Cognex.GalnoRia.DataMan.UI.Resources;
-	using Cognex.GalnoRia.DataMan.UIBase.ManagerBase;
+	using Cognex.GalnoRia.DataMan.UIBase;
+	using static Cognex.GalnoRia.DataMan.UIBase.ManagerBase;
 	using Cognex.GalnoRia.DataMan.Utils;
 	using System.IO;
 	using System.Threading;

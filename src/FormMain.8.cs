@@ -16,20 +16,13 @@ namespace Cognex.GalnoRia.DataMan.UI
 	using mshtml;
 
 	using Cognex.GalnoRia.DataMan.Utils;
-	using Cognex.GalnoRia.DataMan.Utils.Localization;
 	using Cognex.GalnoRia.DataMan.DataObjects;
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-	using Cognex.GalnoRia.DataMan.DataObjects.Messages;
-	using Cognex.GalnoRia.DataMan.DataObjects.co.fx;
 	using Cognex.GalnoRia.DataMan.Business;
-	using Cognex.GalnoRia.DataMan.Business.ImageAcquisition;
-	using Cognex.GalnoRia.DataMan.External.Types;
 	using Cognex.GalnoRia.DataMan.UI.Panes;
-	using Cognex.GalnoRia.DataMan.UIBase.ManagerBase;
+	using static Cognex.GalnoRia.DataMan.UIBase.ManagerBase;
 	using Cognex.GalnoRia.DataMan.UIBase.Controls;
 	using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
-	using Cognex.GalnoRia.DataMan.Business.Algorithms.CODE2D.CodeProcessing;
-	using Cognex.GalnoRia.DataMan.Business.Algorithms.CODE2D.RilFormat;
 	using Cognex.GalnoRia.DataMan.UI.Resources;
 	using Debug = Cognex.GalnoRia.DataMan.Utils.Debug;
 
@@ -68,6 +61,40 @@ namespace Cognex.GalnoRia.DataMan.UI
 
 	#endregion
 
+	#region OleObject Interface, DocHostUIFlag and window message values
+
+	/// <summary>
+	/// The browser control's IOleObject; only SetClientSite (the first slot after IUnknown) is called.
+	/// </summary>
+	[ComVisible(true),
+	Guid("00000112-0000-0000-C000-000000000046"),
+	InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IOleObject
+	{
+		void SetClientSite(IOleClientSite pClientSite);
+	}
+
+	/// <summary>
+	/// DOCHOSTUIINFO.dwFlags values used by GetHostInfo.
+	/// </summary>
+	[Flags]
+	public enum DOCHOSTUIFLAG : uint
+	{
+		DOCHOSTUIFLAG_NO3DBORDER = 0x4,
+		DOCHOSTUIFLAG_DISABLE_SCRIPT_INACTIVE = 0x10
+	}
+
+	/// <summary>
+	/// Window messages read by TranslateAccelerator.
+	/// </summary>
+	public enum WM : uint
+	{
+		WM_KEYDOWN = 0x100,
+		WM_KEYUP = 0x101
+	}
+
+	#endregion
+
 	#region DocHostUIHandler Interface
 
 	[ComVisible(true),
@@ -91,7 +118,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		uint TranslateUrl(uint dwTranslate, [MarshalAs(UnmanagedType.LPWStr)]
 		string URLIn, ref string URLOut);
 		[return: MarshalAs(UnmanagedType.Interface)]
-		IDataObject FilterDataObject(IDataObject pDO);
+		FormMain.IDataObject FilterDataObject(FormMain.IDataObject pDO);
 	}
 
 	#endregion

@@ -18,13 +18,11 @@ using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 using Cognex.GalnoRia.DataMan.UIBase;
+using static Cognex.GalnoRia.DataMan.UIBase.ManagerBase;
 using Cognex.GalnoRia.DataMan.UI.Panes;
-using Cognex.GalnoRia.DataMan.UI.Dialogs;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.Data;
 
-using SetupTool.Properties;
 namespace Cognex.GalnoRia.DataMan.UI
 {
     /// <summary>
@@ -145,7 +143,7 @@ namespace Cognex.GalnoRia.DataMan.UI
             }
             // The pane is looked up by the button's tooltip text, so the tooltip must match a pane
             // key and a tree node text exactly.
-            SetCurrentPane( (Control)panes[ bi.ToolTipText ], ( currentViewMode == ViewModes.Experienced ) );
+            SetCurrentPane( (Control)panes[ bi.ToolTipText ], ( currentViewMode == ViewMode.Advanced ) );
         }
 
         private void menuButtonItemTransmitCommand_Activate( object sender, System.EventArgs e )
@@ -279,7 +277,7 @@ namespace Cognex.GalnoRia.DataMan.UI
                 }
             }
             // Same as the button handler, but keyed on the menu item's Text.
-            SetCurrentPane( ( Control )panes[ mbi.Text ], ( currentViewMode == ViewModes.Experienced ) );
+            SetCurrentPane( ( Control )panes[ mbi.Text ], ( currentViewMode == ViewMode.Advanced ) );
         }
 
         private void learnedSymbologyParameter_ValueChanged( object sender, ParameterValueChangedEventArgs e )
@@ -599,12 +597,6 @@ namespace Cognex.GalnoRia.DataMan.UI
 
         private static string formStateFileName = "formState";
         private static string languageSettingFileName = "languageSetting";
-
-        private enum LastRebootReason
-        {
-            FirmwareUpload,
-            FeatureKeyUpload
-        };
 
         // Class to store form state in
         [ Serializable ]

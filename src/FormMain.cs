@@ -9,19 +9,17 @@ namespace Cognex.GalnoRia.DataMan.UI
 	using System.Runtime.InteropServices;
 	using System.Threading;
 	using System.Windows.Forms;
-	using Cognex.GalnoRia.DataMan.Interface;
 	using Cognex.GalnoRia.DataMan.DataObjects;
 	using Cognex.GalnoRia.DataMan.Business;
-	using Cognex.GalnoRia.DataMan.Data;
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 	using Cognex.GalnoRia.DataMan.Utils;
-	using Cognex.GalnoRia.DataMan.Properties;
 	using Cognex.GalnoRia.DataMan.UIBase;
 	using Cognex.GalnoRia.DataMan.UIBase.Controls;
 	using Cognex.GalnoRia.DataMan.UI.Resources;
 	using Cognex.GalnoRia.DataMan.UI.Panes;
 	using TD.SandBar;
 	using Hashtable = System.Collections.Hashtable;
+	using ToolBar = TD.SandBar.ToolBar;
 	using SBC = TD.SandBar.ToolBarDockArea;
 	using System.Text;
     using System.Security.Cryptography;
@@ -179,10 +177,14 @@ namespace Cognex.GalnoRia.DataMan.UI
             // letting menu or toolbar items trigger connect or disconnect without holding a
             // reference to the pane's button.
             this.connectDisconnectClick += new EventHandler(connectionPane.buttonConnectDisconnect_Click);
+            // The reconnect after a firmware or licence upload reboots the reader goes through the same button handler.
+            this.ConnectionWanted += new EventHandler(connectionPane.buttonConnectDisconnect_Click);
 
 			// Subscribed after InitializeComponent so the designer's initial visibility settings
 			// do not fire the handler during construction.
 			toolBarCodeQuality.VisibleChanged += new EventHandler(toolBarCodeQuality_VisibleChanged);
+			// Suspend saves the reader's configuration and disconnects; resume reconnects and restores it.
+			Microsoft.Win32.SystemEvents.PowerModeChanged += new Microsoft.Win32.PowerModeChangedEventHandler(SystemEvents_PowerModeChanged);
 
 			// Layout is forced before the size and location are read below, so the stored values
 			// reflect the laid-out form rather than designer defaults.
@@ -276,9 +278,10 @@ namespace Cognex.GalnoRia.DataMan.UI
 		private BooleanParameter matchStringValidation1DParameter;
 
 		/// <summary>
-		/// View mode starts at 1; the meaning of each number lives in the viewModes table.
+		/// The view now shown; it starts in the basic view.
 		/// </summary>
-		int currentViewMode = 1;
+		ViewMode currentViewMode = ViewMode.Basic;
+		private enum ViewMode { Basic = 1, Advanced = 2, Secret = 3 }
 		private bool currentTriggerState = false;
 
 		#region Progress
@@ -299,10 +302,11 @@ namespace Cognex.GalnoRia.DataMan.UI
 		private enum LastRebootReason
 		{
 			FirmwareUpload,
-			AddLicense
+			FeatureKeyUpload,
+			FactoryReset
 		}
 		/// <summary>
-		/// Defaults to FirmwareUpload; set to AddLicense before a licence upload so the reboot that
+		/// Defaults to FirmwareUpload; set to FeatureKeyUpload before a licence upload so the reboot that
 		/// follows is reported for the right cause.
 		/// </summary>
 		LastRebootReason lastRebootReason = LastRebootReason.FirmwareUpload;	//--standard

@@ -5,7 +5,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	using System.ComponentModel;
 	using System.Windows.Forms;
 
-	using Cognex.GalnoRia.DataMan.UI.Dialogs;
 	using Cognex.GalnoRia.DataMan.UI.Resources;
 	using Cognex.GalnoRia.DataMan.DataObjects;
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
@@ -137,6 +136,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.Name = "BluetoothDialog";
             this.Size = new System.Drawing.Size(296, 144);
             this.Layout += new System.Windows.Forms.LayoutEventHandler(this.panelBack_Layout);
+            this.VisibleChanged += new System.EventHandler(this.NonprintingCharactersDialog_VisibleChanged);
             this.Controls.SetChildIndex(this.panelBack, 0);
             this.panelBack.ResumeLayout(false);
             this.panelOfflineBuffering.ResumeLayout(false);

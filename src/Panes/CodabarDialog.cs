@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.UI.Manager;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes

@@ -19,6 +19,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     /// </summary>
     public class CommunicationSettingsPane : PaneBase
     {
+        /// <summary>The layout step in pixels; the back panel sits three steps below the title.</summary>
+        private const int ALIGNMENT_VALUE = 8;
         private Panel panelBack;
         private Panel panelSerialSettings;
         private GroupBox groupBoxSerialSettings;

@@ -602,7 +602,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             }
             set {
                 // Selects the first port as a fallback, then overrides it with any entry whose
-                // trimmed text equals the saved name. When several match, the last one wins.
+                // first word equals the saved name. When several match, the last one wins.
                 if (comboBoxComPort.Items.Count > 0)
                 {
                     comboBoxComPort.SelectedIndex = 0;
@@ -613,7 +613,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                         // Trim throws.
                         string s = item as string;
                         string str = s.Trim();
-                    if (str.Equals(value.PortName))
+                    if (str.Split(new char[] {' '})[0].Equals(value.PortName))
                     {
                             comboBoxComPort.SelectedItem = item;
                     }
@@ -1289,6 +1289,28 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 mAdvanced = value;
             }
+        }
+
+        /// <summary>
+        /// Refills the port list from the manager when it reports that the available ports
+        /// changed, keeping the entry whose first word names the port selected before.
+        /// </summary>
+        private void mManager_ComPortAvailabilityChanged(object sender, EventArgs e)
+        {
+            if (IsDisposed || mManager == null)
+                return;
+            string act_com = comboBoxComPort.Text.Split(new char[] {' '})[0];
+            comboBoxComPort.BeginUpdate();
+            comboBoxComPort.Items.Clear();
+            foreach (ComPortScanResult result in mManager.AvailalbeComPorts)
+            {
+                comboBoxComPort.Items.Add(result.Port);
+                if (result.Port.Split(new char[] {' '})[0].Equals(act_com))
+                    comboBoxComPort.SelectedIndex = comboBoxComPort.Items.Count - 1;
+            }
+            if (comboBoxComPort.SelectedIndex < 0 && comboBoxComPort.Items.Count > 0)
+                comboBoxComPort.SelectedIndex = 0;
+            comboBoxComPort.EndUpdate();
         }
 
         private void mManager_ComPortSearchingFinished(object sender, EventArgs e)

@@ -3,10 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.UIBase.Dependencies;
-using Cognex.GalnoRia.DataMan.UIBase.EvaluatorOperandCallbacks;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.DataObjects.Operands;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 

@@ -1371,7 +1371,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
       // "Disable button"
       this.disableButtonParameter = (Cognex.GalnoRia.DataMan.DataObjects.Parameters.BooleanParameter)setup.ContentDataObjects[disableButtonPathId];
-      this.mContentParameters.Add(autoRegulationParameter);
+      this.mContentParameters.Add(disableButtonParameter);
 
       if (disableButtonParameter == null)
       {

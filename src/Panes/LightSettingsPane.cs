@@ -8,13 +8,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	using System.Windows.Forms;
 
 	using Cognex.GalnoRia.DataMan.UI.Resources;
-	using Cognex.GalnoRia.DataMan.UI.Dialogs.CommonDialogs;
 
 	using Cognex.GalnoRia.DataMan.Utils;
 
 	using Cognex.GalnoRia.DataMan.UIBase;
 	using Cognex.GalnoRia.DataMan.DataObjects;
-	using Cognex.GalnoRia.DataMan.UI.Dialogs.SetupDialogs;
 
 
 	/// <summary>

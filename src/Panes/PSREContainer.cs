@@ -16,6 +16,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// </summary>
 	public class PSREContainer : System.Windows.Forms.UserControl
 	{
+		/// <summary>
+		/// Values of the "Code parsing/Mode" enumeration (0 is off, as DataFormattingSettings reads it).
+		/// </summary>
+		private class Enums
+		{
+			public enum CodeParsingMode { BASIC = 1, REGEXP = 2 }
+		}
+
 		#region private variables
 
 		private ManagerBase mManager = null;

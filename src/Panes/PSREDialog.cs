@@ -7,12 +7,7 @@ using System.Resources;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.UI.DialogMgmt;
-using Cognex.GalnoRia.DataMan.UI.SetupContainer;
-using Cognex.GalnoRia.DataMan.DataObjects.ReaderCommands;
 using Cognex.GalnoRia.DataMan.Utils;
-using Cognex.GalnoRia.DataMan.DataObjects.Protocol;
-using Cognex.GalnoRia.DataMan.Business.Readers;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 
@@ -21,7 +16,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// <summary>
 	/// Summary description for PSRE_Dialog.
 	/// </summary>
-	public class PSREDialog : Cognex.GalnoRia.DataMan.UI.DialogMgmt.PaneDialogBase
+	public class PSREDialog : Cognex.GalnoRia.DataMan.UI.Panes.PaneDialogBase
 	{
 		private System.Windows.Forms.Panel panelSetups;
 		private System.Windows.Forms.Label labelSetups;
@@ -292,6 +287,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 										  };
 
 			
+			mContentParameters.Clear();
 			comboBoxCodeType.BeginUpdate();
 			comboBoxCodeType.Items.Clear();
 			for(int i = 0; i < containers.Length; i++)
@@ -301,7 +297,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				// EndUpdate and the default selection below are skipped.
 				if(st == null || c == null)
 					return;
-				mContentParameters.Clear();
 				if(c.Init(st,paths[i],mManager))
 				{
 					int id = 0;

@@ -180,6 +180,53 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			set{mDialogNamesOrdered = value;}
 		}
 
+		private ManagerBase				mManager;
+		private bool					mAdvanced;
+
+		/// <summary>
+		/// The manager whose setups the pane shows; panes override it to init their controls on a
+		/// manager with setups and to release them on null.
+		/// </summary>
+		[Browsable(false),
+		ReadOnly(true),
+		Description("This object provides all the actual background funtionality of the Setup Tool.\nIt is analgous to the Model from the MVC pattern.")]
+		public virtual ManagerBase Manager
+		{
+			get{return mManager;}
+			set{mManager = value;}
+		}
+
+		/// <summary>
+		/// The name of the pane in the applications menu; the title text unless overridden.
+		/// </summary>
+		[Category("Appearance"),
+		Description("This is the name of the pane as it shold appear in the applications menu"),
+		Browsable(true)]
+		public virtual string MenuItemName
+		{
+			get{return Text;}
+		}
+
+		/// <summary>
+		/// Standard (false) or advanced (true) level of detail.
+		/// </summary>
+		public virtual bool Advanced
+		{
+			get{return mAdvanced;}
+			set{mAdvanced = value;}
+		}
+
+		/// <summary>
+		/// The dock style the pane was designed to have.
+		/// </summary>
+		[Category("Layout"),
+		Description("This is the dockstyle that the pane was designed to have"),
+		Browsable(true)]
+		public virtual DockStyle RecommendedDockStyle
+		{
+			get{return DockStyle.None;}
+		}
+
 		/// <summary>
 		/// Cut, Copy, Paste and SetLanguage do nothing here; derived panes override the ones they
 		/// support.

@@ -9,14 +9,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     using System.Text.RegularExpressions;
     using Resources;
     using Cognex.GalnoRia.DataMan.UIBase;
-    using Cognex.GalnoRia.DataMan.SystemSetup.DataObjects;
     using Cognex.GalnoRia.DataMan.DataObjects;
     using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
     using Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer;
 	using Cognex.GalnoRia.DataMan.Utils;
 	using System.Text;
-	using Cognex.GalnoRia.DataMan.SystemSetup.DataObjects.Parameters.ImageStorage;
-	using ImageStorage=Cognex.GalnoRia.DataMan.SystemSetup.DataObjects.Parameters.ImageStorage;
 
 	public class ProcessMonitorPane : PaneBase
 	{

@@ -15,7 +15,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	/// <summary>
 	/// Pane dialog for the QR code decoder settings.
 	/// </summary>
-	public class QRDialog : Cognex.GalnoRia.DataMan.UIBase.PaneDialogBase
+	public class QRDialog : Cognex.GalnoRia.DataMan.UI.Panes.PaneDialogBase
 	{
 		// some parameter objects that are used to ease data transfer
 		EnumerationParameter decodeStrategyParameter = null;

@@ -256,7 +256,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 					{
 						Resource = mainData.Mode;
 					}
-                    this.labelDPMode.Text = this.labelLEMode.Text = this.label15415Mode.Text = this.labelMode.Text = "";
+                    this.labelDPMode.Text = this.labelLEMode.Text = this.label15415Mode.Text = this.labelMode.Text = Resource;
 					
 					validationResult = locale.Matches(mainData.Method);
 					UIKey = "";
@@ -654,7 +654,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 						{
 							Resource = mainData.Mode;
 						}
-                        this.labelDPMode.Text = this.labelLEMode.Text = this.label15415Mode.Text = this.labelMode.Text = "";
+                        this.labelDPMode.Text = this.labelLEMode.Text = this.label15415Mode.Text = this.labelMode.Text = Resource;
 					
 						validationResult = locale.Matches(mainData.Method);
 						UIKey = "";

@@ -173,7 +173,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 					mManager.ExpressionDependsOn(contentParameter.Show, contentParameter, parmCollection);
 					mManager.ExpressionDependsOn(contentParameter.State, contentParameter, parmCollection);
 
-					DataObjects.ContentParameter[] parmArr = parmCollection.ToArray();
+					DataObjects.Parameters.ContentParameter[] parmArr = parmCollection.ToArray();
 
 					foreach (ContentParameter contParm in parmArr)
 					{
@@ -220,7 +220,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 					mManager.ExpressionDependsOn(contentParameter.Show, contentParameter, parmCollection);
 					mManager.ExpressionDependsOn(contentParameter.State, contentParameter, parmCollection);
 
-					DataObjects.ContentParameter[] parmArr = parmCollection.ToArray();
+					DataObjects.Parameters.ContentParameter[] parmArr = parmCollection.ToArray();
 
 					foreach (ContentParameter contParm in parmArr)
 					{

@@ -15,7 +15,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 	using Cognex.GalnoRia.DataMan.DataObjects;
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-	using Cognex.GalnoRia.DataMan.Interfaces;
 	using Cognex.GalnoRia.DataMan.Utils;
 	using Cognex.GalnoRia.DataMan.UIBase;
 	using Cognex.GalnoRia.DataMan.UIBase.Controls;
@@ -30,67 +29,67 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		[DllImport("User32.dll")]
 		public static extern short GetAsyncKeyState(int vKey); 
 		
-		private string enableImageTransferPathId;
+		private string enableImageTransferPathId = "/Communication/Presentation mode image transfer";
 		private	BooleanParameter enableImageTransferParameter = null;
 		
-		private string triggerModePathId;
+		private string triggerModePathId = "/Communication/Interfaces/Input/Operation mode";
 		private	EnumerationParameter triggerModeParameter = null;
 		
-		private string presentationModePathId;
+		private string presentationModePathId = "/Communication/Interfaces/Input/Presentation mode";
 		private	BooleanParameter presentationModeParameter = null;
 		
-		private string transferImagePathId;
+		private string transferImagePathId = "/Communication/Transfer image";
 		private	BooleanParameter transferImageParameter = null;
 		
-		private string setup1EnabledPathId;
+		private string setup1EnabledPathId = "/Setup control/Enabled";
 		private	BooleanParameter setup1EnabledParameter = null;
 		
-		private string setup2EnabledPathId;
+		private string setup2EnabledPathId = "/Setup control/Enabled";
 		private	BooleanParameter setup2EnabledParameter = null;
 
-		private string setup3EnabledPathId;
+		private string setup3EnabledPathId = "/Setup control/Enabled";
 		private	BooleanParameter setup3EnabledParameter = null;
 		
-		private string setup4EnabledPathId;
+		private string setup4EnabledPathId = "/Setup control/Enabled";
 		private BooleanParameter setup4EnabledParameter = null;
 		
-		private string learnedSymbologyPathId;
+		private string learnedSymbologyPathId = "/Decoder/Learned symbology";
 		private EnumerationParameter learnedSymbologyParameter = null;
 
-		private string learnedInfoPathId;
+		private string learnedInfoPathId = "/Decoder/Learned info";
 		private TextParameter learnedInfoParameter = null;
 
-		private string dmPathId;
+		private string dmPathId = "/Decoder/Data Matrix";
 		private BooleanParameter dmParameter = null;
 		
-		private string qrPathId;
+		private string qrPathId = "/Decoder/QR";
 		private BooleanParameter qrParameter = null;
 		
-		private string upcPathId;
+		private string upcPathId = "/1D Barcode/Decoder/UPC/EAN/Enabled";
 		private BooleanParameter upcParameter = null;
 		
-		private string code39PathId;
+		private string code39PathId = "/1D Barcode/Decoder/Code 39/Enabled";
 		private BooleanParameter code39Parameter = null;
 		
-		private string code93PathId;
+		private string code93PathId = "/1D Barcode/Decoder/Code 93/Enabled";
 		private BooleanParameter code93Parameter = null;
 		
-		private string code128PathId;
+		private string code128PathId = "/1D Barcode/Decoder/Code 128/Enabled";
 		private BooleanParameter code128Parameter = null;
 		
-		private string interleaved2of5PathId;
+		private string interleaved2of5PathId = "/1D Barcode/Decoder/Interleaved 2 of 5/Enabled";
 		private BooleanParameter interleaved2of5Parameter = null;
 		
-		private string optimizeDecoderPathId;
+		private string optimizeDecoderPathId = "/Decoder/Optimize decoder";
 		private EnumerationParameter optimizeDecoderParameter = null;
 		
-		private string optimizeBrightnessPathId;
+		private string optimizeBrightnessPathId = "/Camera/Optimize brightness";
 		private EnumerationParameter optimizeBrightnessParameter = null;
 		
-		private string exposurePathId;
+		private string exposurePathId = "/Camera/Exposure [s]";
 		private EnumerationParameter exposureParameter = null;
 		
-		private string orientation1DPathId;
+		private string orientation1DPathId = "/1D Barcode/Learning/Learn Orientation";
 		private BooleanParameter orientation1DParameter = null;
 		
 		private System.Windows.Forms.Panel panelBack;
@@ -166,6 +165,51 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		private double dgRatio;
 		
 		#endregion
+
+		public ResultsPane()
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+
+			string menuItemName = UIResources.GetString("ResultsPaneName");
+			mMenuItemName = menuItemName;
+			Text = menuItemName;
+			Name = UIResources.GetString("ResultsPaneNameEnglish");
+
+			codeReads = new Queue();
+			readHistory = new ArrayList();
+			readHistoryL = new ArrayList();
+			readHistoryOrig = new ArrayList();
+			imageHistory = new ArrayList();
+			cells = new ArrayList();
+			emptyFieldText = "";
+			zoomFac = 1.0f;
+			mUpdateCurrentReadResult = true;
+
+			// The history grid shows ShortReadResult.CodeString and TimeStampShort. ControlAdded is
+			// hooked first so the columns' edit boxes, added with the columns, land in cells.
+			dataGridResultHistory.ControlAdded += new ControlEventHandler(dataGridResultHistory_ControlAdded);
+			dataGridTextBoxColumnData = new DataGridColoredTextBoxColumn();
+			dataGridTextBoxColumnData.MappingName = "CodeString";
+			dataGridTextBoxColumnData.HeaderText = UIResources.GetString("dgData");
+			dataGridTextBoxColumnData.Width = Math.Max(dataGridResultHistory.Width - 125, 50);
+			dataGridTextBoxColumnArrival = new DataGridColoredTextBoxColumn();
+			dataGridTextBoxColumnArrival.MappingName = "TimeStampShort";
+			dataGridTextBoxColumnArrival.HeaderText = UIResources.GetString("dgTimeStamp");
+			dataGridTextBoxColumnArrival.Width = 100;
+			dataGridTableStyle.GridColumnStyles.AddRange(new DataGridColumnStyle[] {dataGridTextBoxColumnData, dataGridTextBoxColumnArrival});
+			// The data column takes all the width the 100-pixel time stamp column leaves.
+			dgRatio = 1.0;
+			dataGridTextBoxColumnData.WidthChanged += new EventHandler(dataGridTextBoxColumnData_WidthChanged);
+			// Bound to the empty history from the start, as after ClearHistory (a grid without a data
+			// source fails when it loses the focus).
+			dataGridResultHistory.DataSource = readHistory;
+
+			Dialogs = new Hashtable();
+			ImageQualityDialog imageQualityDialog = new ImageQualityDialog();
+			Dialogs.Add(imageQualityDialog.Text, imageQualityDialog);
+		}
+
 		#region designer generated code
 
 
@@ -1257,9 +1301,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				readHistoryOrig.RemoveAt(0);
 				readHistoryL.RemoveAt(0);
 				imageHistory.RemoveAt(0);
-				((Control)cells[0]).GotFocus -= new EventHandler(dataGridResultHistory_Click);
-				((Control)cells[1]).GotFocus -= new EventHandler(dataGridResultHistory_Click);
-				cells.RemoveRange(0, 2);
 			}
 
 			UpdateDataGridContents();
@@ -1907,6 +1948,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		private void dataGridResultHistory_ControlAdded(object sender, System.Windows.Forms.ControlEventArgs e)
 		{
+			// cells holds the edit box of each column, in column order. A grid that adds the
+			// boxes again on each rebind must not stack them (or their handlers).
+			if(!(e.Control is TextBox) || cells.Contains(e.Control))
+				return;
 			cells.Add(e.Control);
 			((Control)cells[cells.Count - 1]).GotFocus += new EventHandler(dataGridResultHistory_Click);
 			((Control)cells[cells.Count - 1]).ContextMenu = contextMenuCopy;
@@ -1923,10 +1968,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			dataGridTextBoxColumnArrival.SelectedRow = selectedRow;
 			dataGridTextBoxColumnData.SelectedRow = selectedRow;
 
-			// Flat index into the cells list, which gains two editing controls per grid row in
-			// ControlAdded order; row 3, column 1 maps to 3 * 2 + 1 = 7. This assumes exactly two
-			// columns and that cells were added in row order.
-			int cell = dataGridResultHistory.CurrentCell.RowNumber * 2 + dataGridResultHistory.CurrentCell.ColumnNumber; // !!! Hard coded for 2 columns!
+			// The grid has one edit box per column, which it moves to the current cell.
+			int cell = dataGridResultHistory.CurrentCell.ColumnNumber;
 
 			dataGridResultHistory.Select(selectedRow);
 			dataGridTextBoxColumnArrival.SelectedRow = selectedRow;
@@ -1999,13 +2042,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			if(Visible || force)
 			{
 				clearHistoryPending = false;
-				// GotFocus is unhooked from each cell before it is discarded, so focusing these
-				// cells does not fire a history change on a list that is being emptied.
-				foreach(Control cell in cells)
-				{
-					cell.Focus();
-					cell.GotFocus -= new EventHandler(dataGridResultHistory_Click);
-				}
 				// A value of -1 marks that no row is selected, which makes
 				// MakeTimeStampFixedWidth2 skip redisplaying the selected read.
 				lastSelectedRow = -1; // update pane
@@ -2014,7 +2050,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				readHistoryOrig.Clear();
 				readHistoryL.Clear();
 				ClearCurrentCodeRead();
-				cells.Clear();
 				dataGridResultHistory.DataSource = readHistory;
 				viewer.BackColor = Color.Black;
 				viewer.PictureBox.Image = null;
@@ -2066,6 +2101,62 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			cpy.Select(0, cpy.Text.Length);
 			cpy.Copy();
 
+		}
+
+		/// <summary>
+		/// Keeps each setup's number and translated name as its button's tooltip, then refits the
+		/// button texts. Hooked to the name changes of all four setups.
+		/// </summary>
+		private void MainSetup_NameTranslatedChanged(object sender, EventArgs e)
+		{
+			if(IsDisposed || mManager == null || mManager.SetupContainer == null)
+			{
+				return;
+			}
+			ButtonXP[] buttons = new ButtonXP[] {buttonXP1, buttonXP2, buttonXP3, buttonXP4};
+			for(int i = 0; i < buttons.Length; i++)
+			{
+				SetupTree setup = null;
+				try
+				{
+					// As in Init: button 1 is the main setup, buttons 2 to 4 AdditionalSetups[1..3].
+					setup = (i == 0) ? mManager.SetupContainer.MainSetup : mManager.SetupContainer.AdditionalSetups[i];
+				}
+				catch(Exception)
+				{
+				}
+				if(setup == null)
+				{
+					continue;
+				}
+				string name = setup.NameTranslated;
+				if(name == null)
+				{
+					name = setup.IsMainSetup ? UIResources.GetString("MainSetupName") : UIResources.GetString("DefaultSetupName") + " " + setup.Id;
+				}
+				toolTipButtons.SetToolTip(buttons[i], (setup.Id + 1).ToString() + ": " + name);
+			}
+			UpdateSetupSelectionButtons();
+		}
+
+		/// <summary>
+		/// Shows on each setup button the name kept in its tooltip, cut with "..." to fit beside
+		/// the button's icon. Runs after the layout has sized the buttons.
+		/// </summary>
+		private void UpdateSetupSelectionButtons()
+		{
+			foreach(ButtonXP button in new ButtonXP[] {buttonXP1, buttonXP2, buttonXP3, buttonXP4})
+			{
+				string name = toolTipButtons.GetToolTip(button) ?? "";
+				string text = name;
+				// Room left beside the 16-pixel icon and the margins.
+				int room = button.Width - 28;
+				while(text.Length > 0 && TextRenderer.MeasureText(text == name ? text : text + "...", button.Font).Width > room)
+				{
+					text = text.Substring(0, text.Length - 1);
+				}
+				button.Text = (text == name) ? text : text + "...";
+			}
 		}
 
 		private void ResultsPane_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)

@@ -584,6 +584,59 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         }
 
         /// <summary>
+        /// Fits the setup tabs to the largest setup control, then the panels, then the pane. The
+        /// width follows the pane's own width, which the main window sets, but never cuts the tabs.
+        /// </summary>
+        private void SetupSettingsPane_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+        {
+            if (Disposing || IsDisposed)
+                return;
+            int maxBottom = 0;
+            int maxRight = 0;
+            foreach (TabPage tabPage in tabControlSetups.TabPages)
+            {
+                foreach (Control control in tabPage.Controls)
+                {
+                    maxBottom = Math.Max(maxBottom, control.Bottom);
+                    maxRight = Math.Max(maxRight, control.Right);
+                }
+            }
+            // A page sits 4 px inside the borders and below the 19 px tab row (designer: 336 x 325
+            // pages in a 344 x 352 tab control).
+            if (maxBottom > 0)
+            {
+                tabControlSetups.Size = new Size(maxRight + 8, maxBottom + 27);
+            }
+            panelMid.Height = tabControlSetups.Bottom + 8;
+            panelBack.Location = new Point(0, GetTitleBottom() + 8);
+            panelBack.Size = new Size(Math.Max(ClientSize.Width, tabControlSetups.Right + 16), panelTop.Height + panelMid.Height);
+            this.Size = new Size(Math.Max(Width, panelBack.Right), panelBack.Bottom);
+        }
+
+        /// <summary>
+        /// Shows a setup's translated name on its tab: the setup number and the first five
+        /// characters, the whole name as tooltip. An unnamed setup gets the main or default name.
+        /// </summary>
+        private void Setup_NameChanged(object sender, EventArgs e)
+        {
+            SetupTree setup = sender as SetupTree;
+            if (IsDisposed || setup == null)
+                return;
+            // Only the setups Init mapped to a tab have one.
+            TabPage tabPage = (TabPage)this.setupToTagPage[setup];
+            if (tabPage == null)
+                return;
+            string name = setup.NameTranslated;
+            if (name == null)
+            {
+                name = setup.IsMainSetup ? Resources.UIResources.GetString("MainSetupName")
+                    : Resources.UIResources.GetString("DefaultSetupName") + " " + setup.Id;
+            }
+            tabPage.ToolTipText = name;
+            tabPage.Text = (setup.Id + 1).ToString() + ": " + (name.Length > 5 ? name.Substring(0, 5) + "..." : name);
+        }
+
+        /// <summary>
 		/// Sets standard or advanced level of detail
 		/// </summary>
 		public override bool Advanced

@@ -4,10 +4,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Cognex.GalnoRia.DataMan.Utils.Genghis;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.DataObjects.ReaderCommands;
-using Cognex.GalnoRia.DataMan.DataObjects.Protocol;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 

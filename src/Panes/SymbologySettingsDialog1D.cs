@@ -2,7 +2,6 @@ using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.UIBase.GenericUI;
 using Cognex.GalnoRia.DataMan.Utils;
 using System;
 using System.ComponentModel;

@@ -2,14 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Cognex.DataMan.SDK;
-using Cognex.DataMan.SDK.Utils;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Data;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.UI.ControlExtenders;
-using Cognex.GalnoRia.DataMan.UI.Windows;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {

@@ -4,7 +4,6 @@ using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.Utils;
-using Cognex.GalnoRia.DataMan.Framework;
 
 
 #pragma warning disable 1591					// disable warnings on XML comments

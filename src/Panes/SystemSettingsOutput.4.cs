@@ -3,16 +3,7 @@
 using System.Windows.Forms;
 
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.DataObjects.Communication;
-using Cognex.GalnoRia.DataMan.DataObjects.Communication.MessageSchema;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.DataObjects.Result;
-using Cognex.GalnoRia.DataMan.DataObjects.Result.Barcode;
-using Cognex.GalnoRia.DataMan.DataObjects.Result.OCR;
-using Cognex.GalnoRia.DataMan.DataObjects.Result.Match;
-using Cognex.GalnoRia.DataMan.Customization;
-using Cognex.GalnoRia.DataMan.UI.Chart;
-using Cognex.GalnoRia.DataMan.UI.Chart.ChartControls;
 
 #endregion	// Using directives
 

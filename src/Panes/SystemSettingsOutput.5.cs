@@ -4,9 +4,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     using System.Windows.Forms;
 
     using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-    using Cognex.GalnoRia.DataMan.UI.Appearance;
-    using Cognex.GalnoRia.DataMan.UI.Data;
-    using Cognex.GalnoRia.DataMan.UI.DataObjects;
 	using Genghis;
     using Microsoft.Win32;
 

@@ -4,11 +4,7 @@ using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Utils;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.Business;
-using Cognex.GalnoRia.DataMan.Business.Views;
-using Cognex.GalnoRia.DataMan.Business.Events;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.Data;
-using Cognex.GalnoRia.DataMan.DataObjects.Communication;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using SWF = System.Windows.Forms;
 

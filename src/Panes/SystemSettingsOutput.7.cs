@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.DataObjects;
 
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.UI.Controls;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {

@@ -5,18 +5,10 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Cognex.GalnoRia.DataMan.Properties;
-using Cognex.GalnoRia.DataMan.UI.Forms;
-using Cognex.GalnoRia.DataMan.UI.Interfaces;
-using Cognex.GalnoRia.DataMan.UI.Labels;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.UI.Utils;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.DataObjects.Results;
-using Cognex.GalnoRia.DataMan.UI.DataSchemes.Access;
-using Cognex.GalnoRia.DataMan.UI.DataSchemes.Enums;
 
 #endregion
 

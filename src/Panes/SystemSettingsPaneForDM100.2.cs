@@ -1,9 +1,6 @@
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Cognex.GalnoRia.DataMan.UI.Core;
 using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.UI.Framework;
-using Cognex.GalnoRia.DataMan.UI.Properties;
 
 namespace Cognex.GalnoRia.DataMan.UI.Panes
 {

@@ -3,10 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Cognex.GalnoRia.DataMan.DataObjects;
-using Cognex.GalnoRia.DataMan.DataObjects.Configurations;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
-using Cognex.GalnoRia.DataMan.Business.Commands;
-using Cognex.GalnoRia.DataMan.Command;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.Utils;
 

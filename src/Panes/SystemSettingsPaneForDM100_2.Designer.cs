@@ -9,8 +9,6 @@ using System.Collections;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.UIBase.Presentation;
-using Cognex.GalnoRia.DataMan.UIBase.ConfigurationTask;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 
 

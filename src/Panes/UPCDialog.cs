@@ -8,7 +8,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 	using Cognex.GalnoRia.DataMan.DataObjects;
 	using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 	using Cognex.GalnoRia.DataMan.UIBase;
-	using Cognex.GalnoRia.DataMan.UI.CanvasDesigner.CanvasElements;
 	using Cognex.GalnoRia.DataMan.Utils;
 	using Cognex.GalnoRia.DataMan.UI.Resources;
 
