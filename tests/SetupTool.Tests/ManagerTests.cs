@@ -20,20 +20,24 @@ public class ReaderFixture : IDisposable
 {
 	public readonly string Port;
 	private readonly Process mReader;
-	private readonly Thread mUi;
-	private SynchronizationContext mContext;
+	// One UI thread for the whole test run: Mono's Windows Forms serves a single message-loop thread well.
+	private static Thread mUi;
+	private static SynchronizationContext mContext;
 
 	public ReaderFixture()
 	{
-		mUi = new Thread(delegate()
+		if (mUi == null)
 		{
-			mContext = new WindowsFormsSynchronizationContext();
-			SynchronizationContext.SetSynchronizationContext(mContext);
-			Application.Run();
-		});
-		mUi.SetApartmentState(ApartmentState.STA);
-		mUi.IsBackground = true;
-		mUi.Start();
+			mUi = new Thread(delegate()
+			{
+				mContext = new WindowsFormsSynchronizationContext();
+				SynchronizationContext.SetSynchronizationContext(mContext);
+				Application.Run();
+			});
+			mUi.SetApartmentState(ApartmentState.STA);
+			mUi.IsBackground = true;
+			mUi.Start();
+		}
 		mReader = Start("bash", Root + "/stubs/start-reader.sh");
 		Port = mReader.StandardOutput.ReadLine().Substring("/dev/".Length);
 		while (mContext == null)
@@ -54,7 +58,6 @@ public class ReaderFixture : IDisposable
 	public void Dispose()
 	{
 		Stop(mReader);
-		mContext.Post(delegate { Application.ExitThread(); }, null);
 	}
 
 	private static string Root

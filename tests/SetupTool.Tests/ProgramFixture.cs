@@ -1,0 +1,101 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.UI;
+using Cognex.GalnoRia.DataMan.UI.Panes;
+using Cognex.GalnoRia.DataMan.UIBase;
+using Xunit;
+
+// The tests share serial ports and the program's stored settings: run them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The program as DataManSetupTool starts it (a DynamicGuiManager handed to FormMain), shown on the
+/// fixture's UI thread and connected through its ConnectionPane to a simulated reader.
+/// </summary>
+public class ProgramFixture : ReaderFixture, IDisposable
+{
+	public FormMain Form;
+	public DynamicGuiManager Manager;
+
+	public ProgramFixture() : this(false)
+	{
+	}
+
+	protected ProgramFixture(bool allPanes)
+	{
+		OnUi(delegate
+		{
+			Manager = new DynamicGuiManager();
+			Form = new FormMain(Manager, "G", allPanes, false);
+			Form.Show();
+		});
+		Connect();
+	}
+
+	/// <summary>Connects through the ConnectionPane to this fixture's reader, as a user does.</summary>
+	public void Connect()
+	{
+		OnUi(delegate
+		{
+			ConnectionPane pane = Get<ConnectionPane>(Form, "connectionPane");
+			ComboBox ports = Get<ComboBox>(pane, "comboBoxComPort");
+			ports.Items.Clear();
+			ports.SelectedIndex = ports.Items.Add(Port + " Simulated_Reader");
+			pane.buttonConnectDisconnect_Click(this, EventArgs.Empty);
+		});
+		System.Collections.Hashtable panes = Get<System.Collections.Hashtable>(Form, "panes");
+		WaitFor(delegate { return Manager.Connected && !Manager.Busy && panes.Count > 1; });
+	}
+
+	/// <summary>Waits until the condition, read on the UI thread, holds.</summary>
+	public void WaitFor(Func<bool> condition, int milliseconds = 20000)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (!OnUi(condition))
+		{
+			Assert.True(watch.ElapsedMilliseconds < milliseconds, "timed out waiting");
+			Thread.Sleep(50);
+		}
+	}
+
+	/// <summary>A private field of the program's own classes, as the code itself reaches it.</summary>
+	public static T Get<T>(object owner, string field)
+	{
+		for (Type type = owner.GetType(); type != null; type = type.BaseType)
+		{
+			FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			if (info != null)
+			{
+				return (T)info.GetValue(owner);
+			}
+		}
+		throw new MissingFieldException(owner.GetType().Name, field);
+	}
+
+	/// <summary>Calls a private method of the program's own classes (an event handler, say).</summary>
+	public static object Call(object owner, string method, params object[] arguments)
+	{
+		for (Type type = owner.GetType(); type != null; type = type.BaseType)
+		{
+			MethodInfo info = type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+			if (info != null)
+			{
+				return info.Invoke(owner, arguments);
+			}
+		}
+		throw new MissingMethodException(owner.GetType().Name, method);
+	}
+
+	public new void Dispose()
+	{
+		OnUi(delegate
+		{
+			Manager.AnyParameterChanges = false;
+			Form.Dispose();
+		});
+		base.Dispose();
+	}
+}
