@@ -858,9 +858,10 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 				mConnected = false;
 			}
 			protocol.Close();
+			// Two callbacks: a ConnectionLost handler that pumps messages sees ConnectedChanged meanwhile.
+			OnUi(delegate { RaiseEvent(ConnectionLost); });
 			OnUi(delegate
 			{
-				RaiseEvent(ConnectionLost);
 				RaiseEvent(ConnectedChanged);
 				Clear();
 			});
