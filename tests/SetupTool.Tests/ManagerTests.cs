@@ -24,7 +24,12 @@ public class ReaderFixture : IDisposable
 	private static Thread mUi;
 	private static SynchronizationContext mContext;
 
-	public ReaderFixture()
+	public ReaderFixture() : this("")
+	{
+	}
+
+	/// <summary>Starts the simulated reader with these options (e.g. "--device-id 14").</summary>
+	protected ReaderFixture(string readerOptions)
 	{
 		if (mUi == null)
 		{
@@ -38,7 +43,7 @@ public class ReaderFixture : IDisposable
 			mUi.IsBackground = true;
 			mUi.Start();
 		}
-		mReader = Start("bash", Root + "/stubs/start-reader.sh");
+		mReader = Start("bash", Root + "/stubs/start-reader.sh " + readerOptions);
 		Port = mReader.StandardOutput.ReadLine().Substring("/dev/".Length);
 		while (mContext == null)
 		{

@@ -20,11 +20,12 @@ public class ProgramFixture : ReaderFixture, IDisposable
 	public FormMain Form;
 	public DynamicGuiManager Manager;
 
-	public ProgramFixture() : this(false)
+	public ProgramFixture() : this(false, "")
 	{
 	}
 
-	protected ProgramFixture(bool allPanes)
+	/// <summary>The program with or without the all-panes option, on a reader started with these options.</summary>
+	protected ProgramFixture(bool allPanes, string readerOptions) : base(readerOptions)
 	{
 		OnUi(delegate
 		{
