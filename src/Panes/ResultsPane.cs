@@ -26,8 +26,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private const int VK_CONTROL = 0x11; // see keypress flags
 		#region members
 
-		[DllImport("User32.dll")]
-		public static extern short GetAsyncKeyState(int vKey); 
+		/// <summary>
+		/// Negative while the key (here only Ctrl is asked for) is held down. Read from the modifier
+		/// state Windows Forms keeps, as User32.dll is not there under Mono.
+		/// </summary>
+		public static short GetAsyncKeyState(int vKey)
+		{
+			return (short)((vKey == VK_CONTROL && (Control.ModifierKeys & Keys.Control) == Keys.Control) ? -32768 : 0);
+		}
 		
 		private string enableImageTransferPathId = "/Communication/Presentation mode image transfer";
 		private	BooleanParameter enableImageTransferParameter = null;
