@@ -75,6 +75,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		private bool mAutoTransmitParameterChanges = true;
 		private ArrayList mUnsentParameters = new ArrayList();
 		private string mResourceBase = "Strings_en";
+		// The data validation outcome of the code whose EVT /result comes next (reading thread only).
+		private string[] mValidation;
 
 		private ArrayList mAvailablePorts = new ArrayList();
 		private bool mSearching;
@@ -893,9 +895,14 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			string text = Encoding.UTF8.GetString(payload);
 			switch (resource)
 			{
+				case "/validation":
+					mValidation = text.Split('\t');
+					break;
 				case "/result":
 				{
 					DataManReadResult result = ParseResult(text);
+					SetValidation(result, mValidation);
+					mValidation = null;
 					OnUi(delegate
 					{
 						CodeHandler handler = CodeReadArrived;
@@ -976,6 +983,29 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 				Encoding.UTF8.GetBytes(code), code, Number(fields[2], 0), Number(fields[3], 0), fields[1], DateTime.Now);
 			result.ImageSlot = Number(fields[4], -1);
 			return result;
+		}
+
+		/// <summary>
+		/// Puts the reader's data validation outcome (EVT /validation, null: none) into the result.
+		/// </summary>
+		private static void SetValidation(DataManReadResult result, string[] validation)
+		{
+			if (validation == null)
+			{
+				return;
+			}
+			if (validation[0] == "valid")
+			{
+				result.ValidationStatus = DataManResultAvailability.Valid;
+				result.ValidationMatchPattern = validation.Length > 1 ? validation[1] : "";
+			}
+			else if (validation.Length >= 4)
+			{
+				result.ValidationStatus = DataManResultAvailability.Invalid;
+				result.ValidationErrorPosition = Number(validation[1], 0);
+				result.ValidationErrorCode = Number(validation[2], 0);
+				result.ValidationErrorString = validation[3];
+			}
 		}
 
 		/// <summary>A decimal number of an event, or the default when the field is empty or not a number.</summary>

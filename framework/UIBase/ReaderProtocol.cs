@@ -47,7 +47,9 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	/// Events: EVT /result <c>status\tsymbology\ttriggerTimeMs\tdecodeTimeMs\timageSlot\tcode</c> (status
 	/// "good" or "noread", the code then empty); EVT /resultimage, the PNG of the last result's image;
 	/// EVT /formatted, the formatted output of the last result; EVT /info (the active setup index "0".."3"),
-	/// EVT /message, EVT /error: text; EVT /reboot: - (the link is about to drop).
+	/// EVT /message, EVT /error: text; EVT /reboot: - (the link is about to drop); EVT /validation, sent
+	/// right before the EVT /result of a code checked by a data validation: <c>valid\tmatchPattern</c> or
+	/// <c>invalid\terrorPosition\terrorCode\terrorText</c>.
 	/// </para>
 	/// <para>
 	/// A port search opens each port, sends GET /identify and waits at most about 1.5 s for the reply.

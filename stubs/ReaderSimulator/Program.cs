@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using ZXing;
 
 namespace ReaderSimulator
@@ -290,6 +291,7 @@ namespace ReaderSimulator
 				mActiveSetup = read.SetupId;
 				Calibrate();
 				mLink.Send("EVT", "/info", Encoding.UTF8.GetBytes(mActiveSetup.ToString(CultureInfo.InvariantCulture)));
+				Validate(read);
 				mLink.Send("EVT", "/result", Encoding.UTF8.GetBytes("good\t" + CodeReader.SymbologyName(read.Format) + "\t" + times + read.Code));
 			}
 			else
@@ -308,6 +310,51 @@ namespace ReaderSimulator
 			{
 				mLink.Send("EVT", "/resultimage", CodeReader.Png(mImage, mSetup.GetInt(0, ImageSizePath)));
 			}
+		}
+
+		// Checks a code against the data validation its symbology group has on in the setup that read it: a pattern
+		// match (the pattern as a regular expression for the whole code) or a match string (the code must equal it).
+		// The outcome goes out as EVT /validation right before the code's EVT /result: "valid\t<pattern>" or
+		// "invalid\t<position of the first wrong character, 1-based>\t<error code 1>\t<message>".
+		private void Validate(CodeRead read)
+		{
+			string group = read.Format == BarcodeFormat.DATA_MATRIX ? "/Data Matrix"
+				: read.Format == BarcodeFormat.QR_CODE ? "/QR" : "/1D Barcode";
+			string path = group + "/Data Validation/";
+			string expected;
+			int position;
+			if (mSetup.GetBool(read.SetupId, path + "Pattern match"))
+			{
+				expected = mSetup.Get(read.SetupId, path + "Match pattern");
+				Match match = Match.Empty;
+				try
+				{
+					match = Regex.Match(read.Code, "^(?:" + expected + ")");
+				}
+				catch (ArgumentException)
+				{
+					// A pattern that is no regular expression matches nothing.
+				}
+				position = match.Success && match.Length == read.Code.Length ? 0 : match.Length + 1;
+			}
+			else if (mSetup.GetBool(read.SetupId, path + "Match String Validation/Enabled"))
+			{
+				expected = mSetup.Get(read.SetupId, path + "Match String Validation/Match string");
+				position = 0;
+				while (position < read.Code.Length && position < expected.Length && read.Code[position] == expected[position])
+				{
+					position++;
+				}
+				position = (position == read.Code.Length && position == expected.Length) ? 0 : position + 1;
+				expected = "";
+			}
+			else
+			{
+				return;
+			}
+			string outcome = position == 0 ? "valid\t" + expected
+				: "invalid\t" + position + "\t1\tThe code does not match from position " + position + ".";
+			mLink.Send("EVT", "/validation", Encoding.UTF8.GetBytes(outcome));
 		}
 
 		// With code quality on and its mode "Calibrate System", a code read calibrates the reader: it notes the
