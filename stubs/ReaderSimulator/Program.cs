@@ -75,6 +75,7 @@ namespace ReaderSimulator
 		private const string ImageSizePath = "/Graphic/Image size";
 		private const string NoReadPath = "/Communication/Protocols/raw/Error code";
 		private const string CodeQualityPath = "/Code Quality Settings/";
+		private const string TransferImagePath = "/Communication/Transfer image";
 		private const int CalibrateSystem = 0;
 		private const int ProtectOtherSettings = 1;
 
@@ -306,7 +307,7 @@ namespace ReaderSimulator
 					: mSetup.Get(mActiveSetup, NoReadPath);
 				mLink.Send("EVT", "/formatted", Encoding.UTF8.GetBytes(formatted));
 			}
-			if (!mProcessMonitor)
+			if (!mProcessMonitor && mSetup.GetBool(0, TransferImagePath))
 			{
 				mLink.Send("EVT", "/resultimage", CodeReader.Png(mImage, mSetup.GetInt(0, ImageSizePath)));
 			}
