@@ -1016,7 +1016,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		}
 
 		/// <summary>
-		/// An image from PNG (or BMP/JPG) bytes.
+		/// An image from PNG (or BMP/JPG) bytes, as a bitmap file image (RawFormat Bmp): the program
+		/// names and saves a reader's images by their format, JPEG or BMP.
 		/// </summary>
 		internal static Image LoadImage(byte[] bytes)
 		{
@@ -1024,7 +1025,9 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			{
 				using (Image image = Image.FromStream(stream))
 				{
-					return new Bitmap(image);
+					MemoryStream bmp = new MemoryStream();
+					image.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
+					return Image.FromStream(bmp);
 				}
 			}
 		}
