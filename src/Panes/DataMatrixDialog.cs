@@ -377,8 +377,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		private void decodeStrategyParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
 		{
-			// While the pane is hidden, device-side changes are not shown on the buttons. The
-			// buttons may then be stale until the next Init.
+			// While the pane is hidden, device-side changes are not shown on the buttons.
+			// DataMatrixDialog_VisibleChanged shows them when the pane is shown again.
 			if (Visible == false)
 				return;
 
@@ -502,6 +502,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         private void DataMatrixDialog_VisibleChanged(object sender, EventArgs e)
         {
+            if (Visible && decodeStrategyParameter != null)
+                decodeStrategyParameter_ValueChanged(this, null);
         }
 	}
 }

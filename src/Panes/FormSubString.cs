@@ -156,6 +156,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// </summary>
 		private void textBoxSubString_TextChanged(object sender, EventArgs e)
 		{
+			// Setting Text puts the caret at the start: it is put back after the characters kept.
+			int caret = textBoxSubString.SelectionStart;
+			int length = textBoxSubString.Text.Length;
 			textBoxSubString.Text = Regex.Replace(textBoxSubString.Text, "[^0-9,;-]", "");
 			// A single pass only halves a run: ",,," becomes ",,", and the re-entry from the next
 			// assignment reduces it to ",".
@@ -164,6 +167,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			// Dashes are collapsed last; a leading or trailing dash stays, as in "1,4-", which
 			// means from character 4 to the end.
 			textBoxSubString.Text = Regex.Replace(textBoxSubString.Text, "--", "-");
+			textBoxSubString.SelectionStart = Math.Max(0, caret - (length - textBoxSubString.Text.Length));
 		}
 
 		//------------------------------------------------------------------

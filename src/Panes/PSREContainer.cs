@@ -147,15 +147,15 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			// 
 			// checkBoxDiscardUnmatchedData
 			// 
-			this.checkBoxDiscardUnmatchedData.Location = new System.Drawing.Point(16, 104);
+			this.checkBoxDiscardUnmatchedData.Location = new System.Drawing.Point(16, 128);
 			this.checkBoxDiscardUnmatchedData.Name = "checkBoxDiscardUnmatchedData";
-			this.checkBoxDiscardUnmatchedData.Size = new System.Drawing.Size(256, 32);
+			this.checkBoxDiscardUnmatchedData.Size = new System.Drawing.Size(256, 20);
 			this.checkBoxDiscardUnmatchedData.TabIndex = 5;
 			this.checkBoxDiscardUnmatchedData.CheckedChanged += new System.EventHandler(this.checkBoxDiscardUnmatchedData_CheckedChanged);
 			// 
 			// textBoxSubstitutePattern
 			// 
-			this.textBoxSubstitutePattern.Location = new System.Drawing.Point(16, 120);
+			this.textBoxSubstitutePattern.Location = new System.Drawing.Point(16, 104);
 			this.textBoxSubstitutePattern.Name = "textBoxSubstitutePattern";
 			this.textBoxSubstitutePattern.Size = new System.Drawing.Size(256, 20);
 			this.textBoxSubstitutePattern.TabIndex = 4;
@@ -175,7 +175,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			// 
 			// label2
 			// 
-			this.label2.Location = new System.Drawing.Point(16, 96);
+			this.label2.Location = new System.Drawing.Point(16, 80);
 			this.label2.Name = "label2";
 			this.label2.Size = new System.Drawing.Size(256, 23);
 			this.label2.TabIndex = 1;

@@ -1133,11 +1133,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			{
 				this.labelMSVStepSize.Visible = this.numericUpDownStepSize.Visible = true;
 				// Minimum, Maximum and Increment are set before Value, because NumericUpDown
-				// throws if Value lies outside the current range.
+				// throws if Value lies outside the current range. The handler is off meanwhile, so
+				// a value the new range clamps is not written to the parameter.
+				this.numericUpDownStepSize.ValueChanged -= new System.EventHandler(this.numericUpDownStepSize_ValueChanged);
 				this.numericUpDownStepSize.Minimum = msvStepSizeParameter.Min;
 				this.numericUpDownStepSize.Maximum = msvStepSizeParameter.Max;
 				this.numericUpDownStepSize.Increment = msvStepSizeParameter.Step;
 				this.numericUpDownStepSize.Value = msvStepSizeParameter.Value;
+				this.numericUpDownStepSize.ValueChanged += new System.EventHandler(this.numericUpDownStepSize_ValueChanged);
 				msvStepSizeParameter.ValueChanged += new ParameterValueChangedHandler(msvStepSizeParameter_ValueChanged);
 			}
 

@@ -96,6 +96,11 @@ public class ProgramFixture : ReaderFixture, IDisposable
 		{
 			Manager.AnyParameterChanges = false;
 			Form.Dispose();
+			// The panes live once per process (PaneManager) and went with the form: the next program makes new ones.
+			foreach (FieldInfo field in typeof(PaneManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			{
+				field.SetValue(null, null);
+			}
 		});
 		base.Dispose();
 	}
