@@ -348,7 +348,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // comboBoxComPort
             // 
             this.comboBoxComPort.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxComPort.ItemHeight = 13;
             this.comboBoxComPort.Location = new System.Drawing.Point(72, 24);
             this.comboBoxComPort.Name = "comboBoxComPort";
             this.comboBoxComPort.Size = new System.Drawing.Size(152, 21);
