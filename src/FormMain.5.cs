@@ -363,7 +363,7 @@ namespace Cognex.GalnoRia.DataMan.UI
       // the message added depends on why the device rebooted.
       if (progressDialog.Visible)
       {
-        if (lastRebootReason == LastRebootReason.FactoryReset)
+        if (lastRebootReason == LastRebootReason.FirmwareUpload)
         {
           progressDialog.ButtonCancel.Text = UIResources.GetString("ProgressBarCancelButtonOkText");
           connectionPane.ShowMessageBoxes = true;

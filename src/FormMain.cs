@@ -177,8 +177,9 @@ namespace Cognex.GalnoRia.DataMan.UI
             // letting menu or toolbar items trigger connect or disconnect without holding a
             // reference to the pane's button.
             this.connectDisconnectClick += new EventHandler(connectionPane.buttonConnectDisconnect_Click);
-            // The reconnect after a firmware or licence upload reboots the reader goes through the same button handler.
-            this.ConnectionWanted += new EventHandler(connectionPane.buttonConnectDisconnect_Click);
+            // The reconnect after a firmware or licence upload reboots the reader goes through the same button handler,
+            // posted so that the pane has handled the lost connection before it connects again.
+            this.ConnectionWanted += delegate { BeginInvoke(new EventHandler(connectionPane.buttonConnectDisconnect_Click), new object[] { this, EventArgs.Empty }); };
 
 			// Subscribed after InitializeComponent so the designer's initial visibility settings
 			// do not fire the handler during construction.
@@ -302,8 +303,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		private enum LastRebootReason
 		{
 			FirmwareUpload,
-			FeatureKeyUpload,
-			FactoryReset
+			FeatureKeyUpload
 		}
 		/// <summary>
 		/// Defaults to FirmwareUpload; set to FeatureKeyUpload before a licence upload so the reboot that

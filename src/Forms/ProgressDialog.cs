@@ -191,6 +191,23 @@ namespace Cognex.GalnoRia.DataMan.UI
 		}
 
 		/// <summary>
+		/// The owner ends the modal dialog by hiding it. Mono's Windows Forms enables the forms that
+		/// ShowDialog disabled only when the dialog closes, so hiding a modal dialog closes it too.
+		/// </summary>
+		protected override void SetVisibleCore(bool value)
+		{
+			if (!value && Modal && !mClosingModal)
+			{
+				mClosingModal = true;
+				Close();
+				mClosingModal = false;
+			}
+			base.SetVisibleCore(value);
+		}
+
+		private bool mClosingModal;
+
+		/// <summary>
 		/// Raises Cancelled; with nobody listening the dialog just closes.
 		/// </summary>
 		private void buttonCancel_Click(object sender, System.EventArgs e)

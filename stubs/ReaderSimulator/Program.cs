@@ -237,12 +237,13 @@ namespace ReaderSimulator
 			return mGood + "\t" + mBad + "\t" + mMissed;
 		}
 
-		// Stores the firmware, reboots: announces it, ignores the link for about 2 s, then starts again with the
-		// saved values and cleared counters.
+		// Stores the firmware, reboots: writes it (about 1 s after the reply), announces the reboot, ignores the link
+		// for about 2 s, then starts again with the saved values and cleared counters.
 		private void Reboot(Frame frame)
 		{
 			mFirmware = frame.Payload;
 			Reply(frame, 200, "");
+			System.Threading.Thread.Sleep(1000);
 			mLink.Send("EVT", "/reboot", new byte[0]);
 			Console.Error.WriteLine("reader: firmware of {0} bytes stored, rebooting", mFirmware.Length);
 			mLink.Ignore(TimeSpan.FromSeconds(2));
