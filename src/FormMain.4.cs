@@ -587,6 +587,15 @@ using SHDocVw;
                     // question again.
                     UnhandledExceptionHandler.IgnoreExceptions = true;
                     mManager.AnyParameterChanges = false;
+                    // A quick apply completes while the closing handler that started it still pumps
+                    // messages; under Mono a quit posted there is lost, so the form closes once the
+                    // message loop is idle again.
+                    Application.Idle += new EventHandler(applyOnClosing_Idle);
+                }
+
+                private void applyOnClosing_Idle(object sender, EventArgs e)
+                {
+                    Application.Idle -= new EventHandler(applyOnClosing_Idle);
                     Close();
                     Application.Exit();
                 }

@@ -911,6 +911,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 				xmlDoc.XmlResolver = null;
 				StreamReader sr = new StreamReader(openFileDialog.FileName);
 				string xmlString = sr.ReadToEnd();
+				sr.Close();
 				xmlDoc.LoadXml(xmlString);
 				XmlElement xmlRoot = xmlDoc.DocumentElement;
 				string licenseKey = "";
