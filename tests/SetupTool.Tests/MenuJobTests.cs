@@ -268,8 +268,11 @@ public class MenuJobTests : IClassFixture<ProgramFixture>
 	{
 		mProgram.OnUi(delegate
 		{
+			// An earlier test may have left the advanced view on: the toggle flips whichever is shown.
+			bool advanced = Field<Panel>("panelAdvanced").Visible;
 			ProgramFixture.Call(Form, "menuButtonItemViewAdvanced_Activate", Form, EventArgs.Empty);
-			Assert.True(Field<Panel>("panelAdvanced").Visible);
+			Assert.NotEqual(advanced, Field<Panel>("panelAdvanced").Visible);
+			Assert.Equal(advanced, Field<Panel>("panelBasic").Visible);
 			int dialogs = 0;
 			foreach (TreeNode node in Field<TreeView>("treeViewAdvanced").Nodes)
 			{
@@ -277,7 +280,7 @@ public class MenuJobTests : IClassFixture<ProgramFixture>
 			}
 			Assert.True(dialogs > 0);
 			ProgramFixture.Call(Form, "menuButtonItemViewAdvanced_Activate", Form, EventArgs.Empty);
-			Assert.True(Field<Panel>("panelBasic").Visible);
+			Assert.Equal(advanced, Field<Panel>("panelAdvanced").Visible);
 
 			foreach (string[] bar in new string[][] {
 				new string[] { "menuButtonItemTasks_Activate", "containerBarBasicView", "menuButtonItemTasks" },
