@@ -474,13 +474,19 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         /// <summary>
         /// Reflects changes made to the setup outside this panel. Changes made by SetParameters
-        /// itself are skipped, because Updating is true while they are written.
+        /// itself are skipped, because Updating is true while they are written. The buttons are
+        /// set with Updating true too: values from the reader arrive one flag at a time, and the
+        /// button matching a partial set must not write its flags back.
         /// </summary>
         private void Parameter_ValueChanged(object sender,
                 ParameterValueChangedEventArgs e)
         {
             if (Updating == false)
+            {
+                Updating = true;
                 SetRadioButtons();
+                Updating = false;
+            }
         }
 
     }
