@@ -26,6 +26,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             setupStandard.Top = panelSetupName.Bottom;
             setupStandard.Left = panelSetupName.Left;
+            setupStandard.DefaultArrived += new EventHandler(setupStandard_DefaultArrived);
 
         }
 
