@@ -425,6 +425,24 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		}
 
 		/// <summary>
+		/// Sends the name of a setup (PUT /setupname).
+		/// </summary>
+		public class SetupNameWorker : WorkerBase
+		{
+			private string mLine;
+
+			internal SetupNameWorker(ManagerBase manager, SetupTree setup) : base(manager)
+			{
+				mLine = setup.Id + "\t" + setup.Name;
+			}
+
+			protected override void DoWork()
+			{
+				Request("PUT", "/setupname", mLine);
+			}
+		}
+
+		/// <summary>
 		/// Restores a configuration file on the reader (PUT /config) and takes over the restored
 		/// values (GET /setup).
 		/// </summary>

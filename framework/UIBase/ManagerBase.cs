@@ -249,6 +249,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 				if (mSetupContainer != null)
 				{
 					mSetupContainer.ParameterValueChanged -= new ParameterValueChangedHandler(SetupContainer_ParameterValueChanged);
+					FollowSetupNames(mSetupContainer, false);
 				}
 				mSetupContainer = null;
 			}
@@ -793,12 +794,14 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 				if (mSetupContainer != null)
 				{
 					mSetupContainer.ParameterValueChanged -= new ParameterValueChangedHandler(SetupContainer_ParameterValueChanged);
+					FollowSetupNames(mSetupContainer, false);
 				}
 				mProtocol = protocol;
 				mConnectionParameters = parameters;
 				mDeviceName = deviceName;
 				mSetupContainer = container;
 				mSetupContainer.ParameterValueChanged += new ParameterValueChangedHandler(SetupContainer_ParameterValueChanged);
+				FollowSetupNames(mSetupContainer, true);
 				mConnected = true;
 			}
 			lock (mUnsentParameters)
@@ -960,7 +963,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		}
 
 		/// <summary>
-		/// Reads an EVT /result payload: status, symbology, trigger time, decode time, image slot, code.
+		/// Reads an EVT /result payload: status (with the code quality state), symbology, trigger time,
+		/// decode time, image slot, code.
 		/// </summary>
 		private static DataManReadResult ParseResult(string text)
 		{
@@ -969,12 +973,17 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 			{
 				throw new FormatException("Bad read result from the reader: " + text);
 			}
-			bool good = fields[0] == "good";
+			string[] status = fields[0].Split(',');
+			bool good = status[0] == "good";
 			string code = good ? fields[5] : "";
 			DataManReadResult result = new DataManReadResult(
 				good ? DataManResultAvailability.Good : DataManResultAvailability.Failed,
 				Encoding.UTF8.GetBytes(code), code, Number(fields[2], 0), Number(fields[3], 0), fields[1], DateTime.Now);
 			result.ImageSlot = Number(fields[4], -1);
+			if (Array.IndexOf(status, "cq=available") > 0)
+			{
+				result.CodeQualityStatus = DataManResultAvailability.Available;
+			}
 			return result;
 		}
 
@@ -1028,6 +1037,33 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 						mUnsentParameters.Add(parameter);
 					}
 				}
+			}
+		}
+
+		/// <summary>
+		/// Starts or stops sending the names the user gives the setups of the container.
+		/// </summary>
+		private void FollowSetupNames(SetupContainer container, bool follow)
+		{
+			foreach (SetupTree setup in container.AllSetups)
+			{
+				setup.NameChanged -= new EventHandler(Setup_NameChanged);
+				if (follow)
+				{
+					setup.NameChanged += new EventHandler(Setup_NameChanged);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The user renamed a setup: the name is sent to the reader, which keeps it.
+		/// </summary>
+		private void Setup_NameChanged(object sender, EventArgs e)
+		{
+			mAnyParameterChanges = true;
+			if (mConnected)
+			{
+				new SetupNameWorker(this, (SetupTree)sender).StartWorker();
 			}
 		}
 

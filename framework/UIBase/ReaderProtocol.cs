@@ -28,6 +28,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	/// <item>GET /values: -; lines <c>setupId\tpath\tvalue</c> for every parameter of every setup.</item>
 	/// <item>GET /value: <c>setupId\tpath</c>; one such line.</item>
 	/// <item>PUT /values: lines <c>setupId\tpath\tvalue</c>; - (404 unknown path, 400 invalid value).</item>
+	/// <item>PUT /setupname: <c>setupId\tname</c>; - (the reader keeps the name of the setup, sent in
+	///       the name attribute of GET /setup; 400 for no such setup or a name over 32 characters).</item>
 	/// <item>PUT /apply: -; - (the reader keeps the current values as its saved ones).</item>
 	/// <item>PUT /default: a setup id ("" for all); - (values back to the defaults of the description).</item>
 	/// <item>GET /config: -; the configuration file bytes, stored by the program as they are.
@@ -45,9 +47,11 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	/// </list>
 	/// <para>
 	/// Events: EVT /result <c>status\tsymbology\ttriggerTimeMs\tdecodeTimeMs\timageSlot\tcode</c> (status
-	/// "good" or "noread", the code then empty); EVT /resultimage, the PNG of the last result's image;
-	/// EVT /formatted, the formatted output of the last result; EVT /info (the active setup index "0".."3"),
-	/// EVT /message, EVT /error: text; EVT /reboot: - (the link is about to drop).
+	/// "good" or "noread", the code then empty; "good,cq=available" when the read carried code quality
+	/// data: with code quality on in the mode "Calibrate System", the reader calibrated on it);
+	/// EVT /resultimage, the PNG of the last result's image; EVT /formatted, the formatted output of the
+	/// last result; EVT /info (the active setup index "0".."3"), EVT /message, EVT /error: text;
+	/// EVT /reboot: - (the link is about to drop).
 	/// </para>
 	/// <para>
 	/// A port search opens each port, sends GET /identify and waits at most about 1.5 s for the reply.

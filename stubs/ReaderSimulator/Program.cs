@@ -148,6 +148,10 @@ namespace ReaderSimulator
 					mSetup.SetValueLines(text);
 					Reply(frame, 200, "");
 					break;
+				case "PUT /setupname":
+					mSetup.SetName(text);
+					Reply(frame, 200, "");
+					break;
 				case "PUT /apply":
 					mSetup.Save();
 					Reply(frame, 200, "");
@@ -288,9 +292,9 @@ namespace ReaderSimulator
 			{
 				mGood++;
 				mActiveSetup = read.SetupId;
-				Calibrate();
+				string status = Calibrate() ? "good,cq=available" : "good";
 				mLink.Send("EVT", "/info", Encoding.UTF8.GetBytes(mActiveSetup.ToString(CultureInfo.InvariantCulture)));
-				mLink.Send("EVT", "/result", Encoding.UTF8.GetBytes("good\t" + CodeReader.SymbologyName(read.Format) + "\t" + times + read.Code));
+				mLink.Send("EVT", "/result", Encoding.UTF8.GetBytes(status + "\t" + CodeReader.SymbologyName(read.Format) + "\t" + times + read.Code));
 			}
 			else
 			{
@@ -311,14 +315,17 @@ namespace ReaderSimulator
 		}
 
 		// With code quality on and its mode "Calibrate System", a code read calibrates the reader: it notes the
-		// calibration date and switches the mode to "Protect other settings".
-		private void Calibrate()
+		// calibration date and switches the mode to "Protect other settings". Returns whether it calibrated (the
+		// result then tells that it carries code quality data).
+		private bool Calibrate()
 		{
 			if (mSetup.GetBool(0, CodeQualityPath + "Enabled") && mSetup.GetInt(0, CodeQualityPath + "Code Quality Mode") == CalibrateSystem)
 			{
 				mSetup.Set(0, CodeQualityPath + "Calibration date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
 				mSetup.Set(0, CodeQualityPath + "Code Quality Mode", ProtectOtherSettings.ToString(CultureInfo.InvariantCulture));
+				return true;
 			}
+			return false;
 		}
 
 		private byte[] BufferedImage(string slotText)

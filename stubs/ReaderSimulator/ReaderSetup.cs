@@ -55,6 +55,7 @@ namespace ReaderSimulator
 		private readonly Dictionary<string, string>[] mDefaults = new Dictionary<string, string>[SetupCount];
 		private readonly Dictionary<string, string>[] mValues = new Dictionary<string, string>[SetupCount];
 		private readonly Dictionary<string, string>[] mSaved = new Dictionary<string, string>[SetupCount];
+		private readonly string[] mNames = new string[SetupCount];
 
 		/// <summary>
 		/// Reads the description file and sets every value to its default. deviceId is the value of "/Info/DeviceID".
@@ -90,6 +91,7 @@ namespace ReaderSimulator
 				}
 				mValues[id] = new Dictionary<string, string>(mDefaults[id]);
 				mSaved[id] = new Dictionary<string, string>(mDefaults[id]);
+				mNames[id] = SetupName(id);
 			}
 		}
 
@@ -120,10 +122,23 @@ namespace ReaderSimulator
 			return text.Length == 0 ? 0 : int.Parse(text, CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>Name of a setup ("Setup 1".."Setup 4").</summary>
+		/// <summary>Name a setup starts with ("Setup 1".."Setup 4").</summary>
 		public static string SetupName(int id)
 		{
 			return "Setup " + (id + 1);
+		}
+
+		/// <summary>
+		/// Renames a setup from the line "setupId\tname"; refuses (400) a malformed line or a name over 32 characters.
+		/// </summary>
+		public void SetName(string line)
+		{
+			string[] fields = line.Split(new char[] { '\t' }, 2);
+			if (fields.Length != 2 || fields[1].Length > 32)
+			{
+				throw new RequestException(400, "A setup name must read \"setup id<TAB>name\" with at most 32 characters.");
+			}
+			mNames[ParseSetupId(fields[0])] = fields[1];
 		}
 
 		/// <summary>The current value text of a parameter of a setup.</summary>
@@ -323,7 +338,7 @@ namespace ReaderSimulator
 				{
 					writer.WriteStartElement("Setup");
 					writer.WriteAttributeString("id", id.ToString(CultureInfo.InvariantCulture));
-					writer.WriteAttributeString("name", SetupName(id));
+					writer.WriteAttributeString("name", mNames[id]);
 					foreach (ParameterDefinition definition in mParameters)
 					{
 						WriteParameter(writer, definition, Get(id, definition.Path));
