@@ -2219,8 +2219,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             string valueDescr = codeQualityModeOrigParameter.ValueDescription;
             // Choosing "Calibrate System" as the mode opens the calibration dialog. It uses the
             // same single-dialog rule as Calibrate. Unlike Calibrate, it does not restore the mode
-            // afterwards.
-            if (valueDescr.Equals("Calibrate System"))
+            // afterwards. The dialog that Calibrate is creating on this thread sets the mode
+            // itself; that opens no second dialog.
+            if (valueDescr.Equals("Calibrate System") && !Monitor.IsEntered(calLock))
             {
                 bool nullCalDialog = false;
                 lock (calLock)
