@@ -86,6 +86,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // changes.
             this.Dialogs = new Hashtable();
 
+            SerialProtocolSettingsDialog serialProtocol = new SerialProtocolSettingsDialog();
+            this.Dialogs.Add(serialProtocol.Text, serialProtocol);
+
+            ProtocolTerminatorDialog protocolTerminator = new ProtocolTerminatorDialog();
+            this.Dialogs.Add(protocolTerminator.Text, protocolTerminator);
+
             NonprintingCharactersDialog nonprintChars = new NonprintingCharactersDialog();
             this.Dialogs.Add(nonprintChars.Text, nonprintChars);
 
@@ -94,6 +100,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             // keep a list of the dialog names in the order in which they're declared
             this.DialogNamesOrdered = new ArrayList();
+            this.DialogNamesOrdered.Add(serialProtocol.Text);
+            this.DialogNamesOrdered.Add(protocolTerminator.Text);
             this.DialogNamesOrdered.Add(nonprintChars.Text);
             this.DialogNamesOrdered.Add(BluetoothDialog.Text);
         }
@@ -104,12 +112,24 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             mMenuItemName = theName;
             this.Text = theName;
 
+            SerialProtocolSettingsDialog spd = null;
+            ProtocolTerminatorDialog ptd = null;
             NonprintingCharactersDialog npc = null;
             BluetoothDialog bdc = null;
 
             foreach (PaneDialogBase tempDialog in this.Dialogs.Values)
             {
-                if (tempDialog is NonprintingCharactersDialog)
+                if (tempDialog is SerialProtocolSettingsDialog)
+                {
+                    spd = tempDialog as SerialProtocolSettingsDialog;
+                    spd.SetLanguage();
+                }
+                else if (tempDialog is ProtocolTerminatorDialog)
+                {
+                    ptd = tempDialog as ProtocolTerminatorDialog;
+                    ptd.SetLanguage();
+                }
+                else if (tempDialog is NonprintingCharactersDialog)
                 {
                     npc = tempDialog as NonprintingCharactersDialog;
                     npc.SetLanguage();
@@ -122,13 +142,17 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             }
 
             // Dialogs are keyed by their Text, which SetLanguage has just changed, so the table
-            // and ordered list are rebuilt under the new names. The order is always the
-            // non-printing characters dialog first, then Bluetooth. Both dialogs are expected to
-            // be present.
+            // and ordered list are rebuilt under the new names. The order is always the serial
+            // protocol, protocol terminator, non-printing characters and Bluetooth dialog. All
+            // four dialogs are expected to be present.
             this.Dialogs.Clear();
             this.DialogNamesOrdered.Clear();
+            this.Dialogs.Add(spd.Text, spd);
+            this.Dialogs.Add(ptd.Text, ptd);
             this.Dialogs.Add(npc.Text, npc);
             this.Dialogs.Add(bdc.Text, bdc);
+            this.DialogNamesOrdered.Add(spd.Text);
+            this.DialogNamesOrdered.Add(ptd.Text);
             this.DialogNamesOrdered.Add(npc.Text);
             this.DialogNamesOrdered.Add(bdc.Text);
 
