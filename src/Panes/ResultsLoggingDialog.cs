@@ -964,10 +964,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 						string saveFilePath = textBoxSaveDecodedImagesPath.Text;
 						if (!Directory.Exists(saveFilePath))
 							return;
-						// Name layout is folder + "\" + optional prefix + timestamp + extension.
+						// Name layout is folder + separator + optional prefix + timestamp + extension.
 						// For example, prefix "P" in C:\img gives
-						// "C:\img\P<yyyy-MM-dd_HH-mm-ss-fff>.jpg".
-						saveFilePath += "\\";
+						// "C:\img\P<yyyy-MM-dd_HH-mm-ss-fff>.jpg". The system's separator, as the
+						// image is saved by the graphics library, which no path mapping reaches.
+						saveFilePath += Path.DirectorySeparatorChar;
 						if (checkBoxSaveDecodedImagesPrefix.Checked)
 							saveFilePath += textBoxSaveDecodedImagesPrefix.Text;
 						saveFilePath += System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss-fff");
@@ -998,7 +999,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 						string saveFilePath = textBoxSaveFailedImagesPath.Text;
 						if (!Directory.Exists(saveFilePath))
 							return;
-						saveFilePath += "\\";
+						saveFilePath += Path.DirectorySeparatorChar;
 						if (checkBoxSaveFailedImagesPrefix.Checked)
 							saveFilePath += textBoxSaveFailedImagesPrefix.Text;
 						saveFilePath += System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss-fff");
@@ -1490,7 +1491,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 								string saveFilePath = textBoxSaveCodeQualityPath.Text;
 								if (!Directory.Exists(saveFilePath))
 									return;
-								saveFilePath += "\\";
+								saveFilePath += Path.DirectorySeparatorChar;
 								if (checkBoxSaveCodeQualityPrefix.Checked)
 									saveFilePath += textBoxSaveCodeQualityPrefix.Text;
 								DateTime now = System.DateTime.Now;
@@ -2169,7 +2170,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 					string saveFilePath = textBoxSaveBufferedImagesPath.Text;
 					if(!Directory.Exists(saveFilePath))
 						return;
-					saveFilePath += "\\";
+					saveFilePath += Path.DirectorySeparatorChar;
 					if(checkBoxSaveBufferedImagesPrefix.Checked)
 						saveFilePath += textBoxSaveBufferedImagesPrefix.Text;
 					// e.Num indexes the six-entry array, so slots are expected to be 0 to 5.
