@@ -95,10 +95,10 @@ public class ReaderFixture : IDisposable
 		return process;
 	}
 
-	/// <summary>Starts a second simulated reader; returns its port.</summary>
-	public static Process StartReader(out string port)
+	/// <summary>Starts a second simulated reader with these options; returns its port.</summary>
+	public static Process StartReader(out string port, string readerOptions = "")
 	{
-		Process reader = Start("bash", Root + "/stubs/start-reader.sh");
+		Process reader = Start("bash", Root + "/stubs/start-reader.sh " + readerOptions);
 		port = reader.StandardOutput.ReadLine().Substring("/dev/".Length);
 		return reader;
 	}

@@ -39,12 +39,18 @@ public class ProgramFixture : ReaderFixture, IDisposable
 	/// <summary>Connects through the ConnectionPane to this fixture's reader, as a user does.</summary>
 	public void Connect()
 	{
+		Connect(Port);
+	}
+
+	/// <summary>Connects through the ConnectionPane to the reader on this port, as a user does.</summary>
+	public void Connect(string port)
+	{
 		OnUi(delegate
 		{
 			ConnectionPane pane = Get<ConnectionPane>(Form, "connectionPane");
 			ComboBox ports = Get<ComboBox>(pane, "comboBoxComPort");
 			ports.Items.Clear();
-			ports.SelectedIndex = ports.Items.Add(Port + " Simulated_Reader");
+			ports.SelectedIndex = ports.Items.Add(port + " Simulated_Reader");
 			pane.buttonConnectDisconnect_Click(this, EventArgs.Empty);
 		});
 		System.Collections.Hashtable panes = Get<System.Collections.Hashtable>(Form, "panes");
@@ -96,6 +102,11 @@ public class ProgramFixture : ReaderFixture, IDisposable
 		{
 			Manager.AnyParameterChanges = false;
 			Form.Dispose();
+			// The form disposed the panes PaneManager keeps for the process: the next fixture's form makes new ones.
+			foreach (FieldInfo pane in typeof(PaneManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			{
+				pane.SetValue(null, null);
+			}
 		});
 		base.Dispose();
 	}
