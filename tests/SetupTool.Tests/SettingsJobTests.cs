@@ -39,7 +39,11 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 		User(F<RadioButton>(lightPipe, "radioButtonNorthSouth"), true);
 		ROIDialog roi = ShowDialog<ROIDialog>(pane);
 		User(F<TextBox[]>(F<ROIContainer>(roi, "roiContainerSetup1"), "mTextBoxes")[0], "64");
-		Assert.Equal("true", Reader("/Setup control/Enabled", 1));
+		CameraControlDialog control = ShowDialog<CameraControlDialog>(pane);
+		User(F<RadioButton>(F<CameraControlContainer>(control, "cameraControlContainerSetup1"), "radioButtonManual"), true);
+		User(F<TrackBar>(ShowDialog<ImageQualityDialog>(Show<ResultsPane>()), "trackBarImageQuality"), 60);
+		Show<SetupSettingsPane>();
+		Assert.Equal("true|false|60", Reader("/Setup control/Enabled", 1) + "|" + Reader("/Camera/Auto regulation", 1) + "|" + Reader("/Graphic/Image quality"));
 		Assert.Equal("false|12|true|false", Reader("/Camera/Auto regulation") + "|" + Reader("/Camera/IT5k Gain") + "|" + Reader("/Camera/South") + "|" + Reader("/Camera/East"));
 		Assert.Equal("64", Reader("/Camera/ROI/Left", 1));
 
