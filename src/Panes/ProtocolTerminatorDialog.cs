@@ -146,6 +146,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			// is set, as the Manager setter checks. The cast throws if the entry at this path is
 			// not a TextParameter.
 			protocolTerminatorParameter = (TextParameter)((ParameterTree)mManager.SetupContainer.MainSetup).ContentDataObjects[protocolTerminatorPathId];
+			// Active tells from this list whether the reader has the parameter.
+			mContentParameters.Clear();
+			mContentParameters.Add(protocolTerminatorParameter);
 			if (protocolTerminatorParameter == null) 
 			{
 				// With no terminator parameter in this setup the group is hidden, and the KeyDown

@@ -154,6 +154,7 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 		User(F<TextBox>(ShowDialog<ProtocolTerminatorDialog>(pane), "textBoxProtocolTerminator"), "#");
 		User(F<CheckBox>(ShowDialog<NonprintingCharactersDialog>(pane), "checkBoxUnprintableChars"), true);
 		User(F<CheckBox>(ShowDialog<BluetoothDialog>(pane), "checkBoxOfflineBuffering"), true);
+		Assert.All(P.OnUi(delegate { return new ArrayList(pane.Dialogs.Values); }).ToArray(), dialog => Assert.True(((PaneDialogBase)dialog).Active));
 		string com = "/Communication/Interfaces/COM1/";
 		Assert.Equal("1|2|7|2|1", Reader(com + "Baud rate") + "|" + Reader(com + "Parity") + "|" + Reader(com + "Databits") + "|"
 			+ Reader(com + "Stopbits") + "|" + Reader(com + "Protocol"));
