@@ -23,6 +23,7 @@ public class ReaderFixture : IDisposable
 	// One UI thread for the whole test run: Mono's Windows Forms serves a single message-loop thread well.
 	private static Thread mUi;
 	private static SynchronizationContext mContext;
+	private static Exception mUiError;
 
 	public ReaderFixture() : this("")
 	{
@@ -35,20 +36,33 @@ public class ReaderFixture : IDisposable
 		{
 			mUi = new Thread(delegate()
 			{
-				mContext = new WindowsFormsSynchronizationContext();
-				SynchronizationContext.SetSynchronizationContext(mContext);
-				Application.Run();
+				try
+				{
+					SynchronizationContext context = new WindowsFormsSynchronizationContext();
+					SynchronizationContext.SetSynchronizationContext(context);
+					mContext = context;
+					Application.Run();
+				}
+				catch (Exception ex)
+				{
+					// The test host drops exceptions of other threads: the waiting fixtures report it.
+					mUiError = ex;
+				}
 			});
 			mUi.SetApartmentState(ApartmentState.STA);
 			mUi.IsBackground = true;
 			mUi.Start();
 		}
-		mReader = Start("bash", Root + "/stubs/start-reader.sh " + readerOptions);
-		Port = mReader.StandardOutput.ReadLine().Substring("/dev/".Length);
 		while (mContext == null)
 		{
+			if (mUiError != null)
+			{
+				throw new InvalidOperationException("the UI thread ended", mUiError);
+			}
 			Thread.Sleep(10);
 		}
+		mReader = Start("bash", Root + "/stubs/start-reader.sh " + readerOptions);
+		Port = mReader.StandardOutput.ReadLine().Substring("/dev/".Length);
 		try
 		{
 			Run(Connect(Port).GetDisconnectWorker());

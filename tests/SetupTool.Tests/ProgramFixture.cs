@@ -27,13 +27,29 @@ public class ProgramFixture : ReaderFixture, IDisposable
 	/// <summary>The program with or without the all-panes option, on a reader started with these options.</summary>
 	protected ProgramFixture(bool allPanes, string readerOptions) : base(readerOptions)
 	{
-		OnUi(delegate
+		try
 		{
-			Manager = new DynamicGuiManager();
-			Form = new FormMain(Manager, "G", allPanes, false);
-			Form.Show();
-		});
-		Connect();
+			OnUi(delegate
+			{
+				Manager = new DynamicGuiManager();
+				Form = new FormMain(Manager, "G", allPanes, false);
+				Form.Show();
+			});
+			Connect();
+		}
+		catch (Exception)
+		{
+			// xunit disposes no fixture whose constructor threw: the reader and the window go here.
+			if (Form != null)
+			{
+				Dispose();
+			}
+			else
+			{
+				base.Dispose();
+			}
+			throw;
+		}
 	}
 
 	/// <summary>Connects through the ConnectionPane to this fixture's reader, as a user does.</summary>
@@ -43,7 +59,7 @@ public class ProgramFixture : ReaderFixture, IDisposable
 	}
 
 	/// <summary>Connects through the ConnectionPane to the reader on this port, as a user does.</summary>
-	public void Connect(string port)
+	public new void Connect(string port)
 	{
 		OnUi(delegate
 		{
