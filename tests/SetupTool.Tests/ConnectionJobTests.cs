@@ -221,7 +221,7 @@ public class ConnectionJobTests : IClassFixture<ProgramFixture>
 
 	private void WaitDisconnected()
 	{
-		mProgram.WaitFor(delegate { return !mProgram.Manager.Connected && mPane.IsDisconnected(); });
+		mProgram.WaitFor(delegate { return !mProgram.Manager.Connected && mPane.IsDisconnected() && !ProgramFixture.Get<bool>(mProgram.Form, "mInitialized"); });
 	}
 
 	/// <summary>Clicks Disconnect (it asks in a message box) and answers; returns the box's caption.</summary>

@@ -69,8 +69,8 @@ public class ProgramFixture : ReaderFixture, IDisposable
 			ports.SelectedIndex = ports.Items.Add(port + " Simulated_Reader");
 			pane.buttonConnectDisconnect_Click(this, EventArgs.Empty);
 		});
-		System.Collections.Hashtable panes = Get<System.Collections.Hashtable>(Form, "panes");
-		WaitFor(delegate { return Manager.Connected && !Manager.Busy && panes.Count > 1; });
+		// FormMain pumps messages while it adds the reader's panes; it is ready once it says it is initialised.
+		WaitFor(delegate { return Manager.Connected && !Manager.Busy && Get<bool>(Form, "mInitialized"); });
 	}
 
 	/// <summary>Waits until the condition, read on the UI thread, holds.</summary>
@@ -114,16 +114,37 @@ public class ProgramFixture : ReaderFixture, IDisposable
 
 	public new void Dispose()
 	{
+		// The window lets go of the reader first: one that stops under it reports the lost link in a message box
+		// that would stay open for the tests that follow.
+		if (Manager.Connected)
+		{
+			Run(Manager.GetDisconnectWorker());
+		}
 		OnUi(delegate
 		{
 			Manager.AnyParameterChanges = false;
-			Form.Dispose();
-			// The panes live once per process (PaneManager) and went with the form: the next program makes new ones.
-			foreach (FieldInfo field in typeof(PaneManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			// A dialog a failed test left open goes first, so none outlives the window it belongs to.
+			foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
 			{
-				field.SetValue(null, null);
+				if (open != Form)
+				{
+					open.Close();
+				}
 			}
+			Form.Dispose();
+			ForgetPanes();
 		});
 		base.Dispose();
+	}
+
+	/// <summary>
+	/// The panes live once per process (PaneManager) and went with the closed window: the next window makes new ones.
+	/// </summary>
+	public static void ForgetPanes()
+	{
+		foreach (FieldInfo field in typeof(PaneManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+		{
+			field.SetValue(null, null);
+		}
 	}
 }

@@ -245,7 +245,7 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 			P.Manager.AnyParameterChanges = false;
 			F<ConnectionPane>(P.Form, "connectionPane").buttonConnectDisconnect_Click(this, EventArgs.Empty);
 		});
-		P.WaitFor(delegate { return !P.Manager.Connected && !P.Manager.Busy; });
+		P.WaitFor(delegate { return !P.Manager.Connected && !P.Manager.Busy && !F<bool>(P.Form, "mInitialized"); });
 		P.Connect(port);
 	}
 
