@@ -1,0 +1,120 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
+using Cognex.GalnoRia.DataMan.UI;
+using Cognex.GalnoRia.DataMan.UI.Panes;
+using Cognex.GalnoRia.DataMan.UIBase;
+using Cognex.GalnoRia.DataMan.Utils;
+using TD.SandBar;
+using Xunit;
+
+/// <summary>
+/// The main window with the start options DataManSetupTool hands it (dev-mode-key, all-panes,
+/// show-connect), its exit, and the window state it keeps from one start to the next.
+/// </summary>
+public class ProgramStartTests : IClassFixture<ReaderFixture>
+{
+	private readonly ReaderFixture mReader;
+
+	public ProgramStartTests(ReaderFixture reader)
+	{
+		mReader = reader;
+	}
+
+	/// <summary>The main window with the options DataManSetupTool hands it, shown on the UI thread.</summary>
+	private FormMain Start(string devModeKey, bool allPanes, bool showConnect)
+	{
+		return mReader.OnUi(delegate
+		{
+			FormMain form = new FormMain(new DynamicGuiManager(), devModeKey, allPanes, showConnect);
+			form.FormClosed += delegate { ProgramFixture.ForgetPanes(); };
+			form.Show();
+			return form;
+		});
+	}
+
+	private void WaitFor(Func<bool> condition)
+	{
+		for (int i = 0; !mReader.OnUi(condition); i++)
+		{
+			Assert.True(i < 400, "timed out waiting");
+			Thread.Sleep(50);
+		}
+	}
+
+	private void Connect(FormMain form)
+	{
+		ConnectionPane pane = ProgramFixture.Get<ConnectionPane>(form, "connectionPane");
+		WaitFor(delegate { return ProgramFixture.Get<ComboBox>(pane, "comboBoxPacketSize").SelectedItem != null; });
+		mReader.OnUi(delegate
+		{
+			ComboBox ports = ProgramFixture.Get<ComboBox>(pane, "comboBoxComPort");
+			ports.Items.Clear();
+			ports.SelectedIndex = ports.Items.Add(mReader.Port + " Simulated_Reader");
+			pane.buttonConnectDisconnect_Click(this, EventArgs.Empty);
+		});
+		ManagerBase manager = ProgramFixture.Get<ManagerBase>(form, "mManager");
+		WaitFor(delegate { return manager.Connected && !manager.Busy && ProgramFixture.Get<bool>(form, "mInitialized"); });
+	}
+
+	[Fact]
+	public void StartOptionsReachTheWindowAndExitAsksToApplyAndKeepsTheWindowState()
+	{
+		FormMain form = Start("K", true, true);
+		Connect(form);
+		ManagerBase manager = ProgramFixture.Get<ManagerBase>(form, "mManager");
+		bool tasks = mReader.OnUi(delegate { return ProgramFixture.Get<ContainerBar>(form, "containerBarBasicView").Visible; });
+		Rectangle bounds = mReader.OnUi(delegate { return form.Bounds; });
+		mReader.OnUi(delegate
+		{
+			Assert.Contains(mReader.Port, form.Text);
+			Assert.Equal(PaneManager.GetPanesAll().Length + 1, ProgramFixture.Get<Hashtable>(form, "panes").Count);
+			ProgramFixture.Call(form, "FormMain_KeyDown", form, new KeyEventArgs(Keys.K | Keys.Control | Keys.Alt));
+			Assert.True(ProgramFixture.Get<MenuBarItem>(form, "menuBarItemCognex").Visible);
+
+			form.Location = new Point(33, 44);
+			form.Size = new Size(900, 650);
+			ProgramFixture.Call(form, "menuButtonItemTasks_Activate", form, EventArgs.Empty);
+			BooleanParameter codabar = (BooleanParameter)manager.SetupContainer.MainSetup.ContentDataObjects["/1D Barcode/Decoder/Codabar/Enabled"];
+			codabar.Value = !codabar.Value;
+			form.BeginInvoke(new MethodInvoker(delegate { ProgramFixture.Call(form, "menuButtonItemExit_Activate", form, EventArgs.Empty); }));
+		});
+		Form box = null;
+		WaitFor(delegate
+		{
+			foreach (Form open in Application.OpenForms)
+			{
+				box = open.Visible && open.GetType().Name == "MessageBoxForm" ? open : box;
+			}
+			return box != null;
+		});
+		mReader.OnUi(delegate
+		{
+			foreach (Control button in box.Controls)
+			{
+				if (button.Text == "No")
+				{
+					((Button)button).PerformClick();
+				}
+			}
+		});
+		WaitFor(delegate { return form.IsDisposed && !manager.Connected; });
+
+		form = Start("G", false, false);
+		// The window searches the ports as it starts; its probes must not meet the next reader.
+		Assert.True(ProgramFixture.Get<ManualResetEvent>(ProgramFixture.Get<ManagerBase>(form, "mManager"), "mSearchDone").WaitOne(20000));
+		mReader.OnUi(delegate
+		{
+			Assert.Equal(new Point(33, 44), form.Location);
+			Assert.Equal(new Size(900, 650), form.Size);
+			Assert.Equal(!tasks, ProgramFixture.Get<ContainerBar>(form, "containerBarBasicView").Visible);
+			ProgramFixture.Call(form, "menuButtonItemTasks_Activate", form, EventArgs.Empty);
+			form.Bounds = bounds;
+			form.Close();
+		});
+		UnhandledExceptionHandler.IgnoreExceptions = false;
+	}
+}
