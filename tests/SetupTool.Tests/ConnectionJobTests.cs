@@ -102,7 +102,7 @@ public class ConnectionJobTests : IClassFixture<ProgramFixture>
 		mProgram.Connect();
 	}
 
-	[Fact(Skip = "Flaky on a clean run: the reconnect after the reader reboots can outlast the wait")]
+	[Fact]
 	public void DisconnectAsksToApplyAndALostReaderKeepsOnlyWhatWasApplied()
 	{
 		const string path = "/Data Matrix/Data Validation/Expected EID";
