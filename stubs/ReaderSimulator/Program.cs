@@ -261,7 +261,7 @@ namespace ReaderSimulator
 		}
 
 		// Decodes what the reader sees with every enabled setup in turn (the main setup when none is enabled) and
-		// sends the result: EVT /info (the setup that read it), EVT /result, EVT /formatted (formatting test on),
+		// sends the result: EVT /info (the name of the setup that read it), EVT /result, EVT /formatted (formatting test on),
 		// EVT /resultimage (not while the process monitor runs; the image then goes to the image slots only).
 		private void ReadCode()
 		{
@@ -296,7 +296,8 @@ namespace ReaderSimulator
 				mGood++;
 				mActiveSetup = read.SetupId;
 				string status = Calibrate() ? "good,cq=available" : "good";
-				mLink.Send("EVT", "/info", Encoding.UTF8.GetBytes(mActiveSetup.ToString(CultureInfo.InvariantCulture)));
+				// A reader that reports /Info/BaseVersion names the setup that read (older ones send its index).
+				mLink.Send("EVT", "/info", Encoding.UTF8.GetBytes(mSetup.Name(mActiveSetup)));
 				Validate(read);
 				mLink.Send("EVT", "/result", Encoding.UTF8.GetBytes(status + "\t" + CodeReader.SymbologyName(read.Format) + "\t" + times + read.Code));
 			}

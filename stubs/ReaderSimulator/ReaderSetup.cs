@@ -128,6 +128,12 @@ namespace ReaderSimulator
 			return "Setup " + (id + 1);
 		}
 
+		/// <summary>The name a setup has now.</summary>
+		public string Name(int id)
+		{
+			return mNames[id];
+		}
+
 		/// <summary>
 		/// Renames a setup from the line "setupId\tname"; refuses (400) a malformed line or a name over 32 characters.
 		/// </summary>

@@ -174,6 +174,7 @@ public class ConnectionJobTests : IClassFixture<ProgramFixture>
 				Assert.Equal("SIM-0123456789", ProgramFixture.Get<Label>(results, "labelCode").Text);
 				Assert.Equal(UIResources.GetString("StatusBarHeadingReadCode") + " SIM-0123456789", ProgramFixture.Get<string>(mProgram.Form, "mCodeStringOrig"));
 				Assert.EndsWith(read.TimeStamp.ToLongTimeString(), ProgramFixture.Get<StatusBarPanel>(mProgram.Form, "statusBarPanelArrival").Text);
+				Assert.Equal("Setup 1", ProgramFixture.Get<StatusBarPanel>(mProgram.Form, "statusBarPanelSetup").Text);
 			});
 		}
 
