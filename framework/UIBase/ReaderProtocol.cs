@@ -50,7 +50,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	/// "good" or "noread", the code then empty; "good,cq=available" when the read carried code quality
 	/// data: with code quality on in the mode "Calibrate System", the reader calibrated on it);
 	/// EVT /resultimage, the PNG of the last result's image; EVT /formatted, the formatted output of the
-	/// last result; EVT /info (the active setup index "0".."3"), EVT /message, EVT /error: text;
+	/// last result; EVT /info (the name of the setup that read the code), EVT /message, EVT /error: text;
 	/// EVT /reboot: - (the link is about to drop); EVT /validation, sent right before the EVT /result of
 	/// a code checked by a data validation: <c>valid\tmatchPattern</c> or <c>invalid\terrorPosition\terrorCode\terrorText</c>.
 	/// </para>
