@@ -124,6 +124,17 @@ public class ReaderFixture : IDisposable
 		process.WaitForExit(5000);
 	}
 
+	/// <summary>Waits until the condition, read on the UI thread, holds.</summary>
+	public void WaitFor(Func<bool> condition, int milliseconds = 20000)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (!OnUi(condition))
+		{
+			Assert.True(watch.ElapsedMilliseconds < milliseconds, "timed out waiting");
+			Thread.Sleep(50);
+		}
+	}
+
 	public T OnUi<T>(Func<T> function)
 	{
 		T result = default(T);

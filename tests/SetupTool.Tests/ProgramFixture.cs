@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
@@ -61,27 +59,23 @@ public class ProgramFixture : ReaderFixture, IDisposable
 	/// <summary>Connects through the ConnectionPane to the reader on this port, as a user does.</summary>
 	public new void Connect(string port)
 	{
-		OnUi(delegate
+		Connect(this, Form, port);
+	}
+
+	/// <summary>Connects a main window through its ConnectionPane to the reader on this port, as a user does.</summary>
+	public static void Connect(ReaderFixture fixture, FormMain form, string port)
+	{
+		fixture.OnUi(delegate
 		{
-			ConnectionPane pane = Get<ConnectionPane>(Form, "connectionPane");
+			ConnectionPane pane = Get<ConnectionPane>(form, "connectionPane");
 			ComboBox ports = Get<ComboBox>(pane, "comboBoxComPort");
 			ports.Items.Clear();
 			ports.SelectedIndex = ports.Items.Add(port + " Simulated_Reader");
-			pane.buttonConnectDisconnect_Click(this, EventArgs.Empty);
+			pane.buttonConnectDisconnect_Click(form, EventArgs.Empty);
 		});
+		ManagerBase manager = Get<ManagerBase>(form, "mManager");
 		// FormMain pumps messages while it adds the reader's panes; it is ready once it says it is initialised.
-		WaitFor(delegate { return Manager.Connected && !Manager.Busy && Get<bool>(Form, "mInitialized"); });
-	}
-
-	/// <summary>Waits until the condition, read on the UI thread, holds.</summary>
-	public void WaitFor(Func<bool> condition, int milliseconds = 20000)
-	{
-		Stopwatch watch = Stopwatch.StartNew();
-		while (!OnUi(condition))
-		{
-			Assert.True(watch.ElapsedMilliseconds < milliseconds, "timed out waiting");
-			Thread.Sleep(50);
-		}
+		fixture.WaitFor(delegate { return manager.Connected && !manager.Busy && Get<bool>(form, "mInitialized"); });
 	}
 
 	/// <summary>A private field of the program's own classes, as the code itself reaches it.</summary>

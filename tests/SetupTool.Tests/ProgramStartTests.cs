@@ -36,28 +36,11 @@ public class ProgramStartTests : IClassFixture<ReaderFixture>
 		});
 	}
 
-	private void WaitFor(Func<bool> condition)
-	{
-		for (int i = 0; !mReader.OnUi(condition); i++)
-		{
-			Assert.True(i < 400, "timed out waiting");
-			Thread.Sleep(50);
-		}
-	}
-
 	private void Connect(FormMain form)
 	{
 		ConnectionPane pane = ProgramFixture.Get<ConnectionPane>(form, "connectionPane");
-		WaitFor(delegate { return ProgramFixture.Get<ComboBox>(pane, "comboBoxPacketSize").SelectedItem != null; });
-		mReader.OnUi(delegate
-		{
-			ComboBox ports = ProgramFixture.Get<ComboBox>(pane, "comboBoxComPort");
-			ports.Items.Clear();
-			ports.SelectedIndex = ports.Items.Add(mReader.Port + " Simulated_Reader");
-			pane.buttonConnectDisconnect_Click(this, EventArgs.Empty);
-		});
-		ManagerBase manager = ProgramFixture.Get<ManagerBase>(form, "mManager");
-		WaitFor(delegate { return manager.Connected && !manager.Busy && ProgramFixture.Get<bool>(form, "mInitialized"); });
+		mReader.WaitFor(delegate { return ProgramFixture.Get<ComboBox>(pane, "comboBoxPacketSize").SelectedItem != null; });
+		ProgramFixture.Connect(mReader, form, mReader.Port);
 	}
 
 	[Fact]
@@ -83,7 +66,7 @@ public class ProgramStartTests : IClassFixture<ReaderFixture>
 			form.BeginInvoke(new MethodInvoker(delegate { ProgramFixture.Call(form, "menuButtonItemExit_Activate", form, EventArgs.Empty); }));
 		});
 		Form box = null;
-		WaitFor(delegate
+		mReader.WaitFor(delegate
 		{
 			foreach (Form open in Application.OpenForms)
 			{
@@ -101,7 +84,7 @@ public class ProgramStartTests : IClassFixture<ReaderFixture>
 				}
 			}
 		});
-		WaitFor(delegate { return form.IsDisposed && !manager.Connected; });
+		mReader.WaitFor(delegate { return form.IsDisposed && !manager.Connected; });
 
 		form = Start("G", false, false);
 		// The window searches the ports as it starts; its probes must not meet the next reader.
