@@ -567,8 +567,16 @@ using SHDocVw;
                         axWebBrowserHelp.Visible = false;
                     }
 
-                    // mInitialized is cleared even when closing was cancelled.
-                    mInitialized = false;
+                    // A cancelled close (Cancel, or Yes while the apply runs) leaves the window working: it
+                    // stays initialised and shows errors again, which Exit ignores while the window closes.
+                    if (e.Cancel)
+                    {
+                        UnhandledExceptionHandler.IgnoreExceptions = false;
+                    }
+                    else
+                    {
+                        mInitialized = false;
+                    }
                     Application.DoEvents();
                 }
 
@@ -591,13 +599,25 @@ using SHDocVw;
                     // messages; under Mono a quit posted there is lost, so the form closes once the
                     // message loop is idle again.
                     Application.Idle += new EventHandler(applyOnClosing_Idle);
+                    Application.ThreadExit += new EventHandler(applyOnClosing_ThreadExit);
                 }
 
                 private void applyOnClosing_Idle(object sender, EventArgs e)
                 {
-                    Application.Idle -= new EventHandler(applyOnClosing_Idle);
-                    Close();
+                    // Under Mono, a DoEvents loop (the Setup pane's live image runs one) raises Idle too
+                    // and then takes the quit off the queue: until the message loop has ended, each
+                    // idle posts it again.
+                    if (!IsDisposed)
+                    {
+                        Close();
+                    }
                     Application.Exit();
+                }
+
+                private void applyOnClosing_ThreadExit(object sender, EventArgs e)
+                {
+                    Application.ThreadExit -= new EventHandler(applyOnClosing_ThreadExit);
+                    Application.Idle -= new EventHandler(applyOnClosing_Idle);
                 }
 
                 /// <summary>

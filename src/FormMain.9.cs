@@ -231,24 +231,23 @@ namespace Cognex.GalnoRia.DataMan.UI
 			if( mInitialized && !mProcessMonitorOn)
             {
                 // This is a hit test in toolbar coordinates: x from 31 to 53, y from 2 to 23.
-                // Press starts the trigger and the learn timer; release in the same area stops
-                // both.
+                // Press starts the trigger and the learn timer; the release stops both, wherever
+                // the pointer is then.
                 if( e.X > 30 && e.X < 54 && e.Y > 1 && e.Y < 24 )
                 {
                     Trigger( true );
                     timerLearnTrigger.Start();
+                    mToolbarTriggerOn = true;
                 }
             }
 		}
         private void toolBarFile_MouseUp(object sender, MouseEventArgs e)
 		{
-			if( mInitialized && !mProcessMonitorOn)
+			if( mToolbarTriggerOn )
             {
-                if( e.X > 30 && e.X < 54 && e.Y > 1 && e.Y < 24 )
-                {
-                    Trigger( false );
-                    timerLearnTrigger.Stop();
-                }
+                mToolbarTriggerOn = false;
+                Trigger( false );
+                timerLearnTrigger.Stop();
             }
 		}
 

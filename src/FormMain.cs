@@ -242,6 +242,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		private Control lastPane = null;
 		private Control actPane = null;
 		private bool mInitialized = false;
+		private bool mToolbarTriggerOn = false;
         private AdvancedPane advancedPane = new AdvancedPane();
         private string filePath, filePathWoName;
 		private ManagerBase.ApplyWorker lastApplyWorker = null;

@@ -23,12 +23,12 @@ namespace Cognex.GalnoRia.DataMan.DataObjects.Parameters
 		}
 
 		/// <summary>
-		/// The number.
+		/// The number. Setting a number outside [Min, Max] throws FormatException and keeps the value.
 		/// </summary>
 		public int Value
 		{
 			get { return mValue; }
-			set { SetValueObject(value, false); }
+			set { SetValueObject(InRange(value), false); }
 		}
 
 		/// <summary>
@@ -81,10 +81,14 @@ namespace Cognex.GalnoRia.DataMan.DataObjects.Parameters
 		/// <inheritdoc/>
 		protected override object ParseValue(string text)
 		{
-			int i = ParseInt(text);
+			return InRange(ParseInt(text));
+		}
+
+		private int InRange(int i)
+		{
 			if (i < mMin || i > mMax)
 			{
-				throw InvalidValue(text, "outside " + mMin + ".." + mMax);
+				throw InvalidValue(i.ToString(System.Globalization.CultureInfo.InvariantCulture), "outside " + mMin + ".." + mMax);
 			}
 			return i;
 		}
