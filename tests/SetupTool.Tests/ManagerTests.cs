@@ -62,9 +62,9 @@ public class ReaderFixture : IDisposable
 			Thread.Sleep(10);
 		}
 		mReader = Start("bash", Root + "/stubs/start-reader.sh " + readerOptions);
-		Port = mReader.StandardOutput.ReadLine().Substring("/dev/".Length);
 		try
 		{
+			Port = mReader.StandardOutput.ReadLine().Substring("/dev/".Length);
 			Run(Connect(Port).GetDisconnectWorker());
 		}
 		catch (Exception)

@@ -108,6 +108,19 @@ public class ProgramFixture : ReaderFixture, IDisposable
 
 	public new void Dispose()
 	{
+		// The reader stops even when the window fails to let go of it.
+		try
+		{
+			CloseWindow();
+		}
+		finally
+		{
+			base.Dispose();
+		}
+	}
+
+	private void CloseWindow()
+	{
 		// The window lets go of the reader first: one that stops under it reports the lost link in a message box
 		// that would stay open for the tests that follow.
 		if (Manager.Connected)
@@ -128,7 +141,6 @@ public class ProgramFixture : ReaderFixture, IDisposable
 			Form.Dispose();
 			ForgetPanes();
 		});
-		base.Dispose();
 	}
 
 	/// <summary>

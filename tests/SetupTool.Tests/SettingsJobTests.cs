@@ -136,8 +136,14 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 		}
 		finally
 		{
-			Reconnect(P.Port);
-			ReaderFixture.Stop(reader);
+			try
+			{
+				Reconnect(P.Port);
+			}
+			finally
+			{
+				ReaderFixture.Stop(reader);
+			}
 		}
 	}
 
