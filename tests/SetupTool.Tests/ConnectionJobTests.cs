@@ -89,6 +89,30 @@ public class ConnectionJobTests : IClassFixture<ProgramFixture>
 		Assert.False(mProgram.Manager.Connected);
 		Assert.Equal(UIResources.GetString("FormMainDisconnected"), mProgram.OnUi(delegate { return ProgramFixture.Get<StatusBarPanel>(mProgram.Form, "statusBarPanelStatus").Text; }));
 
+		// A port where no reader answers: Cancel while the connect waits ends it; left alone, the connect fails.
+		string dead = "/dev/noreader" + Guid.NewGuid().ToString("N");
+		System.Diagnostics.Process socat = ReaderFixture.Start("socat", "pty,raw,echo=0,link=" + dead + " pty,raw,echo=0");
+		try
+		{
+			mProgram.WaitFor(delegate { return File.Exists(dead); });
+			mProgram.OnUi(delegate
+			{
+				ports.SelectedIndex = ports.Items.Add(dead.Substring("/dev/".Length));
+				mPane.buttonConnectDisconnect_Click(this, EventArgs.Empty);
+			});
+			Thread.Sleep(300);
+			mProgram.OnUi(delegate { mPane.buttonConnectDisconnect_Click(this, EventArgs.Empty); });
+			mProgram.WaitFor(delegate { return mPane.IsDisconnected(); });
+			mProgram.OnUi(delegate { mPane.buttonConnectDisconnect_Click(this, EventArgs.Empty); });
+			Assert.Equal(UIResources.GetString("ConnectFailedCaption"), CloseMessageBox(mProgram, DialogResult.OK));
+			mProgram.WaitFor(delegate { return mPane.IsDisconnected(); });
+			Assert.False(mProgram.Manager.Connected);
+		}
+		finally
+		{
+			ReaderFixture.Stop(socat);
+		}
+
 		// No port found: the connect fails and the pane is ready again.
 		mProgram.OnUi(delegate
 		{
@@ -130,6 +154,19 @@ public class ConnectionJobTests : IClassFixture<ProgramFixture>
 		Assert.Equal(UIResources.GetString("ConnectionLostCaption"), CloseMessageBox(mProgram, DialogResult.OK));
 		WaitDisconnected();
 		Assert.Same(mPane, mProgram.OnUi(delegate { return ProgramFixture.Get<PaneBase>(mProgram.Form, "currentPane"); }));
+		// A reader that stops (its cable pulled, say): the same message.
+		string port;
+		System.Diagnostics.Process reader = ReaderFixture.StartReader(out port);
+		try
+		{
+			mProgram.Connect(port);
+		}
+		finally
+		{
+			ReaderFixture.Stop(reader);
+		}
+		Assert.Equal(UIResources.GetString("ConnectionLostCaption"), CloseMessageBox(mProgram, DialogResult.OK));
+		WaitDisconnected();
 		File.Delete(firmware);
 		Thread.Sleep(2500);
 		mProgram.Connect();

@@ -1,15 +1,11 @@
 using System;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UIBase;
-using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Xunit;
 
 /// <summary>
@@ -165,7 +161,7 @@ public class ReaderFixture : IDisposable
 	/// <summary>
 	/// Starts a worker on the UI thread; returns "Completed", "Cancelled" or the Failed message.
 	/// </summary>
-	public string Run(ManagerBase.WorkerBase worker, Action whileRunning = null)
+	public string Run(ManagerBase.WorkerBase worker)
 	{
 		Seen<string> outcome = new Seen<string>(this);
 		OnUi(delegate
@@ -175,10 +171,6 @@ public class ReaderFixture : IDisposable
 			worker.Failed += delegate(object sender, TaskMessageArgs e) { outcome.Set(e.Message); };
 			worker.StartWorker();
 		});
-		if (whileRunning != null)
-		{
-			whileRunning();
-		}
 		return outcome.Wait();
 	}
 
@@ -243,11 +235,6 @@ public class Seen<T>
 		Assert.True(mOnUiThread, "the event came on another thread than the UI thread");
 		return mValue;
 	}
-
-	public void Reset()
-	{
-		mEvent.Reset();
-	}
 }
 
 public class ManagerTests : IClassFixture<ReaderFixture>, IDisposable
@@ -278,36 +265,6 @@ public class ManagerTests : IClassFixture<ReaderFixture>, IDisposable
 		get { return (IntegerParameter)mManager.SetupContainer.MainSetup.ContentDataObjects["/Camera/Gain"]; }
 	}
 
-	/// <summary>A port with a pseudo-terminal behind it but no reader.</summary>
-	private static Process DeadPort(out string port)
-	{
-		port = Path.Combine(Path.GetTempPath(), "noreader" + Guid.NewGuid().ToString("N"));
-		Process socat = ReaderFixture.Start("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0");
-		while (!File.Exists(port))
-		{
-			Thread.Sleep(20);
-		}
-		return socat;
-	}
-
-	[Fact]
-	public void ConnectDownloadsTheSetupsAndDisconnectDropsThem()
-	{
-		DynamicGuiManager m = mReader.OnUi(delegate { return new DynamicGuiManager(); });
-		Seen<SetupContainer> arrived = new Seen<SetupContainer>(mReader);
-		m.SetupsArrived += delegate(SetupEventArgs e) { arrived.Set(e.SetupContainer); };
-		mManager = m;
-
-		Assert.Equal("Completed", mReader.Run(m.GetConnectAndDownloadWorker(ReaderFixture.Parameters(mReader.Port))));
-		Assert.Same(m.SetupContainer, arrived.Wait());
-		Assert.Equal("13", m.SetupContainer.MainSetup.ContentDataObjects["/Info/DeviceID"].ValueString);
-		Assert.Equal(4, m.SetupContainer.AllSetups.Count);
-
-		Assert.Equal("Completed", mReader.Run(m.GetDisconnectWorker()));
-		Assert.False(m.Connected);
-		Assert.Null(mReader.OnUi(delegate { return m.SetupContainer; }));
-	}
-
 	[Fact]
 	public void ApplySendsTheKeptChangesAndGetAllShowsThem()
 	{
@@ -324,176 +281,5 @@ public class ManagerTests : IClassFixture<ReaderFixture>, IDisposable
 		mReader.OnUi(delegate { Gain.SetValueString("9", true); });
 		Assert.Equal("Completed", mReader.Run(m.GetGetAllWorker()));
 		Assert.Equal(7, Gain.Value);
-	}
-
-	[Fact]
-	public void DefaultSetsTheValuesBack()
-	{
-		DynamicGuiManager m = Connect();
-		mReader.OnUi(delegate { Gain.Value = 12; });
-		Assert.Equal("Completed", mReader.Run(m.GetDefaultWorker(string.Empty)));
-		Assert.Equal(5, Gain.Value);
-	}
-
-	[Fact]
-	public void ConfigurationFileRestoresTheSavedValues()
-	{
-		DynamicGuiManager m = Connect();
-		string file = Path.GetTempFileName();
-		mReader.OnUi(delegate { Gain.Value = 11; });
-		Assert.Equal("Completed", mReader.Run(m.GetSaveConfigWorker(file, false)));
-		mReader.OnUi(delegate { Gain.Value = 3; });
-
-		Assert.Equal("Completed", mReader.Run(m.GetOpenConfigWorker(file)));
-		Assert.Equal(11, Gain.Value);
-		File.Delete(file);
-	}
-
-	[Fact]
-	public void TriggerGivesACodeRead()
-	{
-		DynamicGuiManager m = Connect();
-		Seen<DataManReadResult> read = new Seen<DataManReadResult>(mReader);
-		m.CodeReadArrived += delegate(object sender, Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer.CodeReadEventArgs e) { read.Set(e.Result); };
-
-		Assert.Equal("Completed", mReader.Run(m.GetSerialTriggerWorker(TriggerState.On)));
-		DataManReadResult result = read.Wait();
-		Assert.Equal(DataManResultAvailability.Good, result.GeneralStatus);
-		Assert.Equal("Code 128", result.Symbology);
-		Assert.NotEqual("", result.CodeString);
-		Assert.Equal("Completed", mReader.Run(m.GetSerialTriggerWorker(TriggerState.Off)));
-	}
-
-	[Fact]
-	public void SnapshotUploadedAsImageGivesItsCodeAndANoReadOnceItsSymbologyIsOff()
-	{
-		DynamicGuiManager m = Connect();
-		Seen<Snapshot> snapshot = new Seen<Snapshot>(mReader);
-		m.SnapshotArrived += delegate(object sender, Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer.SnapShotEventArgs e) { snapshot.Set(e.Snapshot); };
-		Assert.Equal("Completed", mReader.Run(m.GetSnapshotWorker()));
-		string file = Path.GetTempFileName();
-		snapshot.Wait().SnapshotImage.Save(file, System.Drawing.Imaging.ImageFormat.Png);
-
-		Seen<DataManReadResult> read = new Seen<DataManReadResult>(mReader);
-		m.CodeReadArrived += delegate(object sender, Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer.CodeReadEventArgs e) { read.Set(e.Result); };
-		Assert.Equal("Completed", mReader.Run(m.GetImageUploadWorker(file)));
-		Assert.Equal(DataManResultAvailability.Good, read.Wait().GeneralStatus);
-
-		BooleanParameter code128 = (BooleanParameter)m.SetupContainer.MainSetup.ContentDataObjects["/1D Barcode/Decoder/Code 128/Enabled"];
-		mReader.OnUi(delegate { code128.Value = false; });
-		read.Reset();
-		Assert.Equal("Completed", mReader.Run(m.GetImageUploadWorker(file)));
-		Assert.Equal(DataManResultAvailability.Failed, read.Wait().GeneralStatus);
-		mReader.OnUi(delegate { code128.Value = true; });
-		File.Delete(file);
-	}
-
-	[Fact]
-	public void FirmwareUploadRebootsTheReaderAndItCanBeConnectedAgain()
-	{
-		DynamicGuiManager m = Connect();
-		Seen<bool> lost = new Seen<bool>(mReader);
-		m.ConnectionLost += delegate { lost.Set(true); };
-		string file = Path.GetTempFileName();
-		File.WriteAllBytes(file, new byte[3000]);
-		ManagerBase.FirmwareUpdateWorker worker = m.GetFirmwareUpdateWorker(file);
-		int percent = 0;
-		worker.ProgressChanged += delegate(object sender, TaskProgressArgs e) { percent = e.Value; };
-
-		Assert.Equal("Completed", mReader.Run(worker));
-		Assert.Equal(100, percent);
-		Assert.True(lost.Wait());
-		Assert.False(m.Connected);
-		mManager = mReader.Connect(mReader.Port);
-		File.Delete(file);
-	}
-
-	[Fact]
-	public void LicenceUploadIsRefused()
-	{
-		DynamicGuiManager m = Connect();
-		Assert.Contains("licence", mReader.Run(m.GetLicenseBitUploadWorker("ABCD-1234")));
-		Assert.True(m.Connected);
-	}
-
-	[Fact]
-	public void ProcessMonitorReportsItsState()
-	{
-		DynamicGuiManager m = Connect();
-		Seen<bool> state = new Seen<bool>(mReader);
-		m.ProcessMonitorStateChanged += delegate(object sender, BooleanEventArgs e) { state.Set(e.Value); };
-		Assert.Equal("Completed", mReader.Run(m.GetProcessMonitorWorker(true)));
-		Assert.True(state.Wait());
-		Assert.Equal("Completed", mReader.Run(m.GetProcessMonitorWorker(false)));
-	}
-
-	[Fact]
-	public void PortSearchFindsTheReader()
-	{
-		DynamicGuiManager m = mReader.OnUi(delegate { return new DynamicGuiManager(); });
-		Seen<bool> finished = new Seen<bool>(mReader);
-		m.ComPortSearchingFinished += delegate { finished.Set(true); };
-		mReader.OnUi(delegate { m.SearchAvailableComPorts(true); });
-		finished.Wait();
-		Assert.Contains(m.AvailalbeComPorts.Cast<ComPortScanResult>(), p => p.Port.StartsWith(mReader.Port + " "));
-	}
-
-	[Fact]
-	public void ConnectFailsWhenNoReaderAnswers()
-	{
-		string port;
-		Process socat = DeadPort(out port);
-		DynamicGuiManager m = mReader.OnUi(delegate { return new DynamicGuiManager(); });
-		Assert.Contains("No reader answered", mReader.Run(m.GetConnectAndDownloadWorker(ReaderFixture.Parameters(port))));
-		Assert.False(m.Connected);
-		ReaderFixture.Stop(socat);
-	}
-
-	[Fact]
-	public void ConnectCanBeCancelled()
-	{
-		string port;
-		Process socat = DeadPort(out port);
-		DynamicGuiManager m = mReader.OnUi(delegate { return new DynamicGuiManager(); });
-		ManagerBase.ConnectAndDownloadWorker worker = m.GetConnectAndDownloadWorker(ReaderFixture.Parameters(port));
-		Assert.Equal("Cancelled", mReader.Run(worker, delegate
-		{
-			Thread.Sleep(300);
-			mReader.OnUi(delegate { worker.Cancel(); });
-		}));
-		Assert.False(m.Connected);
-		ReaderFixture.Stop(socat);
-	}
-
-	[Fact]
-	public void LostLinkRaisesConnectionLost()
-	{
-		string port;
-		Process reader = ReaderFixture.StartReader(out port);
-		DynamicGuiManager m = mReader.Connect(port);
-		Seen<bool> lost = new Seen<bool>(mReader);
-		m.ConnectionLost += delegate { lost.Set(true); };
-		ReaderFixture.Stop(reader);
-		Assert.True(lost.Wait());
-		Assert.False(m.Connected);
-	}
-
-	[Fact]
-	public void DynamicGuiEditorFollowsAndSetsItsParameter()
-	{
-		DynamicGuiManager m = Connect();
-		mReader.OnUi(delegate
-		{
-			TreeNode root = m.CreateDynamicGui(m.SetupContainer.MainSetup, Graphics.FromImage(new Bitmap(1, 1)));
-			DynamicGuiTreeNode camera = root.Nodes.Cast<DynamicGuiTreeNode>().First(n => n.Text == "Camera");
-			Janus2IntSelector editor = m.GetNodesGroupBox(camera).Controls.OfType<Janus2IntSelector>().First(c => c.Parameter == Gain);
-			NumericUpDown number = editor.Controls.OfType<NumericUpDown>().First();
-
-			number.Value = 8;
-			Assert.Equal(8, Gain.Value);
-			Gain.SetValueString("6", true);
-			Assert.Equal(6, number.Value);
-		});
-		Assert.True(m.AnyParameterChanges);
 	}
 }

@@ -260,7 +260,7 @@ public class MenuJobTests : IDisposable
 		Menu("menuButtonItemUploadLicenseFile_Activate");
 		Answer(licence);
 		Assert.Contains("cannot validate", AnswerMessage("OK"));
-		mProgram.WaitFor(delegate { return !Field<ProgressDialog>("progressDialog").Visible && Form.Enabled; });
+		mProgram.WaitFor(delegate { return !Field<ProgressDialog>("progressDialog").Visible && Form.Enabled && mProgram.Manager.Connected; });
 
 		File.WriteAllText(licence, "<Licenses><LicenseKey>ABCD");
 		Menu("menuButtonItemUploadLicenseFile_Activate");
@@ -370,17 +370,21 @@ public class MenuJobTests : IDisposable
 	{
 		Set(Codabar, false);
 		DeveloperMode(true);
-		mProgram.OnUi(delegate
+		CheckBox box = mProgram.OnUi(delegate
 		{
 			ProgramFixture.Call(Form, "menuButtonItemViewSecret_Activate", Form, EventArgs.Empty);
 			Assert.True(Field<AdvancedPane>("advancedPane").Visible);
-			Assert.True(Check(Field<AdvancedPane>("advancedPane"), Codabar));
+			return Check(Field<AdvancedPane>("advancedPane"), Codabar);
 		});
+		Assert.NotNull(box);
 		WaitForReader(Codabar, true);
+		// The editor follows its parameter.
+		Set(Codabar, false);
+		Assert.False(mProgram.OnUi(delegate { return box.Checked; }));
 	}
 
-	/// <summary>Ticks the check box editor of a parameter shown in a control.</summary>
-	private static bool Check(Control parent, string path)
+	/// <summary>Ticks the check box editor of a parameter shown in a control; returns it (null: none).</summary>
+	private static CheckBox Check(Control parent, string path)
 	{
 		foreach (Control control in parent.Controls)
 		{
@@ -388,14 +392,15 @@ public class MenuJobTests : IDisposable
 			if (editor != null && editor.Parameter.ParameterPathIdentifier == path)
 			{
 				((CheckBox)editor.Controls[0]).Checked = true;
-				return true;
+				return (CheckBox)editor.Controls[0];
 			}
-			if (Check(control, path))
+			CheckBox box = Check(control, path);
+			if (box != null)
 			{
-				return true;
+				return box;
 			}
 		}
-		return false;
+		return null;
 	}
 
 	[Fact]

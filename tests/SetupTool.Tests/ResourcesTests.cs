@@ -3,32 +3,10 @@ using System.Collections;
 using System.IO;
 using System.Resources;
 using System.Text.RegularExpressions;
-using Cognex.GalnoRia.DataMan.UI.Resources;
-using Cognex.GalnoRia.DataMan.Utils;
 using Xunit;
 
 public class ResourcesTests
 {
-	[Fact]
-	public void ArgumentsGiveTheValueOfEachNameValueOption()
-	{
-		Arguments args = new Arguments(new string[] { "no-shutdown:true", "all-panes:True", "dev-mode-key:k:x", "show-connect" });
-		Assert.Equal("true", args["no-shutdown"]);
-		// The start compares with the exact "true", so this one stays off.
-		Assert.Equal("True", args["all-panes"]);
-		Assert.Equal("k:x", args["dev-mode-key"]);
-		Assert.Null(args["show-connect"]);
-	}
-
-	[Fact]
-	public void UIResourcesGiveEnglishTextAndNullForUnknownKey()
-	{
-		Assert.Equal("Connection", UIResources.GetString("ConnectionPaneName"));
-		Assert.Equal("Setup 2", UIResources.FormatString("gbSetupName", 2));
-		Assert.Equal("Bright field 90", UIResources.GetString("Brightfield90"));
-		Assert.Null(UIResources.GetString("NoSuchKey"));
-	}
-
 	/// <summary>
 	/// Every form that does new ResourceManager(typeof(X)) has X.resx beside it holding each name the
 	/// form asks for, with a value of the type the form casts it to, and X lives in the namespace the

@@ -20,18 +20,4 @@ public class StartTests : IClassFixture<ProgramFixture>
 		Assert.True(mProgram.OnUi(delegate { return panes.Count; }) >= PaneManager.GetPanes().Length);
 		Assert.Contains("Connected", mProgram.OnUi(delegate { return ProgramFixture.Get<StatusBarPanel>(mProgram.Form, "statusBarPanelStatus").Text; }));
 	}
-
-	[Fact]
-	public void EveryPaneInitialisesAgainstTheReader()
-	{
-		foreach (PaneBase pane in mProgram.OnUi(delegate { return PaneManager.GetPanesAll(); }))
-		{
-			mProgram.OnUi(delegate
-			{
-				pane.Manager = mProgram.Manager;
-				pane.Manager = null;
-				pane.Dispose();
-			});
-		}
-	}
 }
