@@ -193,10 +193,21 @@ public class MenuJobTests : IDisposable
 	[Fact]
 	public void PrintCodeShowsTheConfigurationCodeOfTheReader()
 	{
+		Set(Codabar, true);
 		Menu("menuButtonItemPrintConfigurationCode_Activate");
 		PrintConfigurationCodeDialog dialog = (PrintConfigurationCodeDialog)Open("PrintConfigurationCodeDialog");
-		Assert.NotNull(mProgram.OnUi(delegate { return dialog.Image; }));
+		// The code holds the reader's settings that differ from its defaults, a line "setup id, path, value" each.
+		Assert.Equal("ReaderSimulator configuration\n0\t" + Codabar + "\ttrue\n", mProgram.OnUi(delegate { return Decode(dialog.Image); }));
 		mProgram.OnUi(delegate { dialog.Close(); });
+	}
+
+	/// <summary>The text of the code in an image (ZXing.Net, as the simulated reader decodes).</summary>
+	private static string Decode(System.Drawing.Image image)
+	{
+		ZXing.BarcodeReader reader = new ZXing.BarcodeReader();
+		reader.Options.TryHarder = true;
+		ZXing.Result result = reader.Decode((System.Drawing.Bitmap)image);
+		return result == null ? null : result.Text;
 	}
 
 	[Fact]
@@ -218,6 +229,13 @@ public class MenuJobTests : IDisposable
 		Menu("menuButtonItemSaveImage_Activate");
 		Answer(file);
 		mProgram.WaitFor(delegate { return File.Exists(file) && new FileInfo(file).Length > 0; });
+		// The file is the shown picture: of its size, with the code the reader read in it.
+		System.Drawing.Size shown = mProgram.OnUi(delegate { return ((ResultsPane)Field<Hashtable>("panes")["Results"]).GetPictureBoxImage.Size; });
+		using (System.Drawing.Bitmap saved = new System.Drawing.Bitmap(file))
+		{
+			Assert.Equal(shown, saved.Size);
+			Assert.Equal("SIM-0123456789", Decode(saved));
+		}
 	}
 
 	[Fact]
