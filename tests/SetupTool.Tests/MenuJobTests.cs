@@ -193,10 +193,21 @@ public class MenuJobTests : IDisposable
 	[Fact]
 	public void PrintCodeShowsTheConfigurationCodeOfTheReader()
 	{
+		Set(Codabar, true);
 		Menu("menuButtonItemPrintConfigurationCode_Activate");
 		PrintConfigurationCodeDialog dialog = (PrintConfigurationCodeDialog)Open("PrintConfigurationCodeDialog");
-		Assert.NotNull(mProgram.OnUi(delegate { return dialog.Image; }));
+		// The code holds the reader's settings that differ from its defaults, a line "setup id, path, value" each.
+		Assert.Equal("ReaderSimulator configuration\n0\t" + Codabar + "\ttrue\n", mProgram.OnUi(delegate { return Decode(dialog.Image); }));
 		mProgram.OnUi(delegate { dialog.Close(); });
+	}
+
+	/// <summary>The text of the code in an image (ZXing.Net, as the simulated reader decodes).</summary>
+	private static string Decode(System.Drawing.Image image)
+	{
+		ZXing.BarcodeReader reader = new ZXing.BarcodeReader();
+		reader.Options.TryHarder = true;
+		ZXing.Result result = reader.Decode((System.Drawing.Bitmap)image);
+		return result == null ? null : result.Text;
 	}
 
 	[Fact]
@@ -218,6 +229,13 @@ public class MenuJobTests : IDisposable
 		Menu("menuButtonItemSaveImage_Activate");
 		Answer(file);
 		mProgram.WaitFor(delegate { return File.Exists(file) && new FileInfo(file).Length > 0; });
+		// The file is the shown picture: of its size, with the code the reader read in it.
+		System.Drawing.Size shown = mProgram.OnUi(delegate { return ((ResultsPane)Field<Hashtable>("panes")["Results"]).GetPictureBoxImage.Size; });
+		using (System.Drawing.Bitmap saved = new System.Drawing.Bitmap(file))
+		{
+			Assert.Equal(shown, saved.Size);
+			Assert.Equal("SIM-0123456789", Decode(saved));
+		}
 	}
 
 	[Fact]
@@ -260,7 +278,7 @@ public class MenuJobTests : IDisposable
 		Menu("menuButtonItemUploadLicenseFile_Activate");
 		Answer(licence);
 		Assert.Contains("cannot validate", AnswerMessage("OK"));
-		mProgram.WaitFor(delegate { return !Field<ProgressDialog>("progressDialog").Visible && Form.Enabled; });
+		mProgram.WaitFor(delegate { return !Field<ProgressDialog>("progressDialog").Visible && Form.Enabled && mProgram.Manager.Connected; });
 
 		File.WriteAllText(licence, "<Licenses><LicenseKey>ABCD");
 		Menu("menuButtonItemUploadLicenseFile_Activate");
@@ -370,17 +388,21 @@ public class MenuJobTests : IDisposable
 	{
 		Set(Codabar, false);
 		DeveloperMode(true);
-		mProgram.OnUi(delegate
+		CheckBox box = mProgram.OnUi(delegate
 		{
 			ProgramFixture.Call(Form, "menuButtonItemViewSecret_Activate", Form, EventArgs.Empty);
 			Assert.True(Field<AdvancedPane>("advancedPane").Visible);
-			Assert.True(Check(Field<AdvancedPane>("advancedPane"), Codabar));
+			return Check(Field<AdvancedPane>("advancedPane"), Codabar);
 		});
+		Assert.NotNull(box);
 		WaitForReader(Codabar, true);
+		// The editor follows its parameter.
+		Set(Codabar, false);
+		Assert.False(mProgram.OnUi(delegate { return box.Checked; }));
 	}
 
-	/// <summary>Ticks the check box editor of a parameter shown in a control.</summary>
-	private static bool Check(Control parent, string path)
+	/// <summary>Ticks the check box editor of a parameter shown in a control; returns it (null: none).</summary>
+	private static CheckBox Check(Control parent, string path)
 	{
 		foreach (Control control in parent.Controls)
 		{
@@ -388,14 +410,15 @@ public class MenuJobTests : IDisposable
 			if (editor != null && editor.Parameter.ParameterPathIdentifier == path)
 			{
 				((CheckBox)editor.Controls[0]).Checked = true;
-				return true;
+				return (CheckBox)editor.Controls[0];
 			}
-			if (Check(control, path))
+			CheckBox box = Check(control, path);
+			if (box != null)
 			{
-				return true;
+				return box;
 			}
 		}
-		return false;
+		return null;
 	}
 
 	[Fact]
