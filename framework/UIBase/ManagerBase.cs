@@ -971,22 +971,23 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 
 		/// <summary>
 		/// Reads an EVT /result payload: status (with the code quality state), symbology, trigger time,
-		/// decode time, image slot, code.
+		/// decode time, image slot, triggers missed since the result before, code.
 		/// </summary>
 		private static DataManReadResult ParseResult(string text)
 		{
-			string[] fields = text.Split(new char[] { '\t' }, 6);
-			if (fields.Length < 6)
+			string[] fields = text.Split(new char[] { '\t' }, 7);
+			if (fields.Length < 7)
 			{
 				throw new FormatException("Bad read result from the reader: " + text);
 			}
 			string[] status = fields[0].Split(',');
 			bool good = status[0] == "good";
-			string code = good ? fields[5] : "";
+			string code = good ? fields[6] : "";
 			DataManReadResult result = new DataManReadResult(
 				good ? DataManResultAvailability.Good : DataManResultAvailability.Failed,
 				Encoding.UTF8.GetBytes(code), code, Number(fields[2], 0), Number(fields[3], 0), fields[1], DateTime.Now);
 			result.ImageSlot = Number(fields[4], -1);
+			result.MissedTriggers = Number(fields[5], 0);
 			if (Array.IndexOf(status, "cq=available") > 0)
 			{
 				result.CodeQualityStatus = DataManResultAvailability.Available;

@@ -36,7 +36,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	///       PUT /config: those bytes; - (the program then downloads /setup again).</item>
 	/// <item>PUT /firmware: firmware bytes; -, then the reader sends EVT /reboot and is silent for about 2 s.</item>
 	/// <item>PUT /license: the licence key text; 403 with a message when the key is refused.</item>
-	/// <item>PUT /trigger: "on"/"off"; - (on "on" the reader decodes and sends EVT /result).</item>
+	/// <item>PUT /trigger: "on"/"off"; - (on "on" the reader decodes and sends EVT /result;
+	///       an "on" while the trigger is still on is a missed trigger).</item>
 	/// <item>PUT /image: image file bytes; - (the reader decodes the image and sends EVT /result, EVT /resultimage).</item>
 	/// <item>GET /snapshot, GET /livestream, GET /configcode: -; PNG bytes (what the reader sees; a 2-D code
 	///       holding its settings). GET /buffered/n: -; PNG of image slot n (404 if empty).</item>
@@ -46,7 +47,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	/// <item>PUT /command: any text; the reader's answer as text (400 for an unknown command).</item>
 	/// </list>
 	/// <para>
-	/// Events: EVT /result <c>status\tsymbology\ttriggerTimeMs\tdecodeTimeMs\timageSlot\tcode</c> (status
+	/// Events: EVT /result <c>status\tsymbology\ttriggerTimeMs\tdecodeTimeMs\timageSlot\tmissedTriggers\tcode</c>
+	/// (missedTriggers: the triggers missed since the result before; status
 	/// "good" or "noread", the code then empty; "good,cq=available" when the read carried code quality
 	/// data: with code quality on in the mode "Calibrate System", the reader calibrated on it);
 	/// EVT /resultimage, the PNG of the last result's image; EVT /formatted, the formatted output of the

@@ -86,6 +86,8 @@ namespace ReaderSimulator
 		private Bitmap mImage;
 		private int mNextSlot;
 		private int mGood, mBad, mMissed;
+		// mMissed when the last result went out: the next result tells the triggers missed since.
+		private int mMissedSent;
 		private bool mTriggerOn, mProcessMonitor, mFormatTest;
 		private int mActiveSetup;
 		private byte[] mFirmware;
@@ -197,7 +199,7 @@ namespace ReaderSimulator
 					Reply(frame, 200, Statistics());
 					break;
 				case "PUT /statistics/clear":
-					mGood = mBad = mMissed = 0;
+					mGood = mBad = mMissed = mMissedSent = 0;
 					Reply(frame, 200, "");
 					break;
 				case "PUT /imageslots/clear":
@@ -254,7 +256,7 @@ namespace ReaderSimulator
 			Console.Error.WriteLine("reader: firmware of {0} bytes stored, rebooting", mFirmware.Length);
 			mLink.Ignore(TimeSpan.FromSeconds(2));
 			mSetup.Restore();
-			mGood = mBad = mMissed = 0;
+			mGood = mBad = mMissed = mMissedSent = 0;
 			mTriggerOn = mProcessMonitor = mFormatTest = false;
 			mActiveSetup = 0;
 			Console.Error.WriteLine("reader: running again");
@@ -290,7 +292,8 @@ namespace ReaderSimulator
 				mSlots[slot] = new Bitmap(mImage);
 				mNextSlot = (mNextSlot + 1) % SlotCount;
 			}
-			string times = triggerTime + "\t" + decodeTime.ElapsedMilliseconds + "\t" + slot + "\t";
+			string times = triggerTime + "\t" + decodeTime.ElapsedMilliseconds + "\t" + slot + "\t" + (mMissed - mMissedSent) + "\t";
+			mMissedSent = mMissed;
 			if (read != null)
 			{
 				mGood++;
