@@ -214,7 +214,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 
 		/// <summary>
 		/// Opens the port, checks that a reader answers (GET /identify; other baud rates when the
-		/// speed is not fixed) and downloads the setups (GET /setup). Cancel closes the port being opened.
+		/// speed is not fixed) and downloads the setups (GET /setup) with the reader's statistics and image
+		/// slots (GET /statistics). Cancel closes the port being opened.
 		/// </summary>
 		public class ConnectAndDownloadWorker : WorkerBase
 		{
@@ -273,6 +274,8 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 					ReaderProtocol.Reply setup = CheckReply(
 						protocol.Request("GET", "/setup", null, RequestTimeout, null), "GET", "/setup");
 					SetupContainer container = SetupContainer.Parse(setup.Text);
+					ReadStatistics(container.StatusContainer.Statistics, CheckReply(
+						protocol.Request("GET", "/statistics", null, RequestTimeout, null), "GET", "/statistics").Text);
 					ReportProgress(0, 3, 3, "Connected to " + port);
 					lock (this)
 					{

@@ -996,6 +996,25 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		}
 
 		/// <summary>
+		/// Fills the statistics from a GET /statistics reply: the read counts, then the image slots
+		/// the reader holds (their thumbnails unknown).
+		/// </summary>
+		private static void ReadStatistics(Statistics statistics, string text)
+		{
+			string[] lines = text.Split('\n');
+			string[] counts = lines[0].Split('\t');
+			if (lines.Length < 2 || counts.Length < 3)
+			{
+				throw new FormatException("Bad statistics from the reader: " + text);
+			}
+			statistics.ReadStats = new ReadStats(long.Parse(counts[0]), long.Parse(counts[1]), long.Parse(counts[2]));
+			foreach (string slot in lines[1].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				statistics[int.Parse(slot)] = new ImageSlotStatistics(null);
+			}
+		}
+
+		/// <summary>
 		/// Puts the reader's data validation outcome (EVT /validation, null: none) into the result.
 		/// </summary>
 		private static void SetValidation(DataManReadResult result, string[] validation)

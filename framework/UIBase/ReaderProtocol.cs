@@ -41,7 +41,9 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	/// <item>PUT /image: image file bytes; - (the reader decodes the image and sends EVT /result, EVT /resultimage).</item>
 	/// <item>GET /snapshot, GET /livestream, GET /configcode: -; PNG bytes (what the reader sees; a 2-D code
 	///       holding its settings). GET /buffered/n: -; PNG of image slot n (404 if empty).</item>
-	/// <item>GET /statistics: -; <c>good\tbad\tmissed</c>. PUT /statistics/clear, PUT /imageslots/clear: -; -.</item>
+	/// <item>GET /statistics: -; two lines: the read counts <c>good\tbad\tmissed</c>, then the numbers of
+	///       the image slots holding an image, separated by "\t".
+	///       PUT /statistics/clear, PUT /imageslots/clear: -; -.</item>
 	/// <item>PUT /processmonitor, PUT /formattest: "on"/"off"; - (with the formatting test on, each later
 	///       result is also sent as EVT /formatted).</item>
 	/// <item>PUT /command: any text; the reader's answer as text (400 for an unknown command).</item>

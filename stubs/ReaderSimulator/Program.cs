@@ -196,7 +196,7 @@ namespace ReaderSimulator
 					Reply(frame, 200, CodeReader.Png(mImage, mSetup.GetInt(0, ImageSizePath)));
 					break;
 				case "GET /statistics":
-					Reply(frame, 200, Statistics());
+					Reply(frame, 200, Statistics() + "\n" + UsedSlots());
 					break;
 				case "PUT /statistics/clear":
 					mGood = mBad = mMissed = mMissedSent = 0;
@@ -243,6 +243,20 @@ namespace ReaderSimulator
 		private string Statistics()
 		{
 			return mGood + "\t" + mBad + "\t" + mMissed;
+		}
+
+		// The numbers of the image slots holding an image.
+		private string UsedSlots()
+		{
+			string used = "";
+			for (int slot = 0; slot < SlotCount; slot++)
+			{
+				if (mSlots[slot] != null)
+				{
+					used += (used.Length == 0 ? "" : "\t") + slot;
+				}
+			}
+			return used;
 		}
 
 		// Stores the firmware, reboots: writes it (about 1 s after the reply), announces the reboot, ignores the link
