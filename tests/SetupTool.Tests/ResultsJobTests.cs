@@ -165,22 +165,40 @@ public class ResultsJobTests : IClassFixture<Program14Fixture>
 	{
 		ProcessMonitorPane monitor = Show<ProcessMonitorPane>(mProgram, "ProcessMonitorPaneName");
 		RichTextBox log = ProgramFixture.Get<RichTextBox>(monitor, "richTextBoxReadResultHistory");
-		Label reads = ProgramFixture.Get<Label>(monitor, "labelTotalReadsNo");
-		bool[] used = ProgramFixture.Get<bool[]>(monitor, "usedImageSlots");
 
-		// Buffer all reads' images, starting from an empty buffer.
+		// Buffer all reads' images, starting from an empty buffer and cleared counts.
 		mProgram.OnUi(delegate
 		{
 			Call(monitor, "buttonClearImageBuffer_Click", monitor, EventArgs.Empty);
+			Call(monitor, "buttonClearStatistics_Click", monitor, EventArgs.Empty);
 			ProgramFixture.Get<ComboBox>(monitor, "comboBoxImagesToBuffer").SelectedIndex = 2;
 		});
 		Assert.Equal("2", Values(mProgram, "/Image storage/Image type")[0]);
-		int before = mProgram.OnUi(delegate { return int.Parse(reads.Text); });
 		StartStop(monitor, true);
-		F11(mProgram);
-		mProgram.WaitFor(delegate { return log.Text.Contains(Code) && used[0]; });
-		Assert.Equal((before + 1).ToString(), mProgram.OnUi(delegate { return reads.Text; }));
+		// Trigger On twice: the second comes while the trigger is on and is missed; the next read tells it.
+		mProgram.OnUi(delegate
+		{
+			foreach (string item in new string[] { "On", "On", "Off", "On", "Off" })
+			{
+				Call(mProgram.Form, "menuButtonItemTrigger" + item + "_Activate", mProgram.Form, EventArgs.Empty);
+			}
+		});
+		mProgram.WaitFor(delegate { return ProgramFixture.Get<Label>(monitor, "labelMissedTriggersNo").Text == "1"; });
 		StartStop(monitor, false);
+		mProgram.OnUi(delegate
+		{
+			Assert.Contains(Code, log.Text);
+			Call(monitor, "buttonClearReadHistory_Click", monitor, EventArgs.Empty);
+			Assert.Equal("", log.Text);
+		});
+
+		// Disconnect and connect again: the pane shows the same counts and the slots the reader holds.
+		string[] shown = Shown(monitor);
+		Assert.Equal(new string[] { "2", "1", "3", "True True False False False False" }, shown);
+		mProgram.Run(mProgram.Manager.GetDisconnectWorker());
+		mProgram.Connect();
+		monitor = Show<ProcessMonitorPane>(mProgram, "ProcessMonitorPaneName");
+		Assert.Equal(shown, Shown(monitor));
 
 		// Save the buffered images into the folder the Results Logging dialog names.
 		string folder = Path.Combine(Path.GetTempPath(), "wt10-buffered-" + Guid.NewGuid().ToString("N"));
@@ -205,26 +223,38 @@ public class ResultsJobTests : IClassFixture<Program14Fixture>
 		{
 			saved = new ArrayList(Directory.GetFiles(folder));
 			saved.AddRange(Directory.GetFiles(Path.GetDirectoryName(folder), Path.GetFileName(folder) + "*"));
-			return saved.Count == 1;
+			return saved.Count == 2;
 		});
+		saved.Sort();
 		Assert.EndsWith("_slot0.bmp", (string)saved[0]);
-		File.Delete((string)saved[0]);
+		Assert.EndsWith("_slot1.bmp", (string)saved[1]);
+		foreach (string file in saved)
+		{
+			File.Delete(file);
+		}
 		Directory.Delete(folder, true);
 
-		// Clear history, statistics and the image buffer (here and on the reader).
+		// Clear statistics and the image buffer (here and on the reader).
 		mProgram.OnUi(delegate
 		{
-			Call(monitor, "buttonClearReadHistory_Click", monitor, EventArgs.Empty);
 			Call(monitor, "buttonClearStatistics_Click", monitor, EventArgs.Empty);
 			Call(monitor, "buttonClearImageBuffer_Click", monitor, EventArgs.Empty);
-			Assert.Equal("", log.Text);
-			Assert.Equal("0", reads.Text);
-			Assert.False(used[0]);
 			ProgramFixture.Get<ComboBox>(monitor, "comboBoxImagesToBuffer").SelectedIndex = 1;
 		});
+		Assert.Equal(new string[] { "0", "0", "0", "False False False False False False" }, Shown(monitor));
 		mProgram.WaitFor(delegate { return !mProgram.Manager.Busy; });
 		Assert.Equal("0\t0\t0", mProgram.OnUi(delegate { return mProgram.Manager.TransmitCommand("STATISTICS"); }));
 		Assert.NotEqual("Completed", mProgram.Run(mProgram.Manager.GetBufferedImageWorker(0)));
+	}
+
+	/// <summary>The pane's reads, missed and total triggers, and which image slots it shows as used.</summary>
+	private string[] Shown(ProcessMonitorPane monitor)
+	{
+		return mProgram.OnUi(delegate
+		{
+			return new string[] { ProgramFixture.Get<Label>(monitor, "labelTotalReadsNo").Text, ProgramFixture.Get<Label>(monitor, "labelMissedTriggersNo").Text,
+				ProgramFixture.Get<Label>(monitor, "labelTotalTriggersNo").Text, string.Join(" ", ProgramFixture.Get<bool[]>(monitor, "usedImageSlots")) };
+		});
 	}
 
 	/// <summary>Presses Start or Stop and waits until the reader's process monitor is in that state.</summary>
