@@ -971,27 +971,47 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 
 		/// <summary>
 		/// Reads an EVT /result payload: status (with the code quality state), symbology, trigger time,
-		/// decode time, image slot, code.
+		/// decode time, image slot, triggers missed since the result before, code.
 		/// </summary>
 		private static DataManReadResult ParseResult(string text)
 		{
-			string[] fields = text.Split(new char[] { '\t' }, 6);
-			if (fields.Length < 6)
+			string[] fields = text.Split(new char[] { '\t' }, 7);
+			if (fields.Length < 7)
 			{
 				throw new FormatException("Bad read result from the reader: " + text);
 			}
 			string[] status = fields[0].Split(',');
 			bool good = status[0] == "good";
-			string code = good ? fields[5] : "";
+			string code = good ? fields[6] : "";
 			DataManReadResult result = new DataManReadResult(
 				good ? DataManResultAvailability.Good : DataManResultAvailability.Failed,
 				Encoding.UTF8.GetBytes(code), code, Number(fields[2], 0), Number(fields[3], 0), fields[1], DateTime.Now);
 			result.ImageSlot = Number(fields[4], -1);
+			result.MissedTriggers = Number(fields[5], 0);
 			if (Array.IndexOf(status, "cq=available") > 0)
 			{
 				result.CodeQualityStatus = DataManResultAvailability.Available;
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// Fills the statistics from a GET /statistics reply: the read counts, then the image slots
+		/// the reader holds (their thumbnails unknown).
+		/// </summary>
+		private static void ReadStatistics(Statistics statistics, string text)
+		{
+			string[] lines = text.Split('\n');
+			string[] counts = lines[0].Split('\t');
+			if (lines.Length < 2 || counts.Length < 3)
+			{
+				throw new FormatException("Bad statistics from the reader: " + text);
+			}
+			statistics.ReadStats = new ReadStats(long.Parse(counts[0]), long.Parse(counts[1]), long.Parse(counts[2]));
+			foreach (string slot in lines[1].Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				statistics[int.Parse(slot)] = new ImageSlotStatistics(null);
+			}
 		}
 
 		/// <summary>

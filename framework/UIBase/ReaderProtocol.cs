@@ -36,17 +36,21 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	///       PUT /config: those bytes; - (the program then downloads /setup again).</item>
 	/// <item>PUT /firmware: firmware bytes; -, then the reader sends EVT /reboot and is silent for about 2 s.</item>
 	/// <item>PUT /license: the licence key text; 403 with a message when the key is refused.</item>
-	/// <item>PUT /trigger: "on"/"off"; - (on "on" the reader decodes and sends EVT /result).</item>
+	/// <item>PUT /trigger: "on"/"off"; - (on "on" the reader decodes and sends EVT /result;
+	///       an "on" while the trigger is still on is a missed trigger).</item>
 	/// <item>PUT /image: image file bytes; - (the reader decodes the image and sends EVT /result, EVT /resultimage).</item>
 	/// <item>GET /snapshot, GET /livestream, GET /configcode: -; PNG bytes (what the reader sees; a 2-D code
 	///       holding its settings). GET /buffered/n: -; PNG of image slot n (404 if empty).</item>
-	/// <item>GET /statistics: -; <c>good\tbad\tmissed</c>. PUT /statistics/clear, PUT /imageslots/clear: -; -.</item>
+	/// <item>GET /statistics: -; two lines: the read counts <c>good\tbad\tmissed</c>, then the numbers of
+	///       the image slots holding an image, separated by "\t".
+	///       PUT /statistics/clear, PUT /imageslots/clear: -; -.</item>
 	/// <item>PUT /processmonitor, PUT /formattest: "on"/"off"; - (with the formatting test on, each later
 	///       result is also sent as EVT /formatted).</item>
 	/// <item>PUT /command: any text; the reader's answer as text (400 for an unknown command).</item>
 	/// </list>
 	/// <para>
-	/// Events: EVT /result <c>status\tsymbology\ttriggerTimeMs\tdecodeTimeMs\timageSlot\tcode</c> (status
+	/// Events: EVT /result <c>status\tsymbology\ttriggerTimeMs\tdecodeTimeMs\timageSlot\tmissedTriggers\tcode</c>
+	/// (missedTriggers: the triggers missed since the result before; status
 	/// "good" or "noread", the code then empty; "good,cq=available" when the read carried code quality
 	/// data: with code quality on in the mode "Calibrate System", the reader calibrated on it);
 	/// EVT /resultimage, the PNG of the last result's image; EVT /formatted, the formatted output of the

@@ -86,6 +86,8 @@ namespace ReaderSimulator
 		private Bitmap mImage;
 		private int mNextSlot;
 		private int mGood, mBad, mMissed;
+		// mMissed when the last result went out: the next result tells the triggers missed since.
+		private int mMissedSent;
 		private bool mTriggerOn, mProcessMonitor, mFormatTest;
 		private int mActiveSetup;
 		private byte[] mFirmware;
@@ -194,10 +196,10 @@ namespace ReaderSimulator
 					Reply(frame, 200, CodeReader.Png(mImage, mSetup.GetInt(0, ImageSizePath)));
 					break;
 				case "GET /statistics":
-					Reply(frame, 200, Statistics());
+					Reply(frame, 200, Statistics() + "\n" + UsedSlots());
 					break;
 				case "PUT /statistics/clear":
-					mGood = mBad = mMissed = 0;
+					mGood = mBad = mMissed = mMissedSent = 0;
 					Reply(frame, 200, "");
 					break;
 				case "PUT /imageslots/clear":
@@ -243,6 +245,20 @@ namespace ReaderSimulator
 			return mGood + "\t" + mBad + "\t" + mMissed;
 		}
 
+		// The numbers of the image slots holding an image.
+		private string UsedSlots()
+		{
+			string used = "";
+			for (int slot = 0; slot < SlotCount; slot++)
+			{
+				if (mSlots[slot] != null)
+				{
+					used += (used.Length == 0 ? "" : "\t") + slot;
+				}
+			}
+			return used;
+		}
+
 		// Stores the firmware, reboots: writes it (about 1 s after the reply), announces the reboot, ignores the link
 		// for about 2 s, then starts again with the saved values and cleared counters.
 		private void Reboot(Frame frame)
@@ -254,7 +270,7 @@ namespace ReaderSimulator
 			Console.Error.WriteLine("reader: firmware of {0} bytes stored, rebooting", mFirmware.Length);
 			mLink.Ignore(TimeSpan.FromSeconds(2));
 			mSetup.Restore();
-			mGood = mBad = mMissed = 0;
+			mGood = mBad = mMissed = mMissedSent = 0;
 			mTriggerOn = mProcessMonitor = mFormatTest = false;
 			mActiveSetup = 0;
 			Console.Error.WriteLine("reader: running again");
@@ -290,7 +306,8 @@ namespace ReaderSimulator
 				mSlots[slot] = new Bitmap(mImage);
 				mNextSlot = (mNextSlot + 1) % SlotCount;
 			}
-			string times = triggerTime + "\t" + decodeTime.ElapsedMilliseconds + "\t" + slot + "\t";
+			string times = triggerTime + "\t" + decodeTime.ElapsedMilliseconds + "\t" + slot + "\t" + (mMissed - mMissedSent) + "\t";
+			mMissedSent = mMissed;
 			if (read != null)
 			{
 				mGood++;
