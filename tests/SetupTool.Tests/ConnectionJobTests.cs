@@ -192,7 +192,10 @@ public class ConnectionJobTests : IClassFixture<ProgramFixture>
 			{
 				Control toolBar = ProgramFixture.Get<Control>(mProgram.Form, "toolBarFile");
 				Call(mProgram.Form, "toolBarFile_MouseDown", toolBar, new MouseEventArgs(MouseButtons.Left, 1, 41, 13, 0));
-				Call(mProgram.Form, "toolBarFile_MouseUp", toolBar, new MouseEventArgs(MouseButtons.Left, 1, 41, 13, 0));
+				// Released outside the button, the press still ends the trigger and its learn timer.
+				Call(mProgram.Form, "toolBarFile_MouseUp", toolBar, new MouseEventArgs(MouseButtons.Left, 1, 41, 40, 0));
+				Assert.False(ProgramFixture.Get<bool>(mProgram.Form, "currentTriggerState"));
+				Assert.False(ProgramFixture.Get<System.Windows.Forms.Timer>(mProgram.Form, "timerLearnTrigger").Enabled);
 			},
 			delegate
 			{

@@ -20,6 +20,7 @@ public class ReaderFixture : IDisposable
 	private static Thread mUi;
 	private static SynchronizationContext mContext;
 	private static Exception mUiError;
+	private static volatile int mLoopsEnded;
 
 	public ReaderFixture() : this("")
 	{
@@ -35,9 +36,14 @@ public class ReaderFixture : IDisposable
 				try
 				{
 					SynchronizationContext context = new WindowsFormsSynchronizationContext();
-					SynchronizationContext.SetSynchronizationContext(context);
 					mContext = context;
-					Application.Run();
+					// A program that exits ends the loop (and uninstalls the context); the thread then runs another.
+					for (;;)
+					{
+						SynchronizationContext.SetSynchronizationContext(context);
+						Application.Run();
+						mLoopsEnded++;
+					}
 				}
 				catch (Exception ex)
 				{
@@ -68,6 +74,18 @@ public class ReaderFixture : IDisposable
 			Dispose();
 			throw;
 		}
+	}
+
+	/// <summary>Waits until the UI thread's message loop has ended, as the program's does when it exits.</summary>
+	public bool UiLoopEnds()
+	{
+		int ended = mLoopsEnded;
+		Stopwatch watch = Stopwatch.StartNew();
+		while (mLoopsEnded == ended && watch.ElapsedMilliseconds < 20000)
+		{
+			Thread.Sleep(50);
+		}
+		return mLoopsEnded != ended;
 	}
 
 	public void Dispose()

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI;
 using Cognex.GalnoRia.DataMan.UI.Panes;
+using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase;
 using Cognex.GalnoRia.DataMan.Utils;
 using TD.SandBar;
@@ -43,6 +44,67 @@ public class ProgramStartTests : IClassFixture<ReaderFixture>
 		ProgramFixture.Connect(mReader, form, mReader.Port);
 	}
 
+	/// <summary>File > Exit, answering the apply question with this button; returns once Exit has returned.</summary>
+	private void Exit(FormMain form, string answer)
+	{
+		ManualResetEvent returned = new ManualResetEvent(false);
+		mReader.OnUi(delegate
+		{
+			form.BeginInvoke(new MethodInvoker(delegate
+			{
+				ProgramFixture.Call(form, "menuButtonItemExit_Activate", form, EventArgs.Empty);
+				returned.Set();
+			}));
+		});
+		Form box = null;
+		mReader.WaitFor(delegate
+		{
+			foreach (Form open in Application.OpenForms)
+			{
+				box = open.Visible && open.GetType().Name == "MessageBoxForm" ? open : box;
+			}
+			return box != null;
+		});
+		mReader.OnUi(delegate
+		{
+			foreach (Control button in box.Controls)
+			{
+				if (button.Text == answer)
+				{
+					((Button)button).PerformClick();
+				}
+			}
+		});
+		Assert.True(returned.WaitOne(20000), "Exit did not return");
+	}
+
+	[Fact]
+	public void ExitCancelledKeepsTheWindowWorkingAndExitAfterApplyingEndsTheProgram()
+	{
+		FormMain form = Start("G", false, false);
+		Connect(form);
+		ManagerBase manager = ProgramFixture.Get<ManagerBase>(form, "mManager");
+		string path = "/1D Barcode/Decoder/Codabar/Enabled";
+		BooleanParameter codabar = (BooleanParameter)manager.SetupContainer.MainSetup.ContentDataObjects[path];
+		mReader.OnUi(delegate
+		{
+			// The Setup pane's live image pumps messages, in which the quit of the exit was lost now and then.
+			ProgramFixture.Call(form, "SetCurrentPane", ProgramFixture.Get<Hashtable>(form, "panes")[UIResources.GetString("SetupPaneName")], false);
+			codabar.Value = !codabar.Value;
+		});
+		Exit(form, "Cancel");
+		// After Cancel the window shows errors again and stays initialised.
+		Assert.False(UnhandledExceptionHandler.IgnoreExceptions);
+		Assert.True(ProgramFixture.Get<bool>(form, "mInitialized"));
+
+		Exit(form, "Yes");
+		Assert.True(mReader.UiLoopEnds(), "the program still runs after Exit");
+		UnhandledExceptionHandler.IgnoreExceptions = false;
+		DynamicGuiManager reader = mReader.Connect(mReader.Port);
+		Assert.Equal(codabar.ValueString, reader.SetupContainer.MainSetup.ContentDataObjects[path].ValueString);
+		mReader.Run(reader.GetDisconnectWorker());
+	}
+
 	[Fact]
 	public void StartOptionsReachTheWindowAndExitAsksToApplyAndKeepsTheWindowState()
 	{
@@ -63,27 +125,8 @@ public class ProgramStartTests : IClassFixture<ReaderFixture>
 			ProgramFixture.Call(form, "menuButtonItemTasks_Activate", form, EventArgs.Empty);
 			BooleanParameter codabar = (BooleanParameter)manager.SetupContainer.MainSetup.ContentDataObjects["/1D Barcode/Decoder/Codabar/Enabled"];
 			codabar.Value = !codabar.Value;
-			form.BeginInvoke(new MethodInvoker(delegate { ProgramFixture.Call(form, "menuButtonItemExit_Activate", form, EventArgs.Empty); }));
 		});
-		Form box = null;
-		mReader.WaitFor(delegate
-		{
-			foreach (Form open in Application.OpenForms)
-			{
-				box = open.Visible && open.GetType().Name == "MessageBoxForm" ? open : box;
-			}
-			return box != null;
-		});
-		mReader.OnUi(delegate
-		{
-			foreach (Control button in box.Controls)
-			{
-				if (button.Text == "No")
-				{
-					((Button)button).PerformClick();
-				}
-			}
-		});
+		Exit(form, "No");
 		mReader.WaitFor(delegate { return form.IsDisposed && !manager.Connected; });
 
 		form = Start("G", false, false);

@@ -381,6 +381,9 @@ public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 		User(F<TrackBar>(basic, "trackBarGain"), 9);
 		LightSettingsAdvanced advanced = F<LightSettingsAdvanced>(Show<LightSettingsPane>(true), "lightsettingsAdvanced");
 		User(F<TextBox>(advanced, "textBoxTriggerDelay"), "20");
+		// A number outside the parameter's range is refused: the box shows the reader's value again, nothing is sent.
+		User(F<TextBox>(advanced, "textBoxTriggerDelay"), "99999");
+		Assert.Equal("20", P.OnUi(delegate { return F<TextBox>(advanced, "textBoxTriggerDelay").Text; }));
 		User(F<TrackBar>(advanced, "trackBarIntens"), 50);
 		Assert.Equal("0|0|1|7|false|5|9|20|50", Reader("/Camera/Illumination") + "|" + Reader("/Camera/Target LED") + "|"
 			+ Reader("/Communication/Interfaces/Input/Operation mode") + "|" + Reader("/Communication/Interfaces/Input/Visible burst length") + "|"
