@@ -949,6 +949,9 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 				case "/info":
 					OnUi(delegate { RaiseText(InfoArrived, text); });
 					break;
+				case "/values":
+					OnUi(delegate { SetDeviceValues(text); });
+					break;
 				case "/message":
 					OnUi(delegate { RaiseText(MessageArrived, text); });
 					break;

@@ -53,6 +53,9 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	/// last result; EVT /info (the name of the setup that read the code), EVT /message, EVT /error: text;
 	/// EVT /reboot: - (the link is about to drop); EVT /validation, sent right before the EVT /result of
 	/// a code checked by a data validation: <c>valid\tmatchPattern</c> or <c>invalid\terrorPosition\terrorCode\terrorText</c>.
+	/// EVT /values: lines <c>setupId\tpath\tvalue</c> of values the reader changed itself, before the EVT /result of
+	/// the read that changed them (a code learned with "/Decoder/Optimize decoder" on, the exposure set with
+	/// "/Camera/Optimize brightness" on); the program takes them as values from the reader.
 	/// </para>
 	/// <para>
 	/// A port search opens each port, sends GET /identify and waits at most about 1.5 s for the reply.

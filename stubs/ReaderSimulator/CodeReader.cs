@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using ZXing;
@@ -265,6 +266,30 @@ namespace ReaderSimulator
 			catch (ArgumentException)
 			{
 				throw new RequestException(400, "The uploaded file is no image the reader can read.");
+			}
+		}
+
+		/// <summary>
+		/// The mean grey of an image, 0 (black) to 255 (white).
+		/// </summary>
+		public static double MeanGrey(Bitmap image)
+		{
+			Rectangle all = new Rectangle(0, 0, image.Width, image.Height);
+			using (Bitmap rgb = image.Clone(all, PixelFormat.Format24bppRgb))
+			{
+				BitmapData data = rgb.LockBits(all, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+				byte[] bytes = new byte[data.Stride * data.Height];
+				Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+				rgb.UnlockBits(data);
+				long sum = 0;
+				for (int y = 0; y < data.Height; y++)
+				{
+					for (int x = 0; x < data.Width * 3; x++)
+					{
+						sum += bytes[y * data.Stride + x];
+					}
+				}
+				return sum / (3.0 * data.Width * data.Height);
 			}
 		}
 

@@ -76,6 +76,8 @@ namespace ReaderSimulator
 		private const string NoReadPath = "/Communication/Protocols/raw/Error code";
 		private const string CodeQualityPath = "/Code Quality Settings/";
 		private const string TransferImagePath = "/Communication/Transfer image";
+		private const string LearnedSymbologyPath = "/Decoder/Learned symbology";
+		private const string ExposurePath = "/Camera/Exposure [s]";
 		private const int CalibrateSystem = 0;
 		private const int ProtectOtherSettings = 1;
 
@@ -282,6 +284,7 @@ namespace ReaderSimulator
 				read = CodeReader.Decode(mImage, mSetup, 0);
 			}
 			decodeTime.Stop();
+			Optimize(read);
 			int imageType = mSetup.GetInt(0, ImageTypePath);
 			int slot = -1;
 			if (imageType == 2 || (imageType == 1 && read == null))
@@ -362,6 +365,57 @@ namespace ReaderSimulator
 			string outcome = position == 0 ? "valid\t" + expected
 				: "invalid\t" + position + "\t1\tThe code does not match from position " + position + ".";
 			mLink.Send("EVT", "/validation", Encoding.UTF8.GetBytes(outcome));
+		}
+
+		// With "Optimize decoder" on, a good read teaches the reader its code: its symbology (an item of "Learned
+		// symbology"; EAN and UPC codes are "UPC/EAN", others it cannot learn) and its length. With "Optimize brightness"
+		// on, a read sets the exposure so that the image's mean grey comes to the target brightness, the image standing
+		// for what the reader sees at the default exposure. The changed values go out as EVT /values.
+		private void Optimize(CodeRead read)
+		{
+			int id = read != null ? read.SetupId : mActiveSetup;
+			StringBuilder changed = new StringBuilder();
+			if (read != null && mSetup.GetInt(id, "/Decoder/Optimize decoder") == 1)
+			{
+				string name = CodeReader.SymbologyName(read.Format);
+				int item = mSetup.Definition(LearnedSymbologyPath).Items.IndexOf(name.StartsWith("EAN", StringComparison.Ordinal) || name.StartsWith("UPC", StringComparison.Ordinal) ? "UPC/EAN" : name);
+				if (item > 0)
+				{
+					changed.Append(Change(id, "/Decoder/Learned info", "(" + read.Code.Length + " characters)"));
+					changed.Append(Change(id, LearnedSymbologyPath, item.ToString(CultureInfo.InvariantCulture)));
+				}
+			}
+			if (mSetup.GetInt(id, "/Camera/Optimize brightness") == 1)
+			{
+				ParameterDefinition exposure = mSetup.Definition(ExposurePath);
+				double wanted = Seconds(exposure.Items[int.Parse(exposure.Default, CultureInfo.InvariantCulture)])
+					* mSetup.GetInt(id, "/Camera/Target brightness") / Math.Max(1, CodeReader.MeanGrey(mImage));
+				int best = 0;
+				for (int i = 1; i < exposure.Items.Count; i++)
+				{
+					if (Math.Abs(Math.Log(Seconds(exposure.Items[i]) / wanted)) < Math.Abs(Math.Log(Seconds(exposure.Items[best]) / wanted)))
+					{
+						best = i;
+					}
+				}
+				changed.Append(Change(id, ExposurePath, best.ToString(CultureInfo.InvariantCulture)));
+			}
+			if (changed.Length > 0)
+			{
+				mLink.Send("EVT", "/values", Encoding.UTF8.GetBytes(changed.ToString()));
+			}
+		}
+
+		private static double Seconds(string item)
+		{
+			return double.Parse(item, CultureInfo.InvariantCulture);
+		}
+
+		// Sets a value on the reader's side; returns its value line.
+		private string Change(int id, string path, string value)
+		{
+			mSetup.Set(id, path, value);
+			return mSetup.ValueLine(id, path) + "\n";
 		}
 
 		// With code quality on and its mode "Calibrate System", a code read calibrates the reader: it notes the

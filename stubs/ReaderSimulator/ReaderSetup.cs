@@ -171,6 +171,12 @@ namespace ReaderSimulator
 			return mByPath[path].Items[GetInt(id, path)];
 		}
 
+		/// <summary>The description of a parameter.</summary>
+		public ParameterDefinition Definition(string path)
+		{
+			return mByPath[path];
+		}
+
 		/// <summary>Changes a value on the reader's side (a valid value text of the parameter).</summary>
 		public void Set(int id, string path, string value)
 		{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
 using Cognex.GalnoRia.DataMan.UIBase.Controls;
 using Xunit;
+using ZXing;
 using static JobSteps;
 
 /// <summary>The program on a reader with device id 14 (it has the Process Monitor pane).</summary>
@@ -101,6 +103,42 @@ public class ResultsJobTests : IClassFixture<Program14Fixture>
 		});
 		Assert.Equal("1", Values(mProgram, "/Decoder/Optimize decoder")[0]);
 		Assert.Equal("1", Values(mProgram, "/Camera/Optimize brightness")[0]);
+
+		// Now each read teaches the reader its code and sets its exposure from the image's brightness; the status bar
+		// and the buttons' tooltips show them. A dark QR code, then the bright Code 128 the reader saw before.
+		string bright = Path.GetTempFileName(), dark = Path.GetTempFileName();
+		F11(mProgram);
+		mProgram.WaitFor(delegate { return results.GetPictureBoxImage != null; });
+		mProgram.OnUi(delegate { results.GetPictureBoxImage.Save(bright, ImageFormat.Png); });
+		BarcodeWriter writer = new BarcodeWriter { Format = BarcodeFormat.QR_CODE };
+		writer.Options.Width = writer.Options.Height = 200;
+		using (Bitmap qr = writer.Write("LEARN-QR"))
+		{
+			using (Graphics g = Graphics.FromImage(qr))
+			{
+				g.FillRectangle(new SolidBrush(Color.FromArgb(200, Color.Black)), 0, 0, 200, 200);
+			}
+			qr.Save(dark, ImageFormat.Png);
+		}
+		ToolTip tips = ProgramFixture.Get<ToolTip>(results, "toolTipButtons");
+		string[] learned = { "QR Code (8 characters)", "Code 128 (14 characters)" };
+		double[] exposure = new double[2];
+		for (int i = 0; i < 2; i++)
+		{
+			Assert.Equal("Completed", mProgram.Run(mProgram.Manager.GetImageUploadWorker(i == 0 ? dark : bright)));
+			mProgram.WaitFor(delegate
+			{
+				return ProgramFixture.Get<StatusBarPanel>(mProgram.Form, "statusBarPanelTrain").Text == learned[i]
+					&& tips.GetToolTip(ProgramFixture.Get<Control>(results, "buttonXPLearnCode")) == learned[i];
+			});
+			string seconds = mProgram.OnUi(delegate { return ((Cognex.GalnoRia.DataMan.DataObjects.Parameters.EnumerationParameter)Parameter(mProgram, "/Camera/Exposure [s]")).ValueDescription; });
+			Assert.EndsWith(": " + seconds, mProgram.OnUi(delegate { return tips.GetToolTip(ProgramFixture.Get<Control>(results, "buttonXPOptBrightness")); }));
+			exposure[i] = double.Parse(seconds, System.Globalization.CultureInfo.InvariantCulture);
+		}
+		Assert.True(exposure[0] > exposure[1], "the dark image gets the longer exposure");
+		File.Delete(bright);
+		File.Delete(dark);
+
 		mProgram.OnUi(delegate
 		{
 			Call(results, "buttonXPLearnCode_Click", results, EventArgs.Empty);
