@@ -27,13 +27,14 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	/// <item>GET /setup: -; the setup description XML with the current values.</item>
 	/// <item>GET /values: -; lines <c>setupId\tpath\tvalue</c> for every parameter of every setup.</item>
 	/// <item>GET /value: <c>setupId\tpath</c>; one such line.</item>
-	/// <item>PUT /values: lines <c>setupId\tpath\tvalue</c>; - (404 unknown path, 400 invalid value).</item>
+	/// <item>PUT /values: lines <c>setupId\tpath\tvalue</c>; - (404 unknown path, 400 invalid value, 403 a change of a
+	///       code quality parameter while the reader's enabled licences hold neither HHMQA nor HHVerification).</item>
 	/// <item>PUT /setupname: <c>setupId\tname</c>; - (the reader keeps the name of the setup, sent in
 	///       the name attribute of GET /setup; 400 for no such setup or a name over 32 characters).</item>
 	/// <item>PUT /apply: -; - (the reader keeps the current values as its saved ones).</item>
 	/// <item>PUT /default: a setup id ("" for all); - (values back to the defaults of the description).</item>
 	/// <item>GET /config: -; the configuration file bytes, stored by the program as they are.
-	///       PUT /config: those bytes; - (the program then downloads /setup again).</item>
+	///       PUT /config: those bytes; - (refused as PUT /values is; the program then downloads /setup again).</item>
 	/// <item>PUT /firmware: firmware bytes; -, then the reader sends EVT /reboot and is silent for about 2 s.</item>
 	/// <item>PUT /license: the licence key text; 403 with a message when the key is refused.</item>
 	/// <item>PUT /trigger: "on"/"off"; - (on "on" the reader decodes and sends EVT /result).</item>
@@ -48,7 +49,7 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 	/// <para>
 	/// Events: EVT /result <c>status\tsymbology\ttriggerTimeMs\tdecodeTimeMs\timageSlot\tcode</c> (status
 	/// "good" or "noread", the code then empty; "good,cq=available" when the read carried code quality
-	/// data: with code quality on in the mode "Calibrate System", the reader calibrated on it);
+	/// data: with a code quality licence and code quality on in the mode "Calibrate System", the reader calibrated on it);
 	/// EVT /resultimage, the PNG of the last result's image; EVT /formatted, the formatted output of the
 	/// last result; EVT /info (the name of the setup that read the code), EVT /message, EVT /error: text;
 	/// EVT /reboot: - (the link is about to drop); EVT /validation, sent right before the EVT /result of

@@ -76,6 +76,7 @@ namespace ReaderSimulator
 		private const string NoReadPath = "/Communication/Protocols/raw/Error code";
 		private const string CodeQualityPath = "/Code Quality Settings/";
 		private const string TransferImagePath = "/Communication/Transfer image";
+		private const string LicensesPath = "/Info/Software/Enabled licenses";
 		private const string LearnedSymbologyPath = "/Decoder/Learned symbology";
 		private const string ExposurePath = "/Camera/Exposure [s]";
 		private const int CalibrateSystem = 0;
@@ -149,7 +150,7 @@ namespace ReaderSimulator
 					break;
 				case "PUT /values":
 				case "PUT /config":
-					mSetup.SetValueLines(text);
+					mSetup.SetValueLines(text, CodeQualityLicensed() ? null : CodeQualityPath);
 					Reply(frame, 200, "");
 					break;
 				case "PUT /setupname":
@@ -418,12 +419,18 @@ namespace ReaderSimulator
 			return mSetup.ValueLine(id, path) + "\n";
 		}
 
+		// Whether the enabled licences allow code quality work (HHMQA or HHVerification).
+		private bool CodeQualityLicensed()
+		{
+			return Regex.IsMatch(mSetup.Get(0, LicensesPath), "HHMQA|HHVerification");
+		}
+
 		// With code quality on and its mode "Calibrate System", a code read calibrates the reader: it notes the
 		// calibration date and switches the mode to "Protect other settings". Returns whether it calibrated (the
-		// result then tells that it carries code quality data).
+		// result then tells that it carries code quality data). Without a code quality licence it never calibrates.
 		private bool Calibrate()
 		{
-			if (mSetup.GetBool(0, CodeQualityPath + "Enabled") && mSetup.GetInt(0, CodeQualityPath + "Code Quality Mode") == CalibrateSystem)
+			if (CodeQualityLicensed() && mSetup.GetBool(0, CodeQualityPath + "Enabled") && mSetup.GetInt(0, CodeQualityPath + "Code Quality Mode") == CalibrateSystem)
 			{
 				mSetup.Set(0, CodeQualityPath + "Calibration date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
 				mSetup.Set(0, CodeQualityPath + "Code Quality Mode", ProtectOtherSettings.ToString(CultureInfo.InvariantCulture));

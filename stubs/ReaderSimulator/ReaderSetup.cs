@@ -236,9 +236,10 @@ namespace ReaderSimulator
 		/// <summary>
 		/// Sets the values of lines "setupId\tpath\tvalue" (empty lines and lines starting with '#' are skipped).
 		/// Every line is checked before any value changes: 400 for a malformed line or an invalid value, 404 for
-		/// an unknown path.
+		/// an unknown path, 403 for a change of a value under unlicensed (a path start that needs a licence the
+		/// reader lacks; null: none).
 		/// </summary>
-		public void SetValueLines(string text)
+		public void SetValueLines(string text, string unlicensed)
 		{
 			List<KeyValuePair<int, KeyValuePair<string, string>>> changes = new List<KeyValuePair<int, KeyValuePair<string, string>>>();
 			foreach (string line in text.Split('\n'))
@@ -254,6 +255,10 @@ namespace ReaderSimulator
 				}
 				int id = ParseSetupId(fields[0]);
 				string value = CheckValue(fields[1], fields[2]);
+				if (unlicensed != null && fields[1].StartsWith(unlicensed, StringComparison.Ordinal) && value != Get(id, fields[1]))
+				{
+					throw new RequestException(403, "The reader's licences do not cover \"" + fields[1] + "\"; it was not changed.");
+				}
 				changes.Add(new KeyValuePair<int, KeyValuePair<string, string>>(id, new KeyValuePair<string, string>(fields[1], value)));
 			}
 			foreach (KeyValuePair<int, KeyValuePair<string, string>> change in changes)

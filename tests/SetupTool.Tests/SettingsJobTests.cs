@@ -391,63 +391,68 @@ public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 	}
 
 	[Fact]
-	public void CodeQualityPaneWritesItsSettings()
+	public void CodeQualityPaneChangesAreRefusedWithoutALicence()
 	{
 		CodeQualitySettingsPane pane = Show<CodeQualitySettingsPane>(false);
 		User(F<ComboBox>(pane, "comboBoxMinPassGrade"), 1);
-		User(F<CheckBox>(pane, "checkBoxGraphicsEnabled"), true);
-		User(F<CheckBox>(pane, "checkBoxEnableCustom"), true);
-		User(F<TextBox>(pane, "textBoxLightWavelength"), "530");
-		Assert.Equal("1|true|true|530", Reader("/Code Quality Settings/Minimum pass grade") + "|"
-			+ Reader("/Code Quality Settings/Graphical Output Settings/Graphics enabled") + "|"
-			+ Reader("/Code Quality Settings/Verifier Setups/Custom light configuration/Enabled") + "|"
-			+ Reader("/Code Quality Settings/Verifier Setups/Custom light configuration/Light Wavelength"));
+		Assert.Contains("/Code Quality Settings/Minimum pass grade", (string)Answer(1)[0]);
+		Assert.Equal("2", Reader("/Code Quality Settings/Minimum pass grade"));
 	}
 
 	[Fact]
-	public void CalibrationRunsUntilTheUserCancelsOrAReadWithCodeQualityArrives()
+	public void CalibrationIsRefusedWithoutALicenceAndEndsWhenTheUserCancels()
 	{
 		CodeQualitySettingsPane pane = Show<CodeQualitySettingsPane>(false);
-		CalibrationDialog dialog = Calibrate(pane);
-		P.OnUi(delegate { F<Button>(dialog, "buttonClose").PerformClick(); });
-		P.WaitFor(delegate { return Open<CalibrationDialog>() == null && F<object>(pane, "calDialog") == null; });
-		Assert.Equal("", Reader("/Code Quality Settings/Calibration date"));
-
-		dialog = Calibrate(pane);
-		P.OnUi(delegate { ProgramFixture.Call(dialog, "CalibrationDialog_KeyDown", dialog, new KeyEventArgs(Keys.Control | Keys.T)); });
-		P.WaitFor(delegate { return Open<CalibrationDialog>() == null && F<object>(pane, "calDialog") == null; });
-		DateTime.Parse(Reader("/Code Quality Settings/Calibration date"));
-		// The mode the calibration started from is back.
-		Assert.Equal("2", Reader("/Code Quality Settings/Code Quality Mode"));
-	}
-
-	// Switches code quality on, presses Calibrate and waits for the calibration dialog; the question whether
-	// to calibrate, which the pane asks when code quality is switched on uncalibrated, is answered No.
-	private CalibrationDialog Calibrate(CodeQualitySettingsPane pane)
-	{
+		// Switching code quality on is refused; the pane, which then takes it for on and uncalibrated, may ask
+		// whether to calibrate (answered No).
 		CheckBox enabled = F<CheckBox>(pane, "checkBoxCodeQualityEnabled");
 		bool asks = P.OnUi(delegate { return !enabled.Checked && !F<bool>(pane, "alreadyWarnedUncalibrated"); });
 		User(enabled, true);
-		if (asks)
-		{
-			Form question = null;
-			P.WaitFor(delegate { return (question = Open<Form>(true)) != null; });
-			P.OnUi(delegate { question.DialogResult = DialogResult.No; });
-		}
+		ArrayList texts = Answer(asks ? 2 : 1);
+		Assert.Contains(texts.ToArray(), text => ((string)text).Contains("/Code Quality Settings/Enabled"));
 		P.OnUi(delegate { F<Button>(pane, "buttonCalibrate").PerformClick(); });
+		Assert.Contains("/Code Quality Settings/Code Quality Mode", (string)Answer(1)[0]);
 		CalibrationDialog dialog = null;
 		P.WaitFor(delegate { return (dialog = Open<CalibrationDialog>(true)) != null; });
-		P.WaitFor(delegate { return !P.Manager.Busy; });
-		return dialog;
+
+		// A read carries no code quality data: the dialog waits until the user cancels.
+		JobSteps.Read(P, delegate
+		{
+			ProgramFixture.Call(dialog, "CalibrationDialog_KeyDown", dialog, new KeyEventArgs(Keys.Control | Keys.T));
+			ProgramFixture.Call(dialog, "CalibrationDialog_KeyUp", dialog, new KeyEventArgs(Keys.T));
+		});
+		Assert.NotNull(Open<CalibrationDialog>());
+		P.OnUi(delegate { F<Button>(dialog, "buttonClose").PerformClick(); });
+		P.WaitFor(delegate { return Open<CalibrationDialog>() == null && F<object>(pane, "calDialog") == null; });
+		Assert.Equal("|false|2", Reader("/Code Quality Settings/Calibration date") + "|" + Reader("/Code Quality Settings/Enabled") + "|"
+			+ Reader("/Code Quality Settings/Code Quality Mode"));
 	}
 
-	private T Open<T>(bool modal = false) where T : Form
+	// Closes the next message boxes the program shows, a question answered No; returns their texts.
+	private ArrayList Answer(int count)
+	{
+		ArrayList texts = new ArrayList();
+		while (texts.Count < count)
+		{
+			Form box = null;
+			P.WaitFor(delegate { return (box = Open<Form>(true, "MessageBoxForm")) != null; });
+			texts.Add(P.OnUi(delegate
+			{
+				box.DialogResult = DialogResult.No;
+				return F<string>(box, "msgbox_text");
+			}));
+			P.WaitFor(delegate { return Open<Form>(true, "MessageBoxForm") != box; });
+		}
+		return texts;
+	}
+
+	private T Open<T>(bool modal = false, string type = null) where T : Form
 	{
 		return P.OnUi(delegate
 		{
 			foreach (Form form in Application.OpenForms)
 			{
-				if (form is T && (form.Modal || !modal))
+				if (form is T && (form.Modal || !modal) && (type == null || form.GetType().Name == type))
 				{
 					return (T)form;
 				}
