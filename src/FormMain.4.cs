@@ -599,25 +599,19 @@ using SHDocVw;
                     // messages; under Mono a quit posted there is lost, so the form closes once the
                     // message loop is idle again.
                     Application.Idle += new EventHandler(applyOnClosing_Idle);
-                    Application.ThreadExit += new EventHandler(applyOnClosing_ThreadExit);
                 }
 
                 private void applyOnClosing_Idle(object sender, EventArgs e)
                 {
-                    // Under Mono, a DoEvents loop (the Setup pane's live image runs one) raises Idle too
-                    // and then takes the quit off the queue: until the message loop has ended, each
-                    // idle posts it again.
-                    if (!IsDisposed)
+                    // Under Mono the DoEvents loop of the Setup pane's live image raises Idle too, and
+                    // would take the quit off the queue: the form closes on an idle outside that loop.
+                    if (SetupSettingsPane.PumpingMessages)
                     {
-                        Close();
+                        return;
                     }
-                    Application.Exit();
-                }
-
-                private void applyOnClosing_ThreadExit(object sender, EventArgs e)
-                {
-                    Application.ThreadExit -= new EventHandler(applyOnClosing_ThreadExit);
                     Application.Idle -= new EventHandler(applyOnClosing_Idle);
+                    Close();
+                    Application.Exit();
                 }
 
                 /// <summary>

@@ -22,6 +22,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private ViewState state = ViewState.Standard;
         private ManagerBase mManager;
     	private System.Windows.Forms.Timer timerLiveStream;
+        private static int mPumpingFrames = 0;
         private TabPage tabPageMainSetup;
         private TabPage tabPageSetup1;
         private TabPage tabPageSetup2;
@@ -441,6 +442,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             DoLiveStreamFrame();
         }
 
+        /// <summary>
+        /// True while a live image frame handler pumps messages with DoEvents (one can run inside another's).
+        /// </summary>
+        public static bool PumpingMessages
+        {
+            get { return mPumpingFrames > 0; }
+        }
+
         private void mManager_LiveStreamFrameArrived(ManagerBase.LiveStreamFrameArgs e)
         {
             if(!IsDisposed)
@@ -456,11 +465,13 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 // asking for the next frame, so each frame holds the UI thread for at least 50 ms
                 // and pending paints and input still get handled. DoEvents can re-enter any
                 // handler here, including Dispose.
+                mPumpingFrames++;
                 for (int i = 0; i < nDoEventsCount; i++)
                 {
                     System.Threading.Thread.Sleep(10);
                     System.Windows.Forms.Application.DoEvents();
                 }
+                mPumpingFrames--;
                 // Asking for the next frame from inside the arrival handler keeps the stream
                 // running as a chain; it stops on its own once the pane is hidden or the manager
                 // is cleared, because DoLiveStreamFrame then does nothing.
