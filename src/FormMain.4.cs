@@ -880,12 +880,13 @@ using SHDocVw;
                             else
                             {
                                 MessageBox.Show(this, UIResources.FormatString("MessageBoxOnInactiveNode", e.Node.Text), UIResources.GetString("Error"));
+                                e.Cancel = true;
                                 int i = 0;
-                                // The loop searches the advanced tree, not the basic one, for the
-                                // current pane's node. It has no bound, so the current pane must
-                                // have a top-level node there or the index runs past the end.
-                                for (; treeViewAdvanced.Nodes[i].Text != currentPane.MenuItemName; i++) ;
-                                treeViewAdvanced.SelectedNode = treeViewAdvanced.Nodes[i];
+                                // The loop searches the basic tree for the current pane's node.
+                                // It has no bound, so the current pane must have a top-level
+                                // node there or the index runs past the end.
+                                for (; treeViewBasic.Nodes[i].Text != currentPane.MenuItemName; i++) ;
+                                treeViewBasic.SelectedNode = treeViewBasic.Nodes[i];
                             }
                         }
                     }
