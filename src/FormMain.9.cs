@@ -559,8 +559,16 @@ namespace Cognex.GalnoRia.DataMan.UI
         // Recursive method to search for local image files
         private void SearchImageFiles( string folder, ArrayList files )
         {
-            // Throws if a folder cannot be read; the exception is not caught here.
-            string[] entries = Directory.GetFileSystemEntries( folder );
+            // A folder that the user may not read is skipped.
+            string[] entries;
+            try
+            {
+                entries = Directory.GetFileSystemEntries( folder );
+            }
+            catch( UnauthorizedAccessException )
+            {
+                return;
+            }
             foreach( string path in entries )
             {
                 if( Directory.Exists( path ) )
