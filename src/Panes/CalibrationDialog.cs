@@ -67,8 +67,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.Text = UIResources.GetString("CalibrationDialogName");
 			this.buttonClose.Text = UIResources.GetString("ProgressBarCancelButtonCancelText");
 			this.labelText.Text = UIResources.GetString("CalibrationDialogText");
-			// Every manager subscription made here is removed again in the closing handler; the
-			// connection-lost subscription is not among them.
+			// Every manager subscription made here is removed again in the closing handler,
+			// including the connection-lost subscription.
 			manager.CodeReadArrived += new Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer.CodeHandler(manager_CodeReadArrived);
 
 			viewer = new Viewer();
@@ -222,6 +222,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			{
 				mManager.CodeReadArrived -= new Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer.CodeHandler(manager_CodeReadArrived);
 				mManager.PresentationSvgArrived -= new Cognex.GalnoRia.DataMan.Business.SetupToolBusinessLayer.SnapShotHandler(manager_PresentationSvgArrived);
+				mManager.ConnectionLost -= new EventHandler(manager_ConnectionLost);
 				if (this.codeQualityModeParameter != null)
 				{
 					this.codeQualityModeParameter.ValueChanged -=new ParameterValueChangedHandler(codeQualityModeParameter_ValueChanged);
