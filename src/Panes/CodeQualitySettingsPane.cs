@@ -1796,6 +1796,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// </summary>
         private void CheckCalibration()
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(this.CheckCalibration));
+                return;
+            }
+
             // The check is skipped while the pane is hidden, so switching modes from elsewhere
             // does not raise a prompt.
             if (!this.Visible)
@@ -1858,7 +1864,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         }
 
         /// <summary>
-        /// Calibration runs on its own thread so that the click handler returns immediately.
+        /// Calibration is started from its own thread so that the click handler returns immediately.
+        /// Calibrate then moves its work onto the UI thread.
         /// </summary>
         private void buttonCalibrate_Click(object sender, System.EventArgs e)
         {
@@ -1868,6 +1875,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         private void Calibrate()
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(this.Calibrate));
+                return;
+            }
+
             if (codeQualityEnabledParameter == null)
             {
                 return;
@@ -1884,7 +1897,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             enabled = codeQualityEnabledParameter.Value;
 
-            switch (codeQualityModeOrigParameter.ValueDescription)
+            switch (codeQualityModeOrigParameter != null ? codeQualityModeOrigParameter.ValueDescription : null)
             {
                 case "Contract Compliant Verification":
                     {
