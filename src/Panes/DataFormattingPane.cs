@@ -116,6 +116,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 										UIResources.GetString("gb1DBarcode")								 
 									};
 			}
+			names = MappedNames(names);
 
 			for (int i = 0; i < names.Length; i++)
 				this.comboBoxCodeType.Items.Add(names[i]);
@@ -568,6 +569,25 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 		}
 
+		/// <summary>
+		/// Keeps only the names whose settings control is in indexToControl, so the combo box
+		/// indexes match the map. The names are in the order Data Matrix, QR, 1D, Decoder.
+		/// </summary>
+		private string[] MappedNames(string[] names)
+		{
+			DataFormattingSettings[] dfsArray = new DataFormattingSettings[]{dataFormattingSettingsDataMatrix,
+																				dataFormattingSettingsQRCode,
+																				dataFormattingSettings1DBarcode,
+																				dataFormattingSettingsDecoder};
+			if (indexToControl.Count == 0)
+				return names;
+			ArrayList mapped = new ArrayList();
+			for (int i = 0; i < names.Length; i++)
+				if (indexToControl.ContainsValue(dfsArray[i]))
+					mapped.Add(names[i]);
+			return (string[])mapped.ToArray(typeof(string));
+		}
+
 		public void Clear()
 		{
 			this.dataFormattingSettings1DBarcode.Clear();
@@ -592,6 +612,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 										UIResources.GetString("gbQR"), 
 										UIResources.GetString("gb1DBarcode"), 
 										UIResources.GetString("gbDecoder") };
+			names = MappedNames(names);
 
 			for (int i = 0; i < names.Length; i++)
 				this.comboBoxCodeType.Items.Add(names[i]);
@@ -620,6 +641,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 										UIResources.GetString("gb1DBarcode")								 
 									};
 
+			names = MappedNames(names);
 			for (int i = 0; i < names.Length; i++)
 				this.comboBoxCodeType.Items.Add(names[i]);
 			this.comboBoxCodeType.EndUpdate();
