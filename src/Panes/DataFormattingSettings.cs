@@ -235,6 +235,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 			//re-translate data string
 			textBoxData.Clear();
+			mDataSelectionStart = -1;
 			if (dataFormattingParameter != null)
 			{
 				if (dataFormattingParameter.Value.Trim().Length != 0)
@@ -753,6 +754,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				this.panelData.Visible = true;
 
 				textBoxData.Clear();
+				mDataSelectionStart = -1;
 				//re-translate data string
 				if (dataFormattingParameter.Value.Trim().Length != 0)
 				{
@@ -908,10 +910,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				}
 				else
 				{
-					this.panelLeadingText.Visible = true;
-					this.panelData.Visible = true;
-					this.panelTrailingText.Visible = true;
-					this.panelOptions.Visible = true;
+					this.panelLeadingText.Visible = this.headerParameter != null;
+					this.panelData.Visible = this.dataFormattingParameter != null;
+					this.panelTrailingText.Visible = this.trailerParameter != null;
+					this.panelOptions.Visible = this.delimiterParameter != null;
 
 					this.panelPSREInfo.Visible = false;
 				}
@@ -931,10 +933,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				this.checkBoxFormattingEnabled.Visible = true;
 
 				this.checkBoxFormattingEnabled.Checked = this.standardParsingParameter.Value;
-				this.panelLeadingText.Visible = true;
-				this.panelData.Visible = true;
-				this.panelTrailingText.Visible = true;
-				this.panelOptions.Visible = true;
+				this.panelLeadingText.Visible = this.headerParameter != null;
+				this.panelData.Visible = this.dataFormattingParameter != null;
+				this.panelTrailingText.Visible = this.trailerParameter != null;
+				this.panelOptions.Visible = this.delimiterParameter != null;
 				this.panelPSREInfo.Visible = false;
 
 				this.panelData.Enabled = this.checkBoxFormattingEnabled.Checked;
@@ -1400,10 +1402,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 			else
 			{
-				this.panelLeadingText.Visible = true;
-				this.panelData.Visible = true;
-				this.panelTrailingText.Visible = true;
-				this.panelOptions.Visible = true;
+				this.panelLeadingText.Visible = this.headerParameter != null;
+				this.panelData.Visible = this.dataFormattingParameter != null;
+				this.panelTrailingText.Visible = this.trailerParameter != null;
+				this.panelOptions.Visible = this.delimiterParameter != null;
 
 				this.panelPSREInfo.Visible = false;
 			}
@@ -2077,7 +2079,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		private void MarkCompleteTokens()
 		{
 			//Find start of the token
-			while (this.textBoxData.Text[this.textBoxData.SelectionStart] != '<')
+			while (this.textBoxData.SelectionStart > 0 && this.textBoxData.Text[this.textBoxData.SelectionStart] != '<')
 			{
 				this.textBoxData.SelectionStart--;
 				this.textBoxData.SelectionLength++;
