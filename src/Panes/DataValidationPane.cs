@@ -265,9 +265,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 			set
 			{
-				// Values outside 0..2 or an empty combo are ignored rather than raising from
-				// SelectedIndex; an index past the current item count still throws.
-				if(-1 < value && value < 3 && comboBoxCodeType.Items.Count > 0)
+				// Values outside 0..2 or past the current item count are ignored rather than
+				// raising from SelectedIndex.
+				if(-1 < value && value < 3 && value < comboBoxCodeType.Items.Count)
 					this.comboBoxCodeType.SelectedIndex = value;
 			}
 		}
