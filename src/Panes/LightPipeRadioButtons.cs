@@ -331,10 +331,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             if (Updating == false)
             {
                 Updating = true;
-                northParameter.Value = north;
-                eastParameter.Value = east;
-                southParameter.Value = south;
-                westParameter.Value = west;
+                if (northParameter != null)
+                    northParameter.Value = north;
+                if (eastParameter != null)
+                    eastParameter.Value = east;
+                if (southParameter != null)
+                    southParameter.Value = south;
+                if (westParameter != null)
+                    westParameter.Value = west;
                 Updating = false;
             }
         }
@@ -342,66 +346,78 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// <summary>
         /// Picks the button matching the current four flags, checked in this order: all on, all
         /// off, each single side, N/S, E/W. Any other mix, such as north plus east, has no button
-        /// and selects None. Checking one button unchecks the others in the same container, and
+        /// and leaves every button unchecked. A missing quadrant counts as off. Checking one
+        /// button unchecks the others in the same container, and
         /// each of them raises CheckedChanged.
         /// </summary>
         private void SetRadioButtons()
         {
-            if ((northParameter.Value == true) && (southParameter.Value ==true) 
-                    && (eastParameter.Value == true) &&
-                    (westParameter.Value == true))
+            bool north = (northParameter != null) && (northParameter.Value == true);
+            bool east = (eastParameter != null) && (eastParameter.Value == true);
+            bool south = (southParameter != null) && (southParameter.Value == true);
+            bool west = (westParameter != null) && (westParameter.Value == true);
+            if ((north == true) && (south ==true) 
+                    && (east == true) &&
+                    (west == true))
                 radioButtonAll.Checked = true;
             else
             {
-                if ((northParameter.Value == false)
-                        && (southParameter.Value == false) 
-                        && (eastParameter.Value == false) &&
-                       (westParameter.Value == false))
+                if ((north == false)
+                        && (south == false) 
+                        && (east == false) &&
+                       (west == false))
                 radioButtonNone.Checked = true;
                 else
                 {
-                    if((northParameter.Value == true) &&
-                            (southParameter.Value == false) 
-                            && (eastParameter.Value == false) &&
-                            (westParameter.Value == false))
+                    if((north == true) &&
+                            (south == false) 
+                            && (east == false) &&
+                            (west == false))
                         radioButtonNorth.Checked = true;
                     else
                     {
-                        if ((northParameter.Value == false) &&
-                            (southParameter.Value == false) 
-                            && (eastParameter.Value == true) &&
-                            (westParameter.Value == false))
+                        if ((north == false) &&
+                            (south == false) 
+                            && (east == true) &&
+                            (west == false))
                             radioButtonEast.Checked = true;
                         else
                         {
-                            if ((northParameter.Value == false) &&
-                                (southParameter.Value == true) 
-                                && (eastParameter.Value == false) && 
-                                (westParameter.Value == false))
+                            if ((north == false) &&
+                                (south == true) 
+                                && (east == false) && 
+                                (west == false))
                                 radioButtonSouth.Checked = true;
                             else
                             {
-                                if ((northParameter.Value == false) 
-                                        && (southParameter.Value == false) 
-                                        && (eastParameter.Value == false) &&
-                                        (westParameter.Value == true))
+                                if ((north == false) 
+                                        && (south == false) 
+                                        && (east == false) &&
+                                        (west == true))
                                     radioButtonWest.Checked = true;
                                 else
                                 {
-                                    if ((northParameter.Value == true)
-                                            && (southParameter.Value == true) 
-                                            && (eastParameter.Value == false) 
-                                            &&(westParameter.Value == false))
+                                    if ((north == true)
+                                            && (south == true) 
+                                            && (east == false) 
+                                            &&(west == false))
                                         radioButtonNorthSouth.Checked = true;
                                     else
                                     {
-                                        if ((northParameter.Value == false) 
-                                                && (southParameter.Value == false) 
-                                                && (eastParameter.Value == true) 
-                                                && (westParameter.Value == true))
+                                        if ((north == false) 
+                                                && (south == false) 
+                                                && (east == true) 
+                                                && (west == true))
                                             radioButtonEastWest.Checked = true;
                                         else
-                                            radioButtonNone.Checked = true;
+                                        {
+                                            foreach (Control control in panelBack.Controls)
+                                            {
+                                                RadioButton radioButton = control as RadioButton;
+                                                if (radioButton != null)
+                                                    radioButton.Checked = false;
+                                            }
+                                        }
                                     }
                                 }
                             }
