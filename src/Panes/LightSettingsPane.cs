@@ -331,11 +331,19 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 			set
 			{
-				// Assigning a new manager subscribes to frames and initialises both views; null
-				// only uninitialises the current manager, which stays stored and subscribed.
-				// Assigning the same manager twice subscribes twice.
+				// Assigning a new manager releases the previous one, subscribes to frames and
+				// initialises both views; null only uninitialises the current manager, which stays
+				// stored and subscribed. Assigning the same manager twice subscribes twice.
 				if (value != null)
 				{
+					if (mManager != null && mManager != value)
+					{
+						mManager.LiveStreamFrameArrived -= new ManagerBase.LiveStreamFrameHandler(mManager_LiveStreamFrameArrived);
+						if (mManager.SetupContainer != null)
+						{
+							UnInit();
+						}
+					}
 					mManager = value;
 					mManager.LiveStreamFrameArrived+=new ManagerBase.LiveStreamFrameHandler(mManager_LiveStreamFrameArrived);
 					// Init dereferences SetupContainer, so it is skipped until a container exists.
@@ -344,7 +352,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 						Init();
 					}
 				}
-				else if (mManager != null)
+				else if (mManager != null && mManager.SetupContainer != null)
 				{
 					UnInit();
 				}
