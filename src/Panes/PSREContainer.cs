@@ -548,8 +548,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			// process cut for only that pattern text box that has a selection
 			if (this.textBoxMatchPattern.SelectionLength > 0)
 				this.textBoxMatchPattern.Cut ();
-			// Both boxes are checked, so a selection in each is cut in turn.
-			if (this.textBoxSubstitutePattern.SelectionLength > 0)
+			// Only one box is cut, so the clipboard holds the text that was removed.
+			else if (this.textBoxSubstitutePattern.SelectionLength > 0)
 				this.textBoxSubstitutePattern.Cut ();
 		}
 
