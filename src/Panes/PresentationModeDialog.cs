@@ -559,6 +559,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 // keeps mManager.
                 if ( value != null )
                 {
+                    if ( mManager != null ) UnInit();
                     mManager = value;
                     // Without a setup container there are no parameters to look up, so Init is
                     // skipped.
