@@ -971,33 +971,49 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.processMonitorWorker.StartWorker();
 		}
 
+        private delegate void DoCodeHandler(DataManReadResult result);
+
+        private void ShowResultsQueueOverflow()
+        {
+            MessageBox.Show(this, UIResources.GetString("mbResultsQueueOverflow"));
+        }
+
         /// <summary>
         /// This is the background consumer of read results. It polls the queue every 5 ms while a
-        /// manager is set, and it ends once UnInit clears mManager. DoCode then runs on this
-        /// thread, not the UI thread.
+        /// manager is set, and it ends once UnInit clears mManager. DoCode is then run on the UI
+        /// thread through Invoke.
         /// </summary>
         private void MainLoop()
         {
             while (mManager != null)
             {
-                // The property lock only covers fetching the queue reference. Count, Dequeue and
-                // Clear on the queue itself run without that lock, while CodeReadArrived enqueues
-                // from the manager's side.
+                // Count, Dequeue and Clear run under mResultsQueueLock, the same lock
+                // CodeReadArrived takes when it enqueues from the manager's side.
+                object temp = null;
+                bool overflow = false;
+                lock (mResultsQueueLock)
+                {
                 if (ResultsQueue.Count > 0)
                 {
-                    DataManReadResult temp = (DataManReadResult)ResultsQueue.Dequeue();
+                    temp = ResultsQueue.Dequeue();
                     // The check happens after one item has been dequeued. If more than 100 results
                     // are still waiting, the user is told, and the whole backlog is dropped. The
                     // item already taken is still shown.
                     if (ResultsQueue.Count > 100)
                     {
-                        MessageBox.Show(this, UIResources.GetString("mbResultsQueueOverflow"));
+                        overflow = true;
                         ResultsQueue.Clear();
                     }
-                    DoCode(temp);
                 }
-                else
+                }
+                if (temp == null)
+                {
                     Thread.Sleep(5);
+                    continue;
+                }
+                if (overflow)
+                    this.Invoke(new MethodInvoker(ShowResultsQueueOverflow));
+                this.Invoke(new DoCodeHandler(DoCode), new object[] { temp });
             }            
         }
 
@@ -1005,7 +1021,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		{
             // Results are only queued here. Whether they reach the history and statistics depends
             // on "on" at the time MainLoop processes them, not at the time they arrive.
-            ResultsQueue.Enqueue(e.Result);           
+            lock (mResultsQueueLock)
+            {
+                ResultsQueue.Enqueue(e.Result);
+            }
 		}
 
         /// <summary>
