@@ -619,9 +619,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 						Debug.print(this, 5, "Unexpected value in decodeStrategyParameter");
 						break;
 				}
-				// The visibility of each control is evaluated again here because changes to
-				// dependees while the pane was hidden were ignored. This only happens when the
-				// strategy parameter is present.
+			}
+			// The visibility of each control is evaluated again here because changes to
+			// dependees while the pane was hidden were ignored.
+			if(this.Visible)
+			{
 				paramToSubscribe_ValueChanged(this, new ParameterValueChangedEventArgs(false));
 			}
 
