@@ -269,6 +269,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       // Init can run again each time a manager with a setup container is set. The map and the
       // parameter list are rebuilt here, otherwise setupToTabPage.Add would throw on a setup key
       // that is already present.
+      foreach (SetupTree oldSetup in this.setupToTabPage.Keys)
+      {
+        oldSetup.NameTranslatedChanged -= new EventHandler(this.Setup_NameChanged);
+      }
       this.setupToTabPage.Clear();
 
       ROIContainer[] roiContainerAll = new ROIContainer[]
@@ -304,6 +308,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
           if ( this.panelBack.Controls.Contains(this.roiContainerMainSetup) == true )
           {
             this.panelBack.Controls.Remove(this.roiContainerMainSetup);
+            this.tabPageMainSetup.Controls.Add(this.roiContainerMainSetup);
           }
 
           TabPage newTabPage = this.tabpagesList[i];
@@ -322,8 +327,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
           this.setupToTabPage.Add(setup, newTabPage);
 
           roiContainer.Init(setup, this.mManager);
-          // Each Init adds another subscription. Without a matching UnInit, the handler runs more
-          // than once per name change.
+          // Subscriptions from an earlier Init are removed at its start, so each mapped setup is
+          // subscribed once.
           setup.NameTranslatedChanged += new EventHandler(this.Setup_NameChanged);
           this.mContentParameters.AddRange(roiContainer.GetParameters().ToArray());
 
@@ -535,8 +540,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         SetupTree setup = sender as SetupTree;
         if (setup != null)
         {
-          // The setup must have been mapped by Init; an unmapped setup yields a null page here.
+          // The setup must have been mapped by Init; an unmapped setup yields a null page and is ignored.
           TabPage tabPage = (TabPage)this.setupToTabPage[setup];
+          if (tabPage == null)
+          {
+            return;
+          }
 
           if (setup.NameTranslated != null)
           {
