@@ -1051,12 +1051,14 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
                                 if (svgData != null)
                                 {
-                                    System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(image);
-                                    // Each top-level group is painted with PaintGroups, which
-                                    // recurses into subgroups.
-                                    foreach (DataObjects.SvgGroup group in (svgData.Groups))
+                                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(image))
                                     {
-                                        PaintGroups(group, g, svgData, image);
+                                        // Each top-level group is painted with PaintGroups, which
+                                        // recurses into subgroups.
+                                        foreach (DataObjects.SvgGroup group in (svgData.Groups))
+                                        {
+                                            PaintGroups(group, g, svgData, image);
+                                        }
                                     }
                                 }
                             }
@@ -1064,7 +1066,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                             // The report image always gets ".img", whatever its format, because
                             // the img tag below refers to exactly this name.
                             string imageFileExtension = ".img";
-                            image.Save(imageFilePath + imageFileExtension);
+                            using (image)
+                            {
+                                image.Save(imageFilePath + imageFileExtension);
+                            }
                             string imageFilename = imageFilePath + imageFileExtension;
 
 							// The second argument, false, truncates any existing file, so the
@@ -1503,8 +1508,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 								{
 									String tmp = result.CodeString;
 									//Remove characters illegal in filenames
-									System.Text.RegularExpressions.Regex fileNameRegEx = new System.Text.RegularExpressions.Regex(@"[\\/:\*\?""<>\|]");
-									// Removes the characters \ / : * ? " < > | so the code text
+									System.Text.RegularExpressions.Regex fileNameRegEx = new System.Text.RegularExpressions.Regex(@"[\\/:\*\?""<>\|\x00-\x1F]");
+									// Removes the characters \ / : * ? " < > | and control characters so the code text
 									// can be used as a file name. An all-illegal or empty code
 									// leaves only the prefix.
 									tmp = fileNameRegEx.Replace(tmp, "");
@@ -1524,7 +1529,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 									int i = 1;
 									String tmp = result.CodeString;
 									//Remove characters illegal in filenames
-									System.Text.RegularExpressions.Regex fileNameRegEx = new System.Text.RegularExpressions.Regex(@"[\\/:\*\?""<>\|]");
+									System.Text.RegularExpressions.Regex fileNameRegEx = new System.Text.RegularExpressions.Regex(@"[\\/:\*\?""<>\|\x00-\x1F]");
 									tmp = fileNameRegEx.Replace(tmp, "");
 									// additionally, since filenames have a constraint of 260 characters
 									// or less while the ConcatenatedUID can become as long as 138, we
