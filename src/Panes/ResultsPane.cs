@@ -1381,9 +1381,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 			if(dataGridResultHistory.CurrentRowIndex == 0)
 			{
-				DisplaySnapshot(e.Snapshot);
 				if(e.Snapshot != null)
 				{
+					DisplaySnapshot(e.Snapshot);
 					((Control)cells[0]).BackColor = Color.Blue;
 					((Control)cells[0]).ForeColor = Color.White;
 					((Control)cells[1]).BackColor = Color.Blue;
