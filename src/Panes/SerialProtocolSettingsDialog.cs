@@ -334,12 +334,13 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// </summary>
         private void textBoxNoRead_Leave(object sender, EventArgs e)
         {
-            this.errorCodeParameter.Value = this.textBoxNoRead.Text;
+            if (this.errorCodeParameter != null)
+                this.errorCodeParameter.Value = this.textBoxNoRead.Text;
         }
 
         private void textBoxNoRead_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyCode == System.Windows.Forms.Keys.Enter)
+            if (e.KeyCode == System.Windows.Forms.Keys.Enter && this.errorCodeParameter != null)
             {
                 this.errorCodeParameter.Value = this.textBoxNoRead.Text;
             }
