@@ -706,11 +706,15 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			set
 			{
 				// A non-null manager is hooked to the frame event and, if it has setups, builds
-				// the tabs. Setting a second manager does not unhook the first one or call UnInit.
-				// Setting null calls UnInit but keeps the reference, so Dispose still unhooks the
-				// frame event.
+				// the tabs. Setting a second manager first unhooks the previous one and calls UnInit.
+				// Setting null calls UnInit, unhooks the frame event and clears the reference.
 				if (value!=null)
                 {
+                    if (mManager != null)
+                    {
+                        mManager.LiveStreamFrameArrived -= new ManagerBase.LiveStreamFrameHandler(mManager_LiveStreamFrameArrived);
+                        this.UnInit();
+                    }
                     mManager = value;
                     mManager.LiveStreamFrameArrived +=new ManagerBase.LiveStreamFrameHandler(mManager_LiveStreamFrameArrived);
                     if(mManager.SetupContainer != null)
@@ -721,6 +725,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 else if(mManager!=null)
                 {
                     this.UnInit();
+                    mManager.LiveStreamFrameArrived -= new ManagerBase.LiveStreamFrameHandler(mManager_LiveStreamFrameArrived);
+                    mManager = null;
                 }
 			}
 		}
