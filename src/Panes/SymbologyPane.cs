@@ -1752,6 +1752,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				// Setting null only detaches handlers when a manager was held before.
 				if (value != null)
 				{
+					if (this.mManager != null)
+					{
+						UnInitControlValues();
+					}
 					this.mManager = value;
 					if (mManager.SetupContainer != null)
 					{
