@@ -562,9 +562,9 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			get {return this.comboBoxCodeType.SelectedIndex;}
 			set
 			{
-				// Only indexes 0 to 2 are accepted, and only once the combo box has items. The
-				// decoder index, 3, is ignored here.
-				if(value > -1 && value < 3 && this.comboBoxCodeType.Items.Count > 0)
+				// Only indexes 0 to 2 that the combo box holds are accepted. The decoder index, 3,
+				// is ignored here.
+				if(value > -1 && value < 3 && value < this.comboBoxCodeType.Items.Count)
 					this.comboBoxCodeType.SelectedIndex=value;
 			}
 		}

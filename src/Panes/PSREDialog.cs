@@ -349,7 +349,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		/// <summary>
 		/// The setter accepts only 0 to 2, so the Decoder page cannot be chosen this way. Values
-		/// outside that range, and any value while the list is empty, are ignored.
+		/// outside that range, and any past the end of the list, are ignored.
 		/// </summary>
 		public int TabPage
 		{
@@ -359,7 +359,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 			set
 			{
-				if(value > -1 && value < 3 && comboBoxCodeType.Items.Count >0)
+				if(value > -1 && value < 3 && value < comboBoxCodeType.Items.Count)
 					comboBoxCodeType.SelectedIndex = value;
 			}
 		}
