@@ -249,6 +249,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     {
       // Cleared first because Hashtable.Add throws on a duplicate key if the same setup is mapped
       // again on a second Init.
+      foreach (SetupTree oldSetup in setupToTabPage.Keys)
+      {
+        oldSetup.NameTranslatedChanged -= new EventHandler(Setup_NameChanged);
+      }
       setupToTabPage.Clear();
 
       //Relocate panels to new tabpages
@@ -286,8 +290,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         controlPanel.Init(setup, mManager);
         mContentParameters.AddRange(controlPanel.GetParameters().ToArray());
 
-        // Subscribed on every Init; UnInit removes the handler again, so an Init without a
-        // matching UnInit leaves the handler attached twice.
+        // Subscriptions from an earlier Init are removed at its start, so each mapped setup is
+        // subscribed once.
         setup.NameTranslatedChanged += new EventHandler(Setup_NameChanged);
         if (setup.NameTranslated != null)
         {
@@ -421,9 +425,13 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         SetupTree setup = sender as SetupTree;
         if (setup != null)
         {
-          // Lookup is keyed by the same SetupTree instance added in Init, so a sender not
-          // registered there gives null and the next assignment throws.
+          // Lookup is keyed by the same SetupTree instance added in Init; a sender not
+          // registered there gives null and is ignored.
           TabPage tp = (TabPage)setupToTabPage[setup];
+          if (tp == null)
+          {
+            return;
+          }
           if (setup.NameTranslated != null)
           {
             tp.ToolTipText = setup.NameTranslated;
