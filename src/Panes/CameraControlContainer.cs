@@ -191,6 +191,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarExposure.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarExposure.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarExposure_KeyUp);
             this.trackBarExposure.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarExposure_MouseUp);
+            this.trackBarExposure.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarExposure_MouseWheel);
             // 
             // trackBarGain
             // 
@@ -204,6 +205,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarGain.Value = 1;
             this.trackBarGain.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarGain_KeyUp);
             this.trackBarGain.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarGain_MouseUp);
+            this.trackBarGain.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarGain_MouseWheel);
             // 
             // labelExposure
             // 
@@ -260,6 +262,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarBrightness.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarBrightness.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarBrightness_KeyUp);
             this.trackBarBrightness.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarBrightness_MouseUp);
+            this.trackBarBrightness.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarBrightness_MouseWheel);
             // 
             // labelTargetBrightness
             // 
@@ -603,6 +606,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			targetBrightnessParameter.Value = trackBarBrightness.Value;
 		}
 
+		private void trackBarBrightness_MouseWheel(object sender, MouseEventArgs e)
+		{
+			BeginInvoke(new MouseEventHandler(trackBarBrightness_MouseUp), new object[] { sender, e });
+		}
+
 		private void trackBarBrightness_KeyUp(object sender, KeyEventArgs e)
 		{
 			targetBrightnessParameter.Value = trackBarBrightness.Value;
@@ -613,6 +621,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			gainParameter.Value = trackBarGain.Value;
 		}
 
+		private void trackBarGain_MouseWheel(object sender, MouseEventArgs e)
+		{
+			BeginInvoke(new MouseEventHandler(trackBarGain_MouseUp), new object[] { sender, e });
+		}
+
 		private void trackBarGain_KeyUp(object sender, KeyEventArgs e)
 		{
 			gainParameter.Value = trackBarGain.Value;
@@ -621,6 +634,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		private void trackBarExposure_MouseUp(object sender, MouseEventArgs e)
 		{
 			exposureParameter.Value = trackBarExposure.Value;
+		}
+
+		// The slider moves after the wheel event is raised, so the write on mouse-up is queued until it has.
+		private void trackBarExposure_MouseWheel(object sender, MouseEventArgs e)
+		{
+			BeginInvoke(new MouseEventHandler(trackBarExposure_MouseUp), new object[] { sender, e });
 		}
 
 		private void trackBarExposure_KeyUp(object sender, KeyEventArgs e)

@@ -198,6 +198,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarCodeSizeMax.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarCodeSizeMax.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarCodeSizeMax_KeyUp);
             this.trackBarCodeSizeMax.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarCodeSizeMax_MouseUp);
+            this.trackBarCodeSizeMax.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarCodeSizeMax_MouseWheel);
             this.trackBarCodeSizeMax.ValueChanged += new System.EventHandler(this.trackBarCodeSizeMax_ValueChanged);
             // 
             // labelCodeSizeMinMax
@@ -224,6 +225,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarCodeSizeMin.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarCodeSizeMin.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarCodeSizeMin_KeyUp);
             this.trackBarCodeSizeMin.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarCodeSizeMin_MouseUp);
+            this.trackBarCodeSizeMin.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarCodeSizeMin_MouseWheel);
             this.trackBarCodeSizeMin.ValueChanged += new System.EventHandler(this.trackBarCodeSizeMin_ValueChanged);
             // 
             // checkBoxAny
@@ -579,6 +581,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.codeSizeMinParameter.Value = this.trackBarCodeSizeMin.Value;
         }
 
+        private void trackBarCodeSizeMin_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarCodeSizeMin_MouseUp), new object[] { sender, e });
+        }
+
         private void trackBarCodeSizeMax_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             this.codeSizeMaxParameter.Value = this.trackBarCodeSizeMax.Value;
@@ -587,6 +594,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void trackBarCodeSizeMax_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             this.codeSizeMaxParameter.Value = this.trackBarCodeSizeMax.Value;
+        }
+
+        // The slider moves after the wheel event is raised, so the write on mouse-up is queued until it has.
+        private void trackBarCodeSizeMax_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarCodeSizeMax_MouseUp), new object[] { sender, e });
         }
 
         private void trackBarCodeSizeMin_ValueChanged(object sender, System.EventArgs e)

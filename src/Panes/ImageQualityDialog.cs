@@ -143,6 +143,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
             this.trackBarImageQuality.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarImageQuality.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarImageQuality_KeyUp);
             this.trackBarImageQuality.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarImageQuality_MouseUp);
+            this.trackBarImageQuality.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarImageQuality_MouseWheel);
             // 
             // labelLowest
             // 
@@ -448,6 +449,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes {
             // Commits only on release, so dragging the slider sends a single parameter update
             // rather than one update per step.
             imageQualityParameter.Value = this.trackBarImageQuality.Value;
+        }
+
+        // The slider moves after the wheel event is raised, so the write on mouse-up is queued until it has.
+        private void trackBarImageQuality_MouseWheel(object sender, MouseEventArgs e)
+        {
+			BeginInvoke(new MouseEventHandler(trackBarImageQuality_MouseUp), new object[] { sender, e });
         }
 
         private void trackBarImageQuality_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e) {

@@ -581,6 +581,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarIntens.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarIntens.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarIntens_KeyUp);
             this.trackBarIntens.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarIntens_MouseUp);
+            this.trackBarIntens.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarIntens_MouseWheel);
             // 
             // textBoxIntens
             // 
@@ -715,6 +716,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarInterval.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarInterval.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarInterval_KeyUp);
             this.trackBarInterval.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarInterval_MouseUp);
+            this.trackBarInterval.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarInterval_MouseWheel);
             // 
             // labelDisableButton
             // 
@@ -835,6 +837,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarBurstLength.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarBurstLength.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarBurstLength_KeyUp);
             this.trackBarBurstLength.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarBurstLength_MouseUp);
+            this.trackBarBurstLength.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarBurstLength_MouseWheel);
             // 
             // labelBurstLength
             // 
@@ -927,6 +930,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarGain.Value = 1;
             this.trackBarGain.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarGain_KeyUp);
             this.trackBarGain.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarGain_MouseUp);
+            this.trackBarGain.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarGain_MouseWheel);
             // 
             // labelExposure
             // 
@@ -996,6 +1000,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarBrightness.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarBrightness.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarBrightness_KeyUp);
             this.trackBarBrightness.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarBrightness_MouseUp);
+            this.trackBarBrightness.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarBrightness_MouseWheel);
             // 
             // labelTargetBrightness
             // 
@@ -1053,6 +1058,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarTriggerDelay.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarTriggerDelay.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarTriggerDelay_KeyUp);
             this.trackBarTriggerDelay.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarTriggerDelay_MouseUp);
+            this.trackBarTriggerDelay.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarTriggerDelay_MouseWheel);
             // 
             // imageList1
             // 
@@ -2206,6 +2212,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             }
         }
 
+        // The slider moves after the wheel event is raised, so the write on mouse-up is queued until it has.
+        private void trackBarIntens_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarIntens_MouseUp), new object[] { sender, e });
+        }
+
         private void trackBarIntens_KeyUp(object sender, KeyEventArgs e)
         {
             if (this.intensParameter != null)
@@ -2242,6 +2254,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             this.targetBrightnessParameter.Value = this.trackBarBrightness.Value;
         }
+
+        private void trackBarBrightness_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarBrightness_MouseUp), new object[] { sender, e });
+        }
         private void trackBarBrightness_KeyUp(object sender, KeyEventArgs e)
         {
             this.targetBrightnessParameter.Value = this.trackBarBrightness.Value;
@@ -2253,6 +2270,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void trackBarGain_MouseUp(object sender, MouseEventArgs e)
         {
             this.gainParameter.Value = this.trackBarGain.Value;
+        }
+
+        private void trackBarGain_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarGain_MouseUp), new object[] { sender, e });
         }
 
         private void trackBarGain_KeyUp(object sender, KeyEventArgs e)
@@ -2289,6 +2311,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             this.intervalParameter.Value = this.trackBarInterval.Value;
         }
+
+        private void trackBarInterval_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarInterval_MouseUp), new object[] { sender, e });
+        }
         #endregion
 
         #region Trigger Delay Parameter
@@ -2301,6 +2328,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             this.triggerDelayParameter.Value = this.trackBarTriggerDelay.Value;
         }
+
+        private void trackBarTriggerDelay_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarTriggerDelay_MouseUp), new object[] { sender, e });
+        }
         #endregion
 
         #region Burst Length Parameter
@@ -2312,6 +2344,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void trackBarBurstLength_MouseUp(object sender, MouseEventArgs e)
         {
             this.burstLengthParameter.Value = this.trackBarBurstLength.Value;
+        }
+
+        private void trackBarBurstLength_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarBurstLength_MouseUp), new object[] { sender, e });
         }
         #endregion
 

@@ -691,6 +691,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarInterval.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarInterval.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarInterval_KeyUp);
             this.trackBarInterval.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarInterval_MouseUp);
+            this.trackBarInterval.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarInterval_MouseWheel);
             // 
             // textBoxBurstLength
             // 
@@ -731,6 +732,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarBurstLength.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarBurstLength.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarBurstLength_KeyUp);
             this.trackBarBurstLength.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarBurstLength_MouseUp);
+            this.trackBarBurstLength.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarBurstLength_MouseWheel);
             // 
             // labelBurstLength
             // 
@@ -858,6 +860,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarGain.Value = 1;
             this.trackBarGain.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarGain_KeyUp);
             this.trackBarGain.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarGain_MouseUp);
+            this.trackBarGain.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarGain_MouseWheel);
             // 
             // labelExposure
             // 
@@ -927,6 +930,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarBrightness.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarBrightness.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarBrightness_KeyUp);
             this.trackBarBrightness.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarBrightness_MouseUp);
+            this.trackBarBrightness.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarBrightness_MouseWheel);
             // 
             // labelTargetBrightness
             // 
@@ -2005,6 +2009,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       targetBrightnessParameter.Value = trackBarBrightness.Value;
     }
 
+    private void trackBarBrightness_MouseWheel(object sender, MouseEventArgs e)
+    {
+      BeginInvoke(new MouseEventHandler(trackBarBrightness_MouseUp), new object[] { sender, e });
+    }
+
 
     private void trackBarBrightness_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
     {
@@ -2014,6 +2023,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     private void trackBarGain_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
     {
       gainParameter.Value = trackBarGain.Value;
+    }
+
+    private void trackBarGain_MouseWheel(object sender, MouseEventArgs e)
+    {
+      BeginInvoke(new MouseEventHandler(trackBarGain_MouseUp), new object[] { sender, e });
     }
 
     private void trackBarGain_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -2046,6 +2060,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       intervalParameter.Value = trackBarInterval.Value;
     }
 
+    // The slider moves after the wheel event is raised, so the write on mouse-up is queued until it has.
+    private void trackBarInterval_MouseWheel(object sender, MouseEventArgs e)
+    {
+      BeginInvoke(new MouseEventHandler(trackBarInterval_MouseUp), new object[] { sender, e });
+    }
+
     private void trackBarBurstLength_KeyUp(object sender, KeyEventArgs e)
     {
       burstLengthParameter.Value = trackBarBurstLength.Value;
@@ -2054,6 +2074,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     private void trackBarBurstLength_MouseUp(object sender, MouseEventArgs e)
     {
       burstLengthParameter.Value = trackBarBurstLength.Value;
+    }
+
+    private void trackBarBurstLength_MouseWheel(object sender, MouseEventArgs e)
+    {
+      BeginInvoke(new MouseEventHandler(trackBarBurstLength_MouseUp), new object[] { sender, e });
     }
 
     private void comboBoxTriggerType_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -208,6 +208,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarRescanDelay.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarRescanDelay.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarRescanDelay_KeyUp);
             this.trackBarRescanDelay.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarRescanDelay_MouseUp);
+            this.trackBarRescanDelay.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarRescanDelay_MouseWheel);
             this.trackBarRescanDelay.ValueChanged += new System.EventHandler(this.trackBarRescanDelay_ValueChanged);
             // 
             // labelRereadDelay
@@ -247,6 +248,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarRereadDelay.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarRereadDelay.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarRereadDelay_KeyUp);
             this.trackBarRereadDelay.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarRereadDelay_MouseUp);
+            this.trackBarRereadDelay.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarRereadDelay_MouseWheel);
             this.trackBarRereadDelay.ValueChanged += new System.EventHandler(this.trackBarRereadDelay_ValueChanged);
             // 
             // PresentationModeDialog
@@ -645,6 +647,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 codeRereadingDelayParameter.Unit;
         }
 
+        private void trackBarRereadDelay_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarRereadDelay_MouseUp), new object[] { sender, e });
+        }
+
         /// <summary>
         /// Preview only, the same as the reread slider. The value is committed in KeyUp and
         /// MouseUp.
@@ -674,6 +681,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             textBoxRescandelayVal.Text
                 = rescanDelayParameter.ValueString + " " +
                 rescanDelayParameter.Unit;
+        }
+
+        // The slider moves after the wheel event is raised, so the write on mouse-up is queued until it has.
+        private void trackBarRescanDelay_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarRescanDelay_MouseUp), new object[] { sender, e });
         }
 
         private void checkBoxCodeTwice_CheckedChanged(object sender,

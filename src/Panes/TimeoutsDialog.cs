@@ -181,6 +181,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.trackBarTimeout.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarTimeout.KeyUp += new System.Windows.Forms.KeyEventHandler(this.trackBarTimeout_KeyUp);
             this.trackBarTimeout.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarTimeout_MouseUp);
+            this.trackBarTimeout.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.trackBarTimeout_MouseWheel);
             this.trackBarTimeout.ValueChanged += new System.EventHandler(this.trackBarTimeout_ValueChanged);
             // 
             // TimeoutsDialog
@@ -420,6 +421,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             idleTimeoutParameter.Value = trackBarTimeout.Value;
             this.textBoxTimeoutVal.Text = idleTimeoutParameter.ValueString + " " + idleTimeoutParameter.Unit;
+        }
+
+        // The slider moves after the wheel event is raised, so the write on mouse-up is queued until it has.
+        private void trackBarTimeout_MouseWheel(object sender, MouseEventArgs e)
+        {
+            BeginInvoke(new MouseEventHandler(trackBarTimeout_MouseUp), new object[] { sender, e });
         }
 
         /// <summary>
