@@ -7,8 +7,10 @@ using System.Threading;
 using System.Windows.Forms;
 using Cognex.GalnoRia.DataMan.Business;
 using Cognex.GalnoRia.DataMan.DataObjects;
+using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Panes;
 using Cognex.GalnoRia.DataMan.UI.Resources;
+using Cognex.GalnoRia.DataMan.UIBase;
 using Xunit;
 
 /// <summary>
@@ -79,6 +81,28 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 		Assert.True(P.OnUi(delegate { return F<RadioButton>(lightPipe, "radioButtonAll").Checked; }));
 		Assert.Equal("true|true", Reader("/Camera/North") + "|" + Reader("/Camera/West"));
 		Assert.Equal("Front", P.OnUi(delegate { return F<TextBox>(main, "textBoxSetupName").Text; }));
+	}
+
+	[Fact]
+	public void LightPipeShowsAQuadrantMixWithoutAButtonAndKeepsIt()
+	{
+		LightPipeRadioButtons lightPipe = F<LightPipeRadioButtons>(F<SetupAdvanced>(F<SetupControlContainer>(Show<SetupSettingsPane>(), "setupContainerControlMain"), "setupAdvanced"), "lightPipeRadioButtons");
+		// While the program is not connected, another link leaves north and east on: no button stands for that mix.
+		Disconnect();
+		DynamicGuiManager other = ((ReaderFixture)P).Connect(P.Port);
+		P.OnUi(delegate
+		{
+			foreach (string side in new string[] { "North", "East", "South", "West" })
+			{
+				((BooleanParameter)other.SetupContainer.MainSetup.ContentDataObjects["/Camera/" + side]).Value = side == "North" || side == "East";
+			}
+		});
+		Assert.Equal("Completed", P.Run(other.GetGetOneWorker("/Camera/West")));
+		Assert.Equal("Completed", P.Run(other.GetDisconnectWorker()));
+
+		P.Connect(P.Port);
+		Assert.Equal("true|true|false|false", Reader("/Camera/North") + "|" + Reader("/Camera/East") + "|" + Reader("/Camera/South") + "|" + Reader("/Camera/West"));
+		Assert.False(P.OnUi(delegate { return F<RadioButton>(lightPipe, "radioButtonNone").Checked; }));
 	}
 
 	[Fact]
@@ -185,6 +209,16 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 		Trigger();
 		P.WaitFor(delegate { return F<TextBox>(settings, "textBoxTest").Text.Length > 0; });
 		Assert.Equal("[Code 128:SIM-0123456789]", P.OnUi(delegate { return F<TextBox>(settings, "textBoxTest").Text; }));
+
+		// A click in plain text before the first token puts the insertion point at the start.
+		P.OnUi(delegate
+		{
+			TextBox data = F<TextBox>(settings, "textBoxData");
+			data.Text = "ID" + data.Text;
+			data.Select(1, 0);
+			Raise(data, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+		});
+		Assert.Equal(0, F<int>(settings, "mDataSelectionStart"));
 	}
 
 	[Fact]
@@ -246,13 +280,18 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 	// Disconnects (not applying the changes: the reader keeps them until it reboots) and connects to the port.
 	private void Reconnect(string port)
 	{
+		Disconnect();
+		P.Connect(port);
+	}
+
+	private void Disconnect()
+	{
 		P.OnUi(delegate
 		{
 			P.Manager.AnyParameterChanges = false;
 			F<ConnectionPane>(P.Form, "connectionPane").buttonConnectDisconnect_Click(this, EventArgs.Empty);
 		});
 		P.WaitFor(delegate { return !P.Manager.Connected && !P.Manager.Busy && !F<bool>(P.Form, "mInitialized"); });
-		P.Connect(port);
 	}
 
 	/// <summary>The pane of this type as FormMain holds it, made the current pane.</summary>
