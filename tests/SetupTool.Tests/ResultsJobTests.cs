@@ -239,7 +239,7 @@ public class ResultsJobTests : IClassFixture<Program14Fixture>
 		Assert.Equal(shown, Shown(monitor));
 
 		// Save the buffered images into the folder the Results Logging dialog names.
-		string folder = Path.Combine(Path.GetTempPath(), "wt10-buffered-" + Guid.NewGuid().ToString("N"));
+		string folder = Path.Combine(Path.GetTempPath(), "setuptool-buffered-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(folder);
 		mProgram.OnUi(delegate
 		{

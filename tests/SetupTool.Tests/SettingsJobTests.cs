@@ -226,7 +226,7 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 	{
 		ResultsLoggingDialog logging = ShowDialog<ResultsLoggingDialog>(Show<SystemSettingsPane>());
 		TextBox folderBox = F<TextBox>(logging, "textBoxSaveDecodedImagesPath");
-		string folder = Path.Combine(Path.GetTempPath(), "wt12-logging-" + Guid.NewGuid().ToString("N"));
+		string folder = Path.Combine(Path.GetTempPath(), "setuptool-logging-" + Guid.NewGuid().ToString("N"));
 		User(folderBox, folder);
 		Assert.Equal("", P.OnUi(delegate { return folderBox.Text; }));
 		Directory.CreateDirectory(folder);
