@@ -305,7 +305,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				new TreeViewCancelEventHandler(parameterTreeView_BeforeSelect);
 
 			// Fire an event when the treeview is shown to fix the width of the treeview.
-			treeView.VisibleChanged += new EventHandler(TabPage_VisibleChanged);
+			treeView.VisibleChanged += new EventHandler(treeView_VisibleChanged);
 
 			TabPage tabPage = null;
 
@@ -453,7 +453,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 					}
 				}
 
-				// Only the root nodes of each tree are visited. UnInitJ2GB then walks down through
+				// Only the root nodes of each tree are visited. UnInitJanus2GroupBox then walks down through
 				// nested group boxes.
 				foreach (TreeNode treeNode in treeView.Nodes)
 				{
@@ -465,7 +465,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 						Janus2GroupBox treeNodesGroupBox = 
 							mManager.GetNodesGroupBox(dynamicGuiTreeNode);
 
-						UnInitJ2GB(treeNodesGroupBox);
+						UnInitJanus2GroupBox(treeNodesGroupBox);
 					}
 				}
 			}
@@ -482,7 +482,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// Uninitializes all controls of the given Janus2GroupBox and of all Groupboxes
 		/// on a lower level in hierarchie.
 		/// </summary>
-		private void UnInitJ2GB(Janus2GroupBox groupBox)
+		private void UnInitJanus2GroupBox(Janus2GroupBox groupBox)
 		{
 			// A node may have no group box, so null is accepted and ignored.
 			if (groupBox == null)
@@ -494,7 +494,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			{
 				if (childCtrl is Janus2GroupBox)
 				{
-					UnInitJ2GB(childCtrl as Janus2GroupBox);
+					UnInitJanus2GroupBox(childCtrl as Janus2GroupBox);
 				}
 				else if (childCtrl is Janus2CheckBox)
 				{
@@ -624,7 +624,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					cb.Enabled = mManager.EvaluateExpression(
 						((ElementParameter)cb.Parameter).State,
-						(ContentParameter)cb.Parameter);
+						cb.Parameter);
 				}
 				
 			}
@@ -635,7 +635,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					cbox.Enabled = mManager.EvaluateExpression(
 						((ElementParameter)cbox.Parameter).State,
-						(ContentParameter)cbox.Parameter);
+						cbox.Parameter);
 				}
 				
 			}
@@ -646,7 +646,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					isel.Enabled = mManager.EvaluateExpression(
 						((ElementParameter)isel.Parameter).State,
-						(ContentParameter)isel.Parameter);
+						isel.Parameter);
 				}
 			}
 			else if (ctrl is Janus2TextBox)
@@ -656,7 +656,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					tb.Enabled = mManager.EvaluateExpression(
 						((ElementParameter)tb.Parameter).State,
-						(ContentParameter)tb.Parameter);
+						tb.Parameter);
 				}
 			}
 		}
@@ -677,7 +677,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					cb.Visible = mManager.EvaluateExpression(
 						((ElementParameter)cb.Parameter).Show,
-						(ContentParameter)cb.Parameter);
+						cb.Parameter);
 				}
 				
 			}
@@ -688,7 +688,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					cbox.Visible = mManager.EvaluateExpression(
 						((ElementParameter)cbox.Parameter).Show,
-						(ContentParameter)cbox.Parameter);
+						cbox.Parameter);
 				}
 				
 			}
@@ -699,7 +699,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					isel.Visible = mManager.EvaluateExpression(
 						((ElementParameter)isel.Parameter).Show,
-						(ContentParameter)isel.Parameter);
+						isel.Parameter);
 				}
 			}
 			else if (ctrl is Janus2TextBox)
@@ -709,7 +709,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 				{
 					tb.Visible = mManager.EvaluateExpression(
 						((ElementParameter)tb.Parameter).Show,
-						(ContentParameter)tb.Parameter);
+						tb.Parameter);
 				}
 			}
 		}
@@ -718,7 +718,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// <summary>
 		/// visible changed event handler for tabpage. fixes problem of "empty" tab
 		/// </summary>
-		private void TabPage_VisibleChanged(object sender, EventArgs e)
+		private void treeView_VisibleChanged(object sender, EventArgs e)
 		{
 			foreach (TabPage tabPage in tabControl.TabPages)
 			{

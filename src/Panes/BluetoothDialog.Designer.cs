@@ -136,7 +136,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.Name = "BluetoothDialog";
             this.Size = new System.Drawing.Size(296, 144);
             this.Layout += new System.Windows.Forms.LayoutEventHandler(this.panelBack_Layout);
-            this.VisibleChanged += new System.EventHandler(this.NonprintingCharactersDialog_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.BluetoothDialog_VisibleChanged);
             this.Controls.SetChildIndex(this.panelBack, 0);
             this.panelBack.ResumeLayout(false);
             this.panelOfflineBuffering.ResumeLayout(false);
@@ -268,7 +268,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 		}
 
-		private void NonprintingCharactersDialog_VisibleChanged(object sender, System.EventArgs e)
+		private void BluetoothDialog_VisibleChanged(object sender, System.EventArgs e)
 		{
 			if (Visible == true)
 			{

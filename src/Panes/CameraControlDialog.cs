@@ -275,8 +275,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       // handler and no parameters.
       for (int i = 0; i < setups.Count && i < 4; ++i)
       {
-        TabPage desk = tabpagesList[i];
-        this.tabControlCameraControl.Controls.Add(desk);
+        TabPage tabPage = tabpagesList[i];
+        this.tabControlCameraControl.Controls.Add(tabPage);
 
         CameraControlContainer controlPanel = controlPanels[i];
 
@@ -285,7 +285,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
           setup = (SetupTree)setups[i];
         }
-        setupToTabPage.Add(setup, desk);
+        setupToTabPage.Add(setup, tabPage);
 
         controlPanel.Init(setup, mManager);
         mContentParameters.AddRange(controlPanel.GetParameters().ToArray());
@@ -295,44 +295,44 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         setup.NameTranslatedChanged += new EventHandler(Setup_NameChanged);
         if (setup.NameTranslated != null)
         {
-          desk.ToolTipText = setup.NameTranslated;
+          tabPage.ToolTipText = setup.NameTranslated;
           if (setup.NameTranslated.Length > 5)
           {
             // Tab text is the one-based setup Id, then the first five characters plus "...". For
             // example, Id 0 named "Inspection" gives "1: Inspe...", and the full name stays in the
             // tooltip.
-            desk.Text = (setup.Id + 1).ToString() + ": " + setup.NameTranslated.Substring(0, 5) + "...";
+            tabPage.Text = (setup.Id + 1).ToString() + ": " + setup.NameTranslated.Substring(0, 5) + "...";
           }
           else
           {
-            desk.Text = (setup.Id + 1).ToString() + ": " + setup.NameTranslated;
+            tabPage.Text = (setup.Id + 1).ToString() + ": " + setup.NameTranslated;
           }
         }
         else if(setup.IsMainSetup)
         {
           string name = UIResources.GetString("MainSetupName");
-          desk.ToolTipText = name;
+          tabPage.ToolTipText = name;
           if (name.Length > 5)
           {
-            desk.Text = (setup.Id + 1).ToString() + ": " + name.Substring(0, 5) + "...";
+            tabPage.Text = (setup.Id + 1).ToString() + ": " + name.Substring(0, 5) + "...";
           }
           else
           {
-            desk.Text = (setup.Id + 1).ToString() + ": " + name;
+            tabPage.Text = (setup.Id + 1).ToString() + ": " + name;
           }
         }
         else
         {
           // The fallback name uses the loop index i, while the tab number uses setup.Id + 1.
           string name = UIResources.GetString("DefaultSetupName") + " " + i;
-          desk.ToolTipText = name;
+          tabPage.ToolTipText = name;
           if (name.Length > 5)
           {
-            desk.Text = (setup.Id + 1).ToString() + ": " + name.Substring(0, 5) + "...";
+            tabPage.Text = (setup.Id + 1).ToString() + ": " + name.Substring(0, 5) + "...";
           }
           else
           {
-            desk.Text = (setup.Id + 1).ToString() + ": " + name;
+            tabPage.Text = (setup.Id + 1).ToString() + ": " + name;
           }
         }
       }      
@@ -347,7 +347,6 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                                                                                this.cameraControlContainerSetup3 };
       for (int i = 0; i < tabpagesList.Length; ++i)
       {
-        TabPage desk = tabpagesList[i];
         CameraControlContainer controlPanel = controlPanels[i];
         // Every container is released, including those whose tab was not shown because there were
         // fewer setups.

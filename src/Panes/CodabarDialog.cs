@@ -274,7 +274,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.MenuItemImageGr = ((System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr")));
             this.Name = "CodabarDialog";
             this.Size = new System.Drawing.Size(450, 399);
-            this.VisibleChanged += new System.EventHandler(this.Interleaved2of5Dialog_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.CodabarDialog_VisibleChanged);
             this.Controls.SetChildIndex(this.panelBack, 0);
             this.panelBack.ResumeLayout(false);
             this.panelCodeSize.ResumeLayout(false);
@@ -728,7 +728,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// their ValueChanged handlers ignore changes while hidden. The dependency rules are then
         /// applied again.
         /// </summary>
-        private void Interleaved2of5Dialog_VisibleChanged(object sender, EventArgs e)
+        private void CodabarDialog_VisibleChanged(object sender, EventArgs e)
         {
             if (Visible)
             {

@@ -276,7 +276,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       
       // This becomes true when at least one of the three settings exists. If none exist, the whole
       // code size panel is hidden.
-      bool codeSizeTBV = false;
+      bool codeSizeVisible = false;
 
       // Any
 
@@ -293,7 +293,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       else 
       {
         checkBoxAny.Visible = true;
-        codeSizeTBV = true;
+        codeSizeVisible = true;
         checkBoxAny.Checked = anyParameter.Value;
         // This handler is removed again in UnInit. A page that gets a new manager without a null
         // in between would therefore subscribe a second time.
@@ -321,7 +321,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         labelCodeSizeMinMin.Visible = true;
         labelCodeSizeMinMax.Visible = true;
         textBoxCodeSizeMinVal.Visible = true;
-        codeSizeTBV = true;
+        codeSizeVisible = true;
         trackBarCodeSizeMin.Minimum = codeSizeMinParameter.Min;
         trackBarCodeSizeMin.Maximum = codeSizeMinParameter.Max;
         trackBarCodeSizeMin.SmallChange = codeSizeMinParameter.Step;
@@ -361,7 +361,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         labelCodeSizeMaxMin.Visible = true;
         labelCodeSizeMaxMax.Visible = true;
         textBoxCodeSizeMaxVal.Visible = true;
-        codeSizeTBV = true;
+        codeSizeVisible = true;
         trackBarCodeSizeMax.Minimum = codeSizeMaxParameter.Min;
         trackBarCodeSizeMax.Maximum = codeSizeMaxParameter.Max;
         trackBarCodeSizeMax.SmallChange = codeSizeMaxParameter.Step;
@@ -375,7 +375,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         codeSizeMaxParameter.ValueChanged += new ParameterValueChangedHandler(codeSizeMaxParameter_ValueChanged);
       }
-      panelCodeSize.Visible = codeSizeTBV;
+      panelCodeSize.Visible = codeSizeVisible;
 
       // This runs last, because it walks mContentParameters and needs all three lookups already
       // added.

@@ -834,7 +834,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.MenuItemImageGr = ((System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr")));
             this.Name = "CodeQualitySettingsPane";
             this.Size = new System.Drawing.Size(456, 504);
-            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SymbologyPane_Layout);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.CodeQualitySettingsPane_Layout);
             this.Controls.SetChildIndex(this.panelBack, 0);
             this.panelBack.ResumeLayout(false);
             this.groupBoxCodeQualityEnabled.ResumeLayout(false);
@@ -1553,7 +1553,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
         #endregion
 
-        private void SymbologyPane_Layout(object sender, LayoutEventArgs e)
+        private void CodeQualitySettingsPane_Layout(object sender, LayoutEventArgs e)
         {
         }
 
@@ -1919,19 +1919,19 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // can open a calibration dialog at a time. Any other caller finds CalDialog already
             // set and returns without showing anything. The property's own lock on calLock nests
             // here without blocking, because Monitor locks are re-entrant for the same thread.
-            bool nullCalDialog = false;
+            bool createdCalDialog = false;
             lock (calLock)
             {
                 if (this.CalDialog == null)
                 {
                     this.CalDialog = new CalibrationDialog(mManager);
-                    nullCalDialog = true;
+                    createdCalDialog = true;
                 }
             }
 
             // Only the caller that created the dialog shows it and later clears CalDialog. That
             // clearing is what lets the next request open a new dialog.
-            if (nullCalDialog)
+            if (createdCalDialog)
             {
 
                 this.CalDialog.StartPosition = FormStartPosition.CenterParent;
@@ -2236,17 +2236,17 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // itself; that opens no second dialog.
             if (valueDescr.Equals("Calibrate System") && !Monitor.IsEntered(calLock))
             {
-                bool nullCalDialog = false;
+                bool createdCalDialog = false;
                 lock (calLock)
                 {
                     if (this.CalDialog == null)
                     {
                         this.CalDialog = new CalibrationDialog(mManager);
-                        nullCalDialog = true;
+                        createdCalDialog = true;
                     }
                 }
 
-                if (nullCalDialog)
+                if (createdCalDialog)
                 {
 
                     this.CalDialog.StartPosition = FormStartPosition.CenterParent;

@@ -2308,9 +2308,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
             textBoxTest.Text = e.Result.CodeString;
 
-            DataManReadResult mReadResult = e.Result;
-
-            CheckValidationFields(mReadResult);
+            CheckValidationFields(e.Result);
         }
 
         /// <summary>

@@ -1077,7 +1077,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.Controls.Add(this.panelBack);
             this.Name = "LightSettingsAdvanced";
             this.Size = new System.Drawing.Size(432, 568);
-            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SetupStandard_Layout);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.LightSettingsAdvanced_Layout);
             this.panelBack.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
             this.panelResetsetup.ResumeLayout(false);
@@ -1970,8 +1970,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 try
                 {
-                    int cl = int.Parse(textBoxTimeout.Text);
-                    timeoutParameter.Value = cl;
+                    timeoutParameter.Value = int.Parse(textBoxTimeout.Text);
                 }
                 catch (Exception)
                 {
@@ -1987,8 +1986,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             try
             {
-                int cl = int.Parse(textBoxTimeout.Text);
-                timeoutParameter.Value = cl;
+                timeoutParameter.Value = int.Parse(textBoxTimeout.Text);
             }
             catch (Exception)
             {
@@ -2028,8 +2026,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 try
                 {
-                    int cl = int.Parse(this.textBoxIntens.Text);
-                    intensParameter.Value = cl;
+                    intensParameter.Value = int.Parse(this.textBoxIntens.Text);
                 }
                 catch (Exception)
                 {
@@ -2042,8 +2039,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             try
             {
-                int cl = int.Parse(this.textBoxIntens.Text);
-                intensParameter.Value = cl;
+                intensParameter.Value = int.Parse(this.textBoxIntens.Text);
             }
             catch (Exception)
             {
@@ -2057,8 +2053,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 try
                 {
-                    int cl = int.Parse(this.textBoxGain.Text);
-                    gainParameter.Value = cl;
+                    gainParameter.Value = int.Parse(this.textBoxGain.Text);
                 }
                 catch (Exception)
                 {
@@ -2071,8 +2066,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             try
             {
-                int cl = int.Parse(this.textBoxGain.Text);
-                gainParameter.Value = cl;
+                gainParameter.Value = int.Parse(this.textBoxGain.Text);
             }
             catch (Exception)
             {
@@ -2086,8 +2080,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 try
                 {
-                    int cl = int.Parse(this.textBoxTargetBrightness.Text);
-                    targetBrightnessParameter.Value = cl;
+                    targetBrightnessParameter.Value = int.Parse(this.textBoxTargetBrightness.Text);
                 }
                 catch (Exception)
                 {
@@ -2100,8 +2093,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             try
             {
-                int cl = int.Parse(this.textBoxTargetBrightness.Text);
-                targetBrightnessParameter.Value = cl;
+                targetBrightnessParameter.Value = int.Parse(this.textBoxTargetBrightness.Text);
             }
             catch (Exception)
             {
@@ -2115,8 +2107,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 try
                 {
-                    int cl = int.Parse(this.textBoxInterval.Text);
-                    intervalParameter.Value = cl;
+                    intervalParameter.Value = int.Parse(this.textBoxInterval.Text);
                 }
                 catch (Exception)
                 {
@@ -2129,8 +2120,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             try
             {
-                int cl = int.Parse(this.textBoxInterval.Text);
-                intervalParameter.Value = cl;
+                intervalParameter.Value = int.Parse(this.textBoxInterval.Text);
             }
             catch (Exception)
             {
@@ -2144,8 +2134,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 try
                 {
-                    int cl = int.Parse(this.textBoxTriggerDelay.Text);
-                    triggerDelayParameter.Value = cl;
+                    triggerDelayParameter.Value = int.Parse(this.textBoxTriggerDelay.Text);
                 }
                 catch (Exception)
                 {
@@ -2158,8 +2147,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             try
             {
-                int cl = int.Parse(this.textBoxTriggerDelay.Text);
-                triggerDelayParameter.Value = cl;
+                triggerDelayParameter.Value = int.Parse(this.textBoxTriggerDelay.Text);
             }
             catch (Exception)
             {
@@ -2173,8 +2161,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 try
                 {
-                    int cl = int.Parse(this.textBoxBurstLength.Text);
-                    burstLengthParameter.Value = cl;
+                    burstLengthParameter.Value = int.Parse(this.textBoxBurstLength.Text);
                 }
                 catch (Exception)
                 {
@@ -2187,8 +2174,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             try
             {
-                int cl = int.Parse(this.textBoxBurstLength.Text);
-                burstLengthParameter.Value = cl;
+                burstLengthParameter.Value = int.Parse(this.textBoxBurstLength.Text);
             }
             catch (Exception)
             {
@@ -2385,7 +2371,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// Keeps panelBack at the origin and sizes the control to it, 432x568 from the designer, so
         /// the parent's layout can't stretch the pane.
         /// </summary>
-        private void SetupStandard_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+        private void LightSettingsAdvanced_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
         {
             this.panelBack.Location = new System.Drawing.Point(0, 0);
             this.Size = this.panelBack.Size;

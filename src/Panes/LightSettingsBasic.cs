@@ -985,7 +985,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.Controls.Add(this.panelBack);
             this.Name = "LightSettingsBasic";
             this.Size = new System.Drawing.Size(432, 568);
-            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SetupStandard_Layout);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.LightSettingsBasic_Layout);
             this.panelBack.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
             this.panelResetsetup.ResumeLayout(false);
@@ -2109,7 +2109,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
     /// Keeps the control the size of panelBack, which is 432x568, whatever layout the parent
     /// applies.
     /// </summary>
-    private void SetupStandard_Layout(object sender, LayoutEventArgs e)
+    private void LightSettingsBasic_Layout(object sender, LayoutEventArgs e)
     {
       this.panelBack.Location = new Point(0, 0);
       this.Size = this.panelBack.Size;

@@ -145,7 +145,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.panelBack.Name = "panelBack";
 			this.panelBack.Size = new System.Drawing.Size(432, 584);
 			this.panelBack.TabIndex = 5;
-			this.panelBack.VisibleChanged += new System.EventHandler(this.panelSetupChoice_VisibleChanged);
+			this.panelBack.VisibleChanged += new System.EventHandler(this.panelBack_VisibleChanged);
 			// 
 			// panelMid
 			// 
@@ -178,8 +178,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.MenuItemImageGr = ((System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr")));
 			this.Name = "LightSettingsPane";
 			this.Size = new System.Drawing.Size(440, 624);
-			this.Resize += new System.EventHandler(this.SetupSettingsPane_Resize);
-			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SetupSettingsPane_Layout);
+			this.Resize += new System.EventHandler(this.LightSettingsPane_Resize);
+			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.LightSettingsPane_Layout);
 			this.Controls.SetChildIndex(this.panelBack, 0);
 			this.panelBack.ResumeLayout(false);
 			this.ResumeLayout(false);
@@ -205,7 +205,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// Wired to panelBack; becoming visible restarts polling, while hiding lets the timers
 		/// lapse through the visibility check.
 		/// </summary>
-		private void panelSetupChoice_VisibleChanged(object sender, System.EventArgs e)
+		private void panelBack_VisibleChanged(object sender, System.EventArgs e)
 		{
 			DoLiveStreamFrame();
 		}
@@ -253,7 +253,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		#region Layout
 
-		private void SetupSettingsPane_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+		private void LightSettingsPane_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
 		{
 			if (Disposing)
 			{
@@ -400,12 +400,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 		}
 
-		private void SetupSettingsPane_VisibleChanged(object sender, System.EventArgs e)
+		private void LightSettingsPane_VisibleChanged(object sender, System.EventArgs e)
 		{
 			
 		}
 
-		private void SetupSettingsPane_Resize(object sender, System.EventArgs e)
+		private void LightSettingsPane_Resize(object sender, System.EventArgs e)
 		{
 		}
 

@@ -371,8 +371,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		{	
 			// Hides every registered page first and then shows the selected one, so exactly one
 			// page stays visible.
-			int p = (int)comboBoxCodeType.SelectedIndex;
-			PSREContainer c = (PSREContainer) this.indexToControl[p];
+			PSREContainer c = (PSREContainer) this.indexToControl[comboBoxCodeType.SelectedIndex];
 			foreach(PSREContainer psrec in indexToControl.Values)
 			{
 				psrec.Visible = false;

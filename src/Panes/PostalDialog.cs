@@ -132,7 +132,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.MenuItemImageGr = ((System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr")));
 			this.Name = "PostalDialog";
 			this.Size = new System.Drawing.Size(258, 224);
-			this.VisibleChanged += new System.EventHandler(this.UPCDialog_VisibleChanged);
+			this.VisibleChanged += new System.EventHandler(this.PostalDialog_VisibleChanged);
 			this.Controls.SetChildIndex(this.panelBack, 0);
 			this.panelBack.ResumeLayout(false);
 			this.groupBoxPlanet.ResumeLayout(false);
@@ -335,7 +335,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             }
         }
 
-        private void UPCDialog_VisibleChanged(object sender, System.EventArgs e)
+        private void PostalDialog_VisibleChanged(object sender, System.EventArgs e)
         {
           
         }

@@ -528,7 +528,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.MenuItemImageGr = ((System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr")));
 			this.Name = "ProcessMonitorPane";
 			this.Size = new System.Drawing.Size(464, 584);
-			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SystemSettingsPane_Layout);
+			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.ProcessMonitorPane_Layout);
 			this.Controls.SetChildIndex(this.panelBack, 0);
 			this.panelBack.ResumeLayout(false);
 			this.panelPicBoxes.ResumeLayout(false);
@@ -663,8 +663,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     // avoids dividing by zero before any result has arrived.
                     if (mTotalReads + mTotalNoReads != 0)
                     {
-                        this.labelPercentageReadNo.Text = (((double)System.Math.Round(((double)mTotalReads / (double)(mTotalReads + mTotalNoReads)) * 100, 2))).ToString("F") + "%";
-                        this.labelPercentageNoReadNo.Text = (((double)System.Math.Round(((double)mTotalNoReads / (double)(mTotalReads + mTotalNoReads)) * 100, 2))).ToString("F") + "%";
+                        this.labelPercentageReadNo.Text = (System.Math.Round(((double)mTotalReads / (double)(mTotalReads + mTotalNoReads)) * 100, 2)).ToString("F") + "%";
+                        this.labelPercentageNoReadNo.Text = (System.Math.Round(((double)mTotalNoReads / (double)(mTotalReads + mTotalNoReads)) * 100, 2)).ToString("F") + "%";
                     }
                     else
                     {
@@ -763,7 +763,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		{
             // The previous state is kept so that worker handlers are detached only if logging had
             // been started.
-            bool tempon = on;
+            bool wasOn = on;
             this.on = false;
 
             // All buffer and statistics controls are re-enabled, because
@@ -772,11 +772,11 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             
             this.buttonStartStopProcessMonitor.Text = UIResources.GetString("btnStartLogging");
 
-            if (tempon && processMonitorWorker != null)
+            if (wasOn && processMonitorWorker != null)
             {
-                this.processMonitorWorker.Completed -= new EventHandler(ProcessMonitorPane_Completed);
-                this.processMonitorWorker.Cancelled -= new EventHandler(ProcessMonitorPane_Completed);
-                this.processMonitorWorker.Failed -= new TaskMessageHandler(ProcessMonitorPane_Failed);
+                this.processMonitorWorker.Completed -= new EventHandler(processMonitorWorker_Completed);
+                this.processMonitorWorker.Cancelled -= new EventHandler(processMonitorWorker_Completed);
+                this.processMonitorWorker.Failed -= new TaskMessageHandler(processMonitorWorker_Failed);
             }
             ClearImageBuffer();
             ClearReadHistory();
@@ -862,7 +862,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 		}
 
-		private void SystemSettingsPane_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+		private void ProcessMonitorPane_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
 		{
 
 		}
@@ -947,7 +947,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		{
             // The state is flipped before the worker is requested, so the new state decides
             // whether a start or stop worker is returned. Only starting disables the button.
-            // ProcessMonitorPane_Completed and ProcessMonitorPane_Failed enable it again.
+            // processMonitorWorker_Completed and processMonitorWorker_Failed enable it again.
             on = !on;
 			if(on)
             {
@@ -958,16 +958,16 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             // only one worker's events reach this pane.
             if (processMonitorWorker != null)
             {
-                this.processMonitorWorker.Completed -= new EventHandler(ProcessMonitorPane_Completed);
-                this.processMonitorWorker.Cancelled -= new EventHandler(ProcessMonitorPane_Completed);
-                this.processMonitorWorker.Failed -= new TaskMessageHandler(ProcessMonitorPane_Failed);
+                this.processMonitorWorker.Completed -= new EventHandler(processMonitorWorker_Completed);
+                this.processMonitorWorker.Cancelled -= new EventHandler(processMonitorWorker_Completed);
+                this.processMonitorWorker.Failed -= new TaskMessageHandler(processMonitorWorker_Failed);
             }
             this.processMonitorWorker = mManager.GetProcessMonitorWorker(on);
-            this.processMonitorWorker.Completed += new EventHandler(ProcessMonitorPane_Completed);
+            this.processMonitorWorker.Completed += new EventHandler(processMonitorWorker_Completed);
             // Cancelled uses the same handler as Completed, so a cancelled start also enables the
             // button again.
-            this.processMonitorWorker.Cancelled += new EventHandler(ProcessMonitorPane_Completed);
-            this.processMonitorWorker.Failed += new TaskMessageHandler(ProcessMonitorPane_Failed);
+            this.processMonitorWorker.Cancelled += new EventHandler(processMonitorWorker_Completed);
+            this.processMonitorWorker.Failed += new TaskMessageHandler(processMonitorWorker_Failed);
             this.processMonitorWorker.StartWorker();
 		}
 
@@ -1136,8 +1136,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 this.labelTotalNoReadsNo.Text = mTotalNoReads.ToString();
                 if (mTotalReads + mTotalNoReads != 0)
                 {
-                    this.labelPercentageReadNo.Text = (((double)System.Math.Round(((double)mTotalReads / (double)(mTotalReads + mTotalNoReads)) * 100, 2))).ToString("F") + "%";
-                    this.labelPercentageNoReadNo.Text = (((double)System.Math.Round(((double)mTotalNoReads / (double)(mTotalReads + mTotalNoReads)) * 100, 2))).ToString("F") + "%";
+                    this.labelPercentageReadNo.Text = (System.Math.Round(((double)mTotalReads / (double)(mTotalReads + mTotalNoReads)) * 100, 2)).ToString("F") + "%";
+                    this.labelPercentageNoReadNo.Text = (System.Math.Round(((double)mTotalNoReads / (double)(mTotalReads + mTotalNoReads)) * 100, 2)).ToString("F") + "%";
                 }
                 else
                 {
@@ -1252,12 +1252,12 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             }
         }
 
-        private void ProcessMonitorPane_Completed(object sender, EventArgs e)
+        private void processMonitorWorker_Completed(object sender, EventArgs e)
         {
             this.buttonStartStopProcessMonitor.Enabled = true;
         }
 
-        private void ProcessMonitorPane_Failed(object sender, TaskMessageArgs e)
+        private void processMonitorWorker_Failed(object sender, TaskMessageArgs e)
         {
             this.buttonStartStopProcessMonitor.Enabled = true;
         }

@@ -1769,7 +1769,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.Controls.Add(this.panelBack);
             this.Name = "RAResultsPane";
             this.Size = new System.Drawing.Size(280, 768);
-            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SymbologyPane_Layout);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.RAResultsPane_Layout);
             this.panelBack.ResumeLayout(false);
             this.panelResults.ResumeLayout(false);
             this.panelVerification.ResumeLayout(false);

@@ -43,7 +43,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			}
 		}
 
-		private void SymbologyPane_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+		private void RAResultsPane_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
 		{
 			// The results area fills the pane minus 112 pixels kept for the controls above it.
 			panelResults.Height = this.Height - 112;

@@ -110,7 +110,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.MenuItemImageGr = (System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr"));
 			this.Name = "RSSDialog";
 			this.Size = new System.Drawing.Size(258, 152);
-			this.VisibleChanged += new System.EventHandler(this.UPCDialog_VisibleChanged);
+			this.VisibleChanged += new System.EventHandler(this.RSSDialog_VisibleChanged);
 			this.Controls.SetChildIndex(this.panelBack, 0);
 			this.panelBack.ResumeLayout(false);
 			this.ResumeLayout(false);
@@ -297,7 +297,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		#region Event handlers for control level events
 
-		private void UPCDialog_VisibleChanged(object sender, System.EventArgs e)
+		private void RSSDialog_VisibleChanged(object sender, System.EventArgs e)
 		{
 		}
 		#endregion

@@ -525,7 +525,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.MenuItemImageGr = ((System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr")));
             this.Name = "ResultsLoggingDialog";
             this.Size = new System.Drawing.Size(448, 528);
-            this.VisibleChanged += new System.EventHandler(this.StartupMessageDialog_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.ResultsLoggingDialog_VisibleChanged);
             this.Layout += new System.Windows.Forms.LayoutEventHandler(this.panelBack_Layout);
             this.Controls.SetChildIndex(this.panelBack, 0);
             this.panelBack.ResumeLayout(false);
@@ -934,7 +934,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		{
 		}
 
-		private void StartupMessageDialog_VisibleChanged(object sender, System.EventArgs e)
+		private void ResultsLoggingDialog_VisibleChanged(object sender, System.EventArgs e)
 		{
 			if (Visible)
             {
@@ -2106,8 +2106,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             {
                 // Scale factors per axis. For example, a 640-pixel-wide image with a 320-wide SVG
                 // gives hRatio 2.0, so x 10 is drawn at 20.
-                float vRatio = (float)image.Height / (float)data.SvgHeight;
-                float hRatio = (float)image.Width / (float)data.SvgWidth;
+                float vRatio = (float)image.Height / data.SvgHeight;
+                float hRatio = (float)image.Width / data.SvgWidth;
 
                 // Stroke is packed as 0xRRGGBB. For example, 0x00FF8000 gives red 255, green 128,
                 // blue 0. Bits above 24 are ignored.
@@ -2131,11 +2131,10 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     // Font size is scaled by the vertical ratio only.
                     float fontSize = (float)((double)text.Size * vRatio);
                     String fontFamily = text.Family;
-                    String textText = text.Text;
                     System.Drawing.Font font = new System.Drawing.Font(fontFamily, fontSize);
                     System.Drawing.Brush redBrush = new System.Drawing.SolidBrush(color);
 
-                    graphics.DrawString(textText, font, redBrush, textX, textY);
+                    graphics.DrawString(text.Text, font, redBrush, textX, textY);
                 }
 
                 foreach (DataObjects.SvgGroup subGroup in group.SubGroups)

@@ -331,7 +331,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                     setupAdvanced.Visible = true;
                 }
 
-                // Triggers SetupContainerControl_Layout so the size follows the newly shown view.
+                // Triggers SetupControlContainer_Layout so the size follows the newly shown view.
                 this.PerformLayout();
             }
         }
@@ -341,7 +341,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// <summary>
         /// Becoming visible can change the child bounds, so the size is recomputed.
         /// </summary>
-        private void SetupContainerControl_VisibleChanged(object sender, EventArgs e)
+        private void SetupControlContainer_VisibleChanged(object sender, EventArgs e)
         {
             this.PerformLayout();
         }
@@ -350,7 +350,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// Fits the control to whichever child view is active. Example: standard view at Top 64 and
         /// Height 256 gives Bottom 320, so the size becomes 400 x 325.
         /// </summary>
-        private void SetupContainerControl_Layout(object sender, LayoutEventArgs e)
+        private void SetupControlContainer_Layout(object sender, LayoutEventArgs e)
         {
             int containedHeight = 0;
             int containedWidth = 0;
@@ -548,8 +548,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.Controls.Add(this.panelBack);
             this.Name = "SetupControlContainer";
             this.Size = new System.Drawing.Size(552, 656);
-            this.VisibleChanged += new System.EventHandler(this.SetupContainerControl_VisibleChanged);
-            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SetupContainerControl_Layout);
+            this.VisibleChanged += new System.EventHandler(this.SetupControlContainer_VisibleChanged);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SetupControlContainer_Layout);
             this.panelBack.ResumeLayout(false);
             this.panelSetupName.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);

@@ -45,7 +45,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         // For filling tabs
         private TabPage[] tabpagesList = new TabPage[4];
         // For mapping between setup and the tabpage it is mapped to
-        private Hashtable setupToTagPage = new Hashtable();
+        private Hashtable setupToTabPage = new Hashtable();
         // For mapping between setup contoller and the tabpage it is mapped to
         private Hashtable containerToTabPage = new Hashtable();
         // For clever "what tab are you on so we already know" stuff
@@ -75,13 +75,13 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             CameraControlDialog cameraControlDialog = new CameraControlDialog();
             // Both dialogs report their own tab changes back to the pane, so the pane can keep its
             // selected setup in step with them.
-            cameraControlDialog.tabControlCameraControlChanged += new EventHandler(form_tabControlCameraControlChanged);
+            cameraControlDialog.tabControlCameraControlChanged += new EventHandler(cameraControlDialog_TabControlCameraControlChanged);
 			Dialogs.Add(cameraControlDialog.Text, cameraControlDialog);
 			DialogNamesOrdered.Add(cameraControlDialog.Text);
 
             // Pane 2
             ROIDialog roiDialog = new ROIDialog();
-            roiDialog.tabControlROIChanged += new EventHandler(form2_tabControlROIChanged);
+            roiDialog.tabControlROIChanged += new EventHandler(roiDialog_TabControlROIChanged);
 			Dialogs.Add(roiDialog.Text, roiDialog);
 			DialogNamesOrdered.Add(roiDialog.Text);
 
@@ -359,7 +359,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.panelBack.Name = "panelBack";
             this.panelBack.Size = new System.Drawing.Size(360, 576);
             this.panelBack.TabIndex = 5;
-            this.panelBack.VisibleChanged += new System.EventHandler(this.panelSetupChoice_VisibleChanged);
+            this.panelBack.VisibleChanged += new System.EventHandler(this.panelBack_VisibleChanged);
             // 
             // panelMid
             // 
@@ -437,7 +437,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
              }           
         }
 
-        private void panelSetupChoice_VisibleChanged(object sender, System.EventArgs e)
+        private void panelBack_VisibleChanged(object sender, System.EventArgs e)
         {
             DoLiveStreamFrame();
         }
@@ -493,7 +493,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         {
             // Init hooks events without unhooking first, so calling it twice without UnInit in
             // between subscribes the enabled and name handlers twice.
-            this.setupToTagPage.Clear();
+            this.setupToTabPage.Clear();
             this.containerToTabPage.Clear();   
             SetupControlContainer[] setupControls = new SetupControlContainer[] {
                     this.setupContainerControlMain,
@@ -525,7 +525,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 }
                 // The setup is the key here, so the same setup object appearing twice in the list
                 // would throw on Add. Both maps are cleared at the start of Init for that reason.
-                this.setupToTagPage.Add(setup, tabPage);
+                this.setupToTabPage.Add(setup, tabPage);
                 // The setup must not be null past this point; its translated name becomes the tab
                 // tooltip and its name-change event is hooked below.
                 tabPage.ToolTipText = setup.NameTranslated;
@@ -634,7 +634,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             if (IsDisposed || setup == null)
                 return;
             // Only the setups Init mapped to a tab have one.
-            TabPage tabPage = (TabPage)this.setupToTagPage[setup];
+            TabPage tabPage = (TabPage)this.setupToTabPage[setup];
             if (tabPage == null)
                 return;
             string name = setup.NameTranslated;
@@ -750,7 +750,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// </summary>
 		/// <param name="sender">should be the camera control dialog</param>
 		/// <param name="e"></param>
-		private void form_tabControlCameraControlChanged(object sender, EventArgs e)
+		private void cameraControlDialog_TabControlCameraControlChanged(object sender, EventArgs e)
 		{
 			// Runs when the camera-control dialog changes its own tab. Setting SelectedIndex here
 			// raises SelectedIndexChanged, which writes the same index back to the dialog.
@@ -790,7 +790,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// </summary>
 		/// <param name="sender">should be the roi dialog</param>
 		/// <param name="e"></param>
-		private void form2_tabControlROIChanged(object sender, EventArgs e)
+		private void roiDialog_TabControlROIChanged(object sender, EventArgs e)
 		{
 			// Mirror of the camera-control handler for the ROI dialog; the index written back to
 			// the dialog is the one it already holds.

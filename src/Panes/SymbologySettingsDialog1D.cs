@@ -158,7 +158,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.MenuItemImageGr = ((System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr")));
             this.Name = "SymbologySettingsDialog1D";
             this.Size = new System.Drawing.Size(296, 240);
-            this.VisibleChanged += new System.EventHandler(this.UPCDialog_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.SymbologySettingsDialog1D_VisibleChanged);
             this.Controls.SetChildIndex(this.panelBack, 0);
             this.panelBack.ResumeLayout(false);
             this.groupBoxNote.ResumeLayout(false);
@@ -246,7 +246,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
                 }
             }
             // Evaluates Show and State once after subscribing. This returns early while the pane
-            // is hidden, and UPCDialog_VisibleChanged covers that case.
+            // is hidden, and SymbologySettingsDialog1D_VisibleChanged covers that case.
             paramToSubscribe_ValueChanged(this, new ParameterValueChangedEventArgs(false));
         }
 
@@ -357,7 +357,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             }
         }
 
-        private void UPCDialog_VisibleChanged(object sender, EventArgs e)
+        private void SymbologySettingsDialog1D_VisibleChanged(object sender, EventArgs e)
         {
             if (Visible)
             {

@@ -272,7 +272,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.Controls.Add(this.panelBack);
             this.Name = "SystemSettingsInput";
             this.Size = new System.Drawing.Size(456, 480);
-            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SetupStandard_Layout);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SystemSettingsInput_Layout);
             this.panelBack.ResumeLayout(false);
             this.panelThreeSecondAction.ResumeLayout(false);
             this.groupBoxThreeSecondAction.ResumeLayout(false);
@@ -619,7 +619,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             disableButtonParameter.Value = checkBoxDisableButton.Checked;
         }
 
-        private void SetupStandard_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+        private void SystemSettingsInput_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
         {
             // The Layout handler pins panelBack to the top-left corner and sizes the control to
             // match it. With the designer values, that is 456 by 480.

@@ -643,7 +643,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// On each layout pass the back panel is pinned to the top-left corner, and the control
         /// takes the panel's size. The panel's size therefore decides how large the pane is.
         /// </summary>
-        private void SetupStandard_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+        private void SystemSettingsOutput_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
         {
             panelBack.Location = new System.Drawing.Point(0, 0);
             // This assignment can raise another layout pass. That pass only repeats the same two

@@ -1435,7 +1435,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.Controls.Add(this.panelBack);                        
             this.Name = "SystemSettingsOutput";
             this.Size = new System.Drawing.Size(456, 480);
-            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SetupStandard_Layout);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SystemSettingsOutput_Layout);
             this.panelBack.ResumeLayout(false);
             this.panelOut0.ResumeLayout(false);
             this.groupBoxOut0.ResumeLayout(false);

@@ -567,7 +567,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         /// <summary>
         /// Removes space above system settings pane.
         /// </summary>
-        private void SystemSettingsPane_Layout(object sender, LayoutEventArgs e)
+        private void SystemSettingsPaneForDM100_Layout(object sender, LayoutEventArgs e)
         {
             // Places the content panel 8 pixels below the title. For example, a title bottom of 40
             // puts the panel at y = 48.

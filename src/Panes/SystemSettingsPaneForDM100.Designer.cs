@@ -496,7 +496,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.Name = "SystemSettingsPaneForDM100";
             this.Size = new System.Drawing.Size(464, 592);
             this.VisibleChanged += new System.EventHandler(this.SystemSettingsPaneForDM100_VisibleChanged);
-            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SystemSettingsPane_Layout);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SystemSettingsPaneForDM100_Layout);
             this.Controls.SetChildIndex(this.panelBack, 0);
             this.panelBack.ResumeLayout(false);
             this.panelFixedMountAction.ResumeLayout(false);

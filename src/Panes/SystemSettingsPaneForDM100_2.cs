@@ -256,8 +256,8 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       this.MenuItemImageGr = ((System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr")));
       this.Name = "SystemSettingsPaneForDM100_2";
       this.Size = new System.Drawing.Size(480, 576);
-      this.VisibleChanged += new System.EventHandler(this.SystemSettingsPaneForDM100_VisibleChanged);
-      this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SystemSettingsPane_Layout);
+      this.VisibleChanged += new System.EventHandler(this.SystemSettingsPaneForDM100_2_VisibleChanged);
+      this.Layout += new System.Windows.Forms.LayoutEventHandler(this.SystemSettingsPaneForDM100_2_Layout);
       this.Controls.SetChildIndex(this.panelBack, 0);
       this.panelBack.ResumeLayout(false);
       this.tabControlIO.ResumeLayout(false);
@@ -384,7 +384,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
       comboBoxIOModule.SelectedIndex = ioModuleParameter.Value;
     }
 
-    void SystemSettingsPane_Layout(object sender, LayoutEventArgs e)
+    void SystemSettingsPaneForDM100_2_Layout(object sender, LayoutEventArgs e)
     {
       int titleBottom = GetTitleBottom();
 
@@ -519,7 +519,7 @@ Description("This object provides all the actual background funtionality of the 
 
     }
 
-    private void SystemSettingsPaneForDM100_VisibleChanged(object sender, EventArgs e)
+    private void SystemSettingsPaneForDM100_2_VisibleChanged(object sender, EventArgs e)
     {
     }
   }

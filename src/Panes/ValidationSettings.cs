@@ -466,7 +466,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 			this.radioButtonIso.Size = new System.Drawing.Size(352, 24);
 			this.radioButtonIso.TabIndex = 3;
 			this.radioButtonIso.Text = "ISO 15434 Standard";
-			this.radioButtonIso.CheckedChanged += new System.EventHandler(this.radioButtonIso15434_CheckedChanged);
+			this.radioButtonIso.CheckedChanged += new System.EventHandler(this.radioButtonIso_CheckedChanged);
 			// 
 			// radioButtonNone
 			//
@@ -1499,25 +1499,19 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// Fires both when the radio becomes checked and when it becomes unchecked, so the
 		/// parameter follows either way.
 		/// </summary>
-		private void radioButtonIso15434_CheckedChanged(object sender, System.EventArgs e)
+		private void radioButtonIso_CheckedChanged(object sender, System.EventArgs e)
 		{
-			bool chk = this.radioButtonIso.Checked;
-
-			isoParameter.Value = chk;
+			isoParameter.Value = this.radioButtonIso.Checked;
 		}
 
 		private void radioButtonPattern_CheckedChanged(object sender, System.EventArgs e)
 		{
-			bool chk = this.radioButtonPattern.Checked;
-
-			paternMatchParameter.Value = chk;
+			paternMatchParameter.Value = this.radioButtonPattern.Checked;
 		}
 
 		private void radioButtonDod_CheckedChanged(object sender, System.EventArgs e)
 		{
-			bool chk = this.radioButtonDod.Checked;
-
-			dodUidParameter.Value = chk;
+			dodUidParameter.Value = this.radioButtonDod.Checked;
 		}
 
 		/// <summary>
@@ -1600,8 +1594,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		/// </summary>
 		private void radioButtonMSV_CheckedChanged(object sender, System.EventArgs e)
 		{
-			bool chk = this.radioButtonMSV.Checked;
-			msvParameter.Value = chk;
+			msvParameter.Value = this.radioButtonMSV.Checked;
 		}
 
 		private void textBoxMSVMatchString_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

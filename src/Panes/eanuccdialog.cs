@@ -151,7 +151,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             this.MenuItemImageGr = ((System.Drawing.Icon)(resources.GetObject("$this.MenuItemImageGr")));
             this.Name = "EANUCCDialog";
             this.Size = new System.Drawing.Size(338, 159);
-            this.VisibleChanged += new System.EventHandler(this.QRDialog_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.EANUCCDialog_VisibleChanged);
             this.Controls.SetChildIndex(this.panelBack, 0);
             this.panelBack.ResumeLayout(false);
             this.panelDecodeStrategy.ResumeLayout(false);
@@ -303,7 +303,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         }
         private void dataTransmissionModeParameter_ValueChanged(object sender, ParameterValueChangedEventArgs e)
         {
-            // Updates are ignored while the pane is hidden. QRDialog_VisibleChanged resyncs the
+            // Updates are ignored while the pane is hidden. EANUCCDialog_VisibleChanged resyncs the
             // radio buttons when the pane is shown again.
             if (!Visible)
                 return;
@@ -374,7 +374,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
             }
         }
 
-        private void QRDialog_VisibleChanged(object sender, EventArgs e)
+        private void EANUCCDialog_VisibleChanged(object sender, EventArgs e)
         {
             // While hidden, parameter changes were skipped, so both the selection and Show/State
             // are refreshed here from the current values.
