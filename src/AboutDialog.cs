@@ -38,7 +38,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 
 			// One link spans the whole text and carries the link string as LinkData for the click
 			// handler. A null link throws here.
-			this.linkLabelLink.Links.Add( 0, link.Length, link as object );
+			this.linkLabelLink.Links.Add( 0, link.Length, link );
 			this.linkLabelLink.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabelLink_LinkClicked);
 		}
 

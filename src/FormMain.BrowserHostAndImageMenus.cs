@@ -321,10 +321,10 @@ namespace Cognex.GalnoRia.DataMan.UI
 		{
 			// Falls back to G when mDevModeKey is not exactly one character; a longer or empty key
 			// is ignored rather than truncated.
-			uint ret = ((uint)Keys.G);
+			uint devModeKeyCode = ((uint)Keys.G);
 			if(mDevModeKey.Length == 1)
 			{
-				ret = (uint)mDevModeKey.ToCharArray()[0];
+				devModeKeyCode = (uint)mDevModeKey.ToCharArray()[0];
 			}
 			// Toggle developer mode (ctrl-alt-g)
 			if (lpMsg.message == (uint)WM.WM_KEYDOWN)
@@ -336,7 +336,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 
 				// The developer-mode toggle needs both Ctrl and Alt held at the moment of
 				// key-down. GetAsyncKeyState is negative while a key is down.
-				if (lpMsg.wParam == ret
+				if (lpMsg.wParam == devModeKeyCode
 					&& ((GetAsyncKeyState((int)Keys.ControlKey) < 0)
 					&& (GetAsyncKeyState((int)Keys.Menu) < 0)))
 				{
@@ -365,7 +365,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			}
 			// Returns S_OK for every message, including the ones handled above, so MSHTML keeps
 			// its own accelerator processing for keys this method does not use.
-			return 0;
+			return HRESULT.S_OK;
 		}
 		public void GetOptionKeyPath(ref string pchKey, uint dw)
 		{
@@ -377,7 +377,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			// Hands MSHTML this form's own drop target in place of its default one, so drops on
 			// the HTML surface are handled by the form.
 			ppDropTarget = myDropTarget;
-			return 0;
+			return HRESULT.S_OK;
 		}
 		public object GetExternal()
 		{
@@ -388,7 +388,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 								 ref string URLOut)
 		{
 			// Returns S_FALSE, so URLs are never translated and URLOut is left unchanged.
-			return 1;
+			return HRESULT.S_FALSE;
 		}
 		/// <summary>
 		/// Gets called when the Html hosted control does a drag-drop.  Currently two are supported:
@@ -424,7 +424,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			//
 			lpResult = 0;
 			// Returns S_FALSE, so MSHTML shows its own standard message box.
-			return 1;
+			return HRESULT.S_FALSE;
 		}
 		public uint ShowHelp(IntPtr hwnd,
 							 String pszHelpFile,
@@ -436,7 +436,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			//
 			// Note:  Returning S_FALSE will display the standard Help page
 			//
-			return 1;
+			return HRESULT.S_FALSE;
 		}
 		#endregion    // IDocHostShowUI Members
 

@@ -157,7 +157,7 @@ namespace Cognex.GalnoRia.DataMan.UI
           this.advancedPane.Manager = null;
           mManager.Clear();
 
-          RomoveAllDynamicPanes();
+          RemoveAllDynamicPanes();
         }
         catch (System.ObjectDisposedException) { }
         catch (NullReferenceException ex)
@@ -469,9 +469,9 @@ namespace Cognex.GalnoRia.DataMan.UI
           // When the device reports a base version, waitingInfoTxt is shown as a name; it is
           // reduced to letters and digits to look up a translation, and the raw text is used if
           // there is none.
-          String test = waitingInfoTxt;
+          String setupName = waitingInfoTxt;
           Regex reg = new Regex(@"[A-Za-z0-9]*");
-          MatchCollection matches = reg.Matches(test);
+          MatchCollection matches = reg.Matches(setupName);
           String s = "";
           for (int i = 0; i < matches.Count; i++)
           {
@@ -488,7 +488,7 @@ namespace Cognex.GalnoRia.DataMan.UI
           }
           if (fixedName == null)
           {
-            fixedName = test;
+            fixedName = setupName;
           }
           statusBarPanelSetup.Text = fixedName;
         }

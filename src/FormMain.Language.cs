@@ -233,11 +233,11 @@ namespace Cognex.GalnoRia.DataMan.UI
 							}
 							else if (paneToAdd.Dialogs != null)
 							{
-								foreach (Object dialogName in paneToAdd.Dialogs.Values)
+								foreach (Object dialogObject in paneToAdd.Dialogs.Values)
 								{
 									//Add to advanced tree:
 
-									PaneDialogBase dialog = dialogName as PaneDialogBase;
+									PaneDialogBase dialog = dialogObject as PaneDialogBase;
 									TreeNode dialogNode = new TreeNode(dialog.TitleText, 255, 255);
 									treeViewAdvanced.Nodes[treeViewAdvanced.Nodes.Count - 1].Nodes.Add(dialogNode);
 								}
@@ -378,14 +378,14 @@ namespace Cognex.GalnoRia.DataMan.UI
 								new System.Text.RegularExpressions.Regex(@"[A-Za-z0-9]*");
 							System.Text.RegularExpressions.MatchCollection matches = re.Matches(nameTranslationID);
 						
-							String nameTranslated = "";
+							String resourceKey = "";
 							for (int i = 0; i < matches.Count; i++)
-								nameTranslated += matches[i].Value;
+								resourceKey += matches[i].Value;
 						
 							String translatedNameString;
 							try
 							{
-								translatedNameString = UIResources.GetString(nameTranslated);
+								translatedNameString = UIResources.GetString(resourceKey);
 							}
 							catch (Exception)
 							{

@@ -517,7 +517,7 @@ using SHDocVw;
                             }
                             lastApplyWorker.StartWorker();
 
-                            // Bugfix No. 2690: Specific ActiveX controls can overlay other dialog elements.
+                            // Specific ActiveX controls can overlay other dialog elements.
                             // Whenever a dialog is opened the helpbrowser needs to be closed, if it is visible.
                             // Typically the close button of the help browser is covered by the Message Box.
                             axWebBrowserHelp.Visible = false;
@@ -537,7 +537,7 @@ using SHDocVw;
                                 lastDiscworker.WaitForFinish();
                             }
 
-                            // Bugfix No. 2690: Specific ActiveX controls can overlay other dialog elements.
+                            // Specific ActiveX controls can overlay other dialog elements.
                             // Whenever a dialog is opened the helpbrowser needs to be closed, if it is visible.
                             // Typically the close button of the help browser is covered by the Message Box.
                             axWebBrowserHelp.Visible = false;
@@ -561,7 +561,7 @@ using SHDocVw;
                             lastDiscworker.WaitForFinish();
                         }
 
-                        // Bugfix No. 2690: Specific ActiveX controls can overlay other dialog elements.
+                        // Specific ActiveX controls can overlay other dialog elements.
                         // Whenever a dialog is opened the helpbrowser needs to be closed, if it is visible.
                         // Typically the close button of the help browser is covered by the Message Box.
                         axWebBrowserHelp.Visible = false;

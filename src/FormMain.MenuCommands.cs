@@ -108,14 +108,14 @@ namespace Cognex.GalnoRia.DataMan.UI
 				}
 				folder = folder + Path.DirectorySeparatorChar + "Firmware";
 
-				DisplayParameter devParam = (DisplayParameter)((ParameterTree)mManager.SetupContainer.MainSetup).ContentDataObjects["/Info/Device"];
-				DisplayParameter devId = (DisplayParameter)((ParameterTree)mManager.SetupContainer.MainSetup).ContentDataObjects["/Info/DeviceID"];
+				DisplayParameter devParam = (DisplayParameter)mManager.SetupContainer.MainSetup.ContentDataObjects["/Info/Device"];
+				DisplayParameter devId = (DisplayParameter)mManager.SetupContainer.MainSetup.ContentDataObjects["/Info/DeviceID"];
 				if (devId != null && devParam != null)
 				{
-					string device = devParam.Value as string;
+					string device = devParam.Value;
 					// int.Parse throws if the DeviceID value is null or not numeric, and nothing
 					// here catches it.
-					int devID = int.Parse(devId.Value as string);
+					int devID = int.Parse(devId.Value);
 					// Several model names share one firmware folder. For example "DM7550LR" maps
 					// to "DM7500", and the folder searched is then "DM7500 Series".
 					if (device.Equals("DM7550") || device.Equals("DM7500LR") || device.Equals("DM7550LR")) device = "DM7500";
@@ -133,7 +133,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 				}
 				else if (devParam != null)
 				{
-					string device = devParam.Value as string;
+					string device = devParam.Value;
 					if (device.Equals("DM7550") || device.Equals("DM7500LR") || device.Equals("DM7550LR")) device = "DM7500";
 					if (device.Equals("6320") || device.Equals("6300ILR") || device.Equals("6320ILR")) device = "6300";
 					device = device + " Series";
@@ -511,10 +511,10 @@ namespace Cognex.GalnoRia.DataMan.UI
 				saveFileDialog.Filter = UIResources.GetString("FileDialogAllFiles")        + "|*.*|" + 
 					UIResources.GetString("FileDialogConfiguration") + "|*.cfg";
 				saveFileDialog.FilterIndex = 2;
-				saveFileDialog.InitialDirectory = mCurConfigFoler;
+				saveFileDialog.InitialDirectory = mCurConfigFolder;
 				if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
 				{
-					mCurConfigFoler = Path.GetDirectoryName(saveFileDialog.FileName);
+					mCurConfigFolder = Path.GetDirectoryName(saveFileDialog.FileName);
 					// The second argument passes whether the hidden settings menu is visible, so
 					// the saved file's content depends on that menu state.
 					mManager.GetSaveConfigWorker(saveFileDialog.FileName,  menuButtonItemViewSecret.Visible).StartWorker();
@@ -535,10 +535,10 @@ namespace Cognex.GalnoRia.DataMan.UI
 				openFileDialog.Filter = UIResources.GetString("FileDialogAllFiles")         + "|*.*|" +
 					UIResources.GetString("FileDialogConfiguration")+ "|*.cfg";
 				openFileDialog.FilterIndex = 2;
-				openFileDialog.InitialDirectory = mCurConfigFoler;
+				openFileDialog.InitialDirectory = mCurConfigFolder;
 				if (openFileDialog.ShowDialog(this) == DialogResult.OK) 
 				{
-					mCurConfigFoler = Path.GetDirectoryName(openFileDialog.FileName);
+					mCurConfigFolder = Path.GetDirectoryName(openFileDialog.FileName);
 					ManagerBase.OpenConfigWorker worker = mManager.GetOpenConfigWorker(openFileDialog.FileName);
 					worker.Failed += new TaskMessageHandler(openConfigWorker_Failed);
 					worker.StartWorker();

@@ -48,8 +48,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 			//write to file the result with time
 			string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\codes.log";
 
-			DateTime d = System.DateTime.Now;
-			string time=d.ToString("HH:mm:ss.fff");
+			string time=System.DateTime.Now.ToString("HH:mm:ss.fff");
 
 			// The three options are exclusive in effect. "All" is checked first, so the good-read
 			// and bad-read filters apply only when it is off. Each line is stamped with local time
@@ -373,19 +372,19 @@ namespace Cognex.GalnoRia.DataMan.UI
 		}// *****************************************************************************************
 		private void FormMain_KeyDown(object sender, KeyEventArgs e)
 		{
-			Keys pressed;
+			Keys devModeKey;
 			try
 			{
 				KeysConverter converter = new KeysConverter();
 				// mDevModeKey is parsed on every key press. If it cannot be converted, G is used,
 				// so the default combination is Ctrl+Alt+G.
-				pressed = (Keys)converter.ConvertFrom(mDevModeKey);
+				devModeKey = (Keys)converter.ConvertFrom(mDevModeKey);
 			}
 			catch (Exception)
 			{
-				pressed = Keys.G;
+				devModeKey = Keys.G;
 			}
-			if (e.KeyCode.Equals(pressed) && e.Control && e.Alt)
+			if (e.KeyCode.Equals(devModeKey) && e.Control && e.Alt)
 			{
 				this.SwitchPaneAccessMethod();
 			}

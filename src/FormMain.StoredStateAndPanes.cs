@@ -364,7 +364,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 
 		private void AddDynamicPanels(PaneBase[] dynamicPanes)
 		{
-			// This flag makes repeated calls do nothing until RomoveAllDynamicPanes clears it.
+			// This flag makes repeated calls do nothing until RemoveAllDynamicPanes clears it.
 			if (!dynamicPanesAdded)
 			{
 				panesOrdered.Clear();
@@ -461,7 +461,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		/// <summary>
 		/// Remove all dynamic panes except of the connection-pane
 		/// </summary>
-		private void RomoveAllDynamicPanes()
+		private void RemoveAllDynamicPanes()
 		{
 			panesInitialised = false;
 			dynamicPanesAdded = false;

@@ -214,7 +214,7 @@ namespace Cognex.GalnoRia.DataMan.UI
 		/// </summary>
 		private string mCurFirmwareFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
 		private string mCurImageFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-        private string mCurConfigFoler = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+        private string mCurConfigFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
 		private bool mAllPanes = false;
 		private bool mShowConnect = false;
 			
