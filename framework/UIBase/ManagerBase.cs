@@ -1041,10 +1041,10 @@ namespace Cognex.GalnoRia.DataMan.UIBase
 		}
 
 		/// <summary>A decimal number of an event, or the default when the field is empty or not a number.</summary>
-		private static int Number(string text, int empty)
+		private static int Number(string text, int fallback)
 		{
 			int number;
-			return int.TryParse(text, out number) ? number : empty;
+			return int.TryParse(text, out number) ? number : fallback;
 		}
 
 		/// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the barcode reader device: a plain simulated reader for the setup tool. It is no rebuilt reader; it
-// answers the program's requests over the serial link (the protocol of CONTRACT: frames "<verb> <resource> <N>\n"
+// answers the program's requests over the serial link (the protocol of framework/UIBase/ReaderProtocol.cs: frames "<verb> <resource> <N>\n"
 // + N payload bytes), holds its setup description and values (setup.xml), the image it "sees" and its image slots,
 // and decodes with ZXing.Net. stubs/start-reader.sh runs it on one end of a pseudo-terminal pair.
 // Options: --port PATH (its end of the link), --device-id N ("/Info/DeviceID", default 13), --image FILE (what it

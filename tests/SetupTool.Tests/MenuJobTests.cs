@@ -26,7 +26,7 @@ public class MenuJobTests : IDisposable
 	public MenuJobTests()
 	{
 		mProgram = new ProgramFixture();
-		mDir = Path.Combine(Path.GetTempPath(), "menujobs" + Guid.NewGuid().ToString("N"));
+		mDir = Path.Combine(Path.GetTempPath(), "setuptool-menu-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(mDir);
 	}
 

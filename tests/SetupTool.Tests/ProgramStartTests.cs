@@ -100,9 +100,9 @@ public class ProgramStartTests : IClassFixture<ReaderFixture>
 		Exit(form, "Yes");
 		Assert.True(mReader.UiLoopEnds(), "the program still runs after Exit");
 		UnhandledExceptionHandler.IgnoreExceptions = false;
-		DynamicGuiManager reader = mReader.Connect(mReader.Port);
-		Assert.Equal(codabar.ValueString, reader.SetupContainer.MainSetup.ContentDataObjects[path].ValueString);
-		mReader.Run(reader.GetDisconnectWorker());
+		DynamicGuiManager reconnected = mReader.Connect(mReader.Port);
+		Assert.Equal(codabar.ValueString, reconnected.SetupContainer.MainSetup.ContentDataObjects[path].ValueString);
+		mReader.Run(reconnected.GetDisconnectWorker());
 	}
 
 	[Fact]

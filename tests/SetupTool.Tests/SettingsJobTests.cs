@@ -19,43 +19,43 @@ using Xunit;
 /// </summary>
 public class SettingsJobTests : IClassFixture<ProgramFixture>
 {
-	private readonly ProgramFixture P;
+	private readonly ProgramFixture mProgram;
 
 	public SettingsJobTests(ProgramFixture program)
 	{
-		P = program;
+		mProgram = program;
 	}
 
 	[Fact]
 	public void SetupPaneWritesEachSetupAndShowsTheReaderAfterReconnect()
 	{
 		SetupSettingsPane pane = Show<SetupSettingsPane>();
-		SetupControlContainer main = F<SetupControlContainer>(pane, "setupContainerControlMain");
-		SetupControlContainer second = F<SetupControlContainer>(pane, "setupContainerControl1");
-		CameraControlContainer camera = F<CameraControlContainer>(F<SetupStandard>(main, "setupStandard"), "cameraControlContainer");
-		LightPipeRadioButtons lightPipe = F<LightPipeRadioButtons>(F<SetupAdvanced>(main, "setupAdvanced"), "lightPipeRadioButtons");
-		User(F<CheckBox>(second, "checkBoxEnabled"), true);
-		User(F<TextBox>(second, "textBoxSetupName"), "Left");
-		User(F<RadioButton>(camera, "radioButtonManual"), true);
-		User(F<TrackBar>(camera, "trackBarGain"), 12);
-		User(F<RadioButton>(lightPipe, "radioButtonNorthSouth"), true);
+		SetupControlContainer main = Field<SetupControlContainer>(pane, "setupContainerControlMain");
+		SetupControlContainer second = Field<SetupControlContainer>(pane, "setupContainerControl1");
+		CameraControlContainer camera = Field<CameraControlContainer>(Field<SetupStandard>(main, "setupStandard"), "cameraControlContainer");
+		LightPipeRadioButtons lightPipe = Field<LightPipeRadioButtons>(Field<SetupAdvanced>(main, "setupAdvanced"), "lightPipeRadioButtons");
+		User(Field<CheckBox>(second, "checkBoxEnabled"), true);
+		User(Field<TextBox>(second, "textBoxSetupName"), "Left");
+		User(Field<RadioButton>(camera, "radioButtonManual"), true);
+		User(Field<TrackBar>(camera, "trackBarGain"), 12);
+		User(Field<RadioButton>(lightPipe, "radioButtonNorthSouth"), true);
 		ROIDialog roi = ShowDialog<ROIDialog>(pane);
-		User(F<TextBox[]>(F<ROIContainer>(roi, "roiContainerSetup1"), "mTextBoxes")[0], "64");
+		User(Field<TextBox[]>(Field<ROIContainer>(roi, "roiContainerSetup1"), "mTextBoxes")[0], "64");
 		CameraControlDialog control = ShowDialog<CameraControlDialog>(pane);
-		User(F<RadioButton>(F<CameraControlContainer>(control, "cameraControlContainerSetup1"), "radioButtonManual"), true);
-		User(F<TrackBar>(ShowDialog<ImageQualityDialog>(Show<ResultsPane>()), "trackBarImageQuality"), 60);
+		User(Field<RadioButton>(Field<CameraControlContainer>(control, "cameraControlContainerSetup1"), "radioButtonManual"), true);
+		User(Field<TrackBar>(ShowDialog<ImageQualityDialog>(Show<ResultsPane>()), "trackBarImageQuality"), 60);
 		Show<SetupSettingsPane>();
 		Assert.Equal("true|false|60", Reader("/Setup control/Enabled", 1) + "|" + Reader("/Camera/Auto regulation", 1) + "|" + Reader("/Graphic/Image quality"));
 		Assert.Equal("false|12|true|false", Reader("/Camera/Auto regulation") + "|" + Reader("/Camera/IT5k Gain") + "|" + Reader("/Camera/South") + "|" + Reader("/Camera/East"));
 		Assert.Equal("64", Reader("/Camera/ROI/Left", 1));
 
-		Reconnect(P.Port);
+		Reconnect(mProgram.Port);
 		Show<SetupSettingsPane>();
-		Assert.Equal("2: Left", P.OnUi(delegate { return F<TabPage>(pane, "tabPageSetup1").Text; }));
-		Assert.True(P.OnUi(delegate
+		Assert.Equal("2: Left", mProgram.OnUi(delegate { return Field<TabPage>(pane, "tabPageSetup1").Text; }));
+		Assert.True(mProgram.OnUi(delegate
 		{
-			return F<CheckBox>(second, "checkBoxEnabled").Checked && F<RadioButton>(camera, "radioButtonManual").Checked
-				&& F<TrackBar>(camera, "trackBarGain").Value == 12 && F<RadioButton>(lightPipe, "radioButtonNorthSouth").Checked;
+			return Field<CheckBox>(second, "checkBoxEnabled").Checked && Field<RadioButton>(camera, "radioButtonManual").Checked
+				&& Field<TrackBar>(camera, "trackBarGain").Value == 12 && Field<RadioButton>(lightPipe, "radioButtonNorthSouth").Checked;
 		}));
 	}
 
@@ -63,73 +63,73 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 	public void ResetToDefaultsOfASetupShowsTheReaderValuesWithoutWritingThemBack()
 	{
 		SetupSettingsPane pane = Show<SetupSettingsPane>(false);
-		SetupControlContainer main = F<SetupControlContainer>(pane, "setupContainerControlMain");
-		SetupStandard standard = F<SetupStandard>(main, "setupStandard");
-		LightPipeRadioButtons lightPipe = F<LightPipeRadioButtons>(F<SetupAdvanced>(main, "setupAdvanced"), "lightPipeRadioButtons");
-		User(F<RadioButton>(lightPipe, "radioButtonEast"), true);
-		User(F<TextBox>(main, "textBoxSetupName"), "Front");
+		SetupControlContainer main = Field<SetupControlContainer>(pane, "setupContainerControlMain");
+		SetupStandard standard = Field<SetupStandard>(main, "setupStandard");
+		LightPipeRadioButtons lightPipe = Field<LightPipeRadioButtons>(Field<SetupAdvanced>(main, "setupAdvanced"), "lightPipeRadioButtons");
+		User(Field<RadioButton>(lightPipe, "radioButtonEast"), true);
+		User(Field<TextBox>(main, "textBoxSetupName"), "Front");
 		Assert.Equal("false", Reader("/Camera/North"));
-		Seen<bool> arrived = new Seen<bool>(P);
-		P.OnUi(delegate
+		Seen<bool> arrived = new Seen<bool>(mProgram);
+		mProgram.OnUi(delegate
 		{
 			standard.DefaultArrived += delegate { arrived.Set(true); };
-			F<TextBox>(main, "textBoxSetupName").Text = "typed, not entered";
-			F<Button>(standard, "buttonResetSetup").PerformClick();
+			Field<TextBox>(main, "textBoxSetupName").Text = "typed, not entered";
+			Field<Button>(standard, "buttonResetSetup").PerformClick();
 		});
 		arrived.Wait();
 		// The quadrants arrive one by one; the light pipe follows them and writes none back.
-		Assert.True(P.OnUi(delegate { return F<RadioButton>(lightPipe, "radioButtonAll").Checked; }));
+		Assert.True(mProgram.OnUi(delegate { return Field<RadioButton>(lightPipe, "radioButtonAll").Checked; }));
 		Assert.Equal("true|true", Reader("/Camera/North") + "|" + Reader("/Camera/West"));
-		Assert.Equal("Front", P.OnUi(delegate { return F<TextBox>(main, "textBoxSetupName").Text; }));
+		Assert.Equal("Front", mProgram.OnUi(delegate { return Field<TextBox>(main, "textBoxSetupName").Text; }));
 	}
 
 	[Fact]
 	public void LightPipeShowsAQuadrantMixWithoutAButtonAndKeepsIt()
 	{
-		LightPipeRadioButtons lightPipe = F<LightPipeRadioButtons>(F<SetupAdvanced>(F<SetupControlContainer>(Show<SetupSettingsPane>(), "setupContainerControlMain"), "setupAdvanced"), "lightPipeRadioButtons");
+		LightPipeRadioButtons lightPipe = Field<LightPipeRadioButtons>(Field<SetupAdvanced>(Field<SetupControlContainer>(Show<SetupSettingsPane>(), "setupContainerControlMain"), "setupAdvanced"), "lightPipeRadioButtons");
 		// While the program is not connected, another link leaves north and east on: no button stands for that mix.
 		Disconnect();
-		DynamicGuiManager other = ((ReaderFixture)P).Connect(P.Port);
-		P.OnUi(delegate
+		DynamicGuiManager other = ((ReaderFixture)mProgram).Connect(mProgram.Port);
+		mProgram.OnUi(delegate
 		{
 			foreach (string side in new string[] { "North", "East", "South", "West" })
 			{
 				((BooleanParameter)other.SetupContainer.MainSetup.ContentDataObjects["/Camera/" + side]).Value = side == "North" || side == "East";
 			}
 		});
-		Assert.Equal("Completed", P.Run(other.GetGetOneWorker("/Camera/West")));
-		Assert.Equal("Completed", P.Run(other.GetDisconnectWorker()));
+		Assert.Equal("Completed", mProgram.Run(other.GetGetOneWorker("/Camera/West")));
+		Assert.Equal("Completed", mProgram.Run(other.GetDisconnectWorker()));
 
-		P.Connect(P.Port);
+		mProgram.Connect(mProgram.Port);
 		Assert.Equal("true|true|false|false", Reader("/Camera/North") + "|" + Reader("/Camera/East") + "|" + Reader("/Camera/South") + "|" + Reader("/Camera/West"));
-		Assert.False(P.OnUi(delegate { return F<RadioButton>(lightPipe, "radioButtonNone").Checked; }));
+		Assert.False(mProgram.OnUi(delegate { return Field<RadioButton>(lightPipe, "radioButtonNone").Checked; }));
 	}
 
 	[Fact]
 	public void SystemSettingsWriteBeepsLedStartupMessageAndShowTheReaderAfterDefaults()
 	{
 		SystemSettingsPane pane = Show<SystemSettingsPane>();
-		User(F<ComboBox>(pane, "comboBoxGoodNumBeeps"), 3);
-		User(F<ComboBox>(pane, "comboBoxGoodLEDColor"), 2);
-		User(F<TextBox>(pane, "textBoxNoRead"), "NONE");
+		User(Field<ComboBox>(pane, "comboBoxGoodNumBeeps"), 3);
+		User(Field<ComboBox>(pane, "comboBoxGoodLEDColor"), 2);
+		User(Field<TextBox>(pane, "textBoxNoRead"), "NONE");
 		StartupMessageDialog startup = ShowDialog<StartupMessageDialog>(pane);
-		User(F<CheckBox>(startup, "checkBoxStartup"), true);
+		User(Field<CheckBox>(startup, "checkBoxStartup"), true);
 		TimeoutsDialog timeouts = ShowDialog<TimeoutsDialog>(pane);
-		User(F<TrackBar>(timeouts, "trackBarTimeout"), 30);
+		User(Field<TrackBar>(timeouts, "trackBarTimeout"), 30);
 		Show<SystemSettingsPane>();
-		User(F<CheckBox>(pane, "checkBoxPresentationMode"), true);
+		User(Field<CheckBox>(pane, "checkBoxPresentationMode"), true);
 		PresentationModeDialog presentation = ShowDialog<PresentationModeDialog>(pane);
-		User(F<CheckBox>(presentation, "checkBoxCodeTwice"), true);
+		User(Field<CheckBox>(presentation, "checkBoxCodeTwice"), true);
 		Assert.Equal("3|2|NONE|true|30|true", Reader("/Communication/Interfaces/Output/Good read/Number of beeps") + "|"
 			+ Reader("/Communication/Interfaces/Output/Good read/LED color action") + "|" + Reader("/Communication/Protocols/raw/Error code") + "|"
 			+ Reader("/Communication/Send startup message") + "|" + Reader("/Power Management/Idle timeout") + "|"
 			+ Reader("/Communication/Interfaces/Output/Never read same code twice in a row"));
 
-		Assert.Equal("Completed", P.Run(P.Manager.GetDefaultWorker("")));
+		Assert.Equal("Completed", mProgram.Run(mProgram.Manager.GetDefaultWorker("")));
 		ShowDialog<StartupMessageDialog>(pane);
-		Assert.False(P.OnUi(delegate { return F<CheckBox>(startup, "checkBoxStartup").Checked; }));
+		Assert.False(mProgram.OnUi(delegate { return Field<CheckBox>(startup, "checkBoxStartup").Checked; }));
 		Show<SystemSettingsPane>();
-		Assert.Equal("1|NOREAD", P.OnUi(delegate { return F<ComboBox>(pane, "comboBoxGoodNumBeeps").Text + "|" + F<TextBox>(pane, "textBoxNoRead").Text; }));
+		Assert.Equal("1|NOREAD", mProgram.OnUi(delegate { return Field<ComboBox>(pane, "comboBoxGoodNumBeeps").Text + "|" + Field<TextBox>(pane, "textBoxNoRead").Text; }));
 	}
 
 	[Fact]
@@ -141,28 +141,28 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 		{
 			Reconnect(port);
 			SystemSettingsPaneForDM100_2 pane = Show<SystemSettingsPaneForDM100_2>();
-			SystemSettingsOutput outputs = F<SystemSettingsOutput>(pane, "systemSettingsOutput");
-			User(F<CheckBox>(F<SystemSettingsInput>(pane, "systemSettingsInput"), "checkBoxTrainCode"), true);
-			P.OnUi(delegate { F<TabControl>(pane, "tabControlIO").SelectedTab = F<TabPage>(pane, "tabPageOutputs"); });
-			User(F<CheckBox>(outputs, "checkBoxOut3_NoRead"), true);
-			User(F<RadioButton>(outputs, "radioButtonOut3_Closed"), true);
-			User(F<TextBox>(outputs, "textBoxOut3_PulseWidth"), "120");
+			SystemSettingsOutput outputs = Field<SystemSettingsOutput>(pane, "systemSettingsOutput");
+			User(Field<CheckBox>(Field<SystemSettingsInput>(pane, "systemSettingsInput"), "checkBoxTrainCode"), true);
+			mProgram.OnUi(delegate { Field<TabControl>(pane, "tabControlIO").SelectedTab = Field<TabPage>(pane, "tabPageOutputs"); });
+			User(Field<CheckBox>(outputs, "checkBoxOut3_NoRead"), true);
+			User(Field<RadioButton>(outputs, "radioButtonOut3_Closed"), true);
+			User(Field<TextBox>(outputs, "textBoxOut3_PulseWidth"), "120");
 			Assert.Equal("true|1|1|120", Reader("/Communication/Interfaces/Input/Input 1/Train code") + "|"
 				+ Reader("/Communication/Interfaces/Output/Bad read/OUT 3") + "|" + Reader("/Communication/Interfaces/Output/Good read/OUT 3 action") + "|"
 				+ Reader("/Communication/Interfaces/Output/Good read/Pulse width [ms] out 3"));
 
 			Reconnect(port);
-			Assert.True(P.OnUi(delegate
+			Assert.True(mProgram.OnUi(delegate
 			{
-				return F<CheckBox>(outputs, "checkBoxOut3_NoRead").Checked && F<RadioButton>(outputs, "radioButtonOut3_Closed").Checked
-					&& F<TextBox>(outputs, "textBoxOut3_PulseWidth").Text == "120";
+				return Field<CheckBox>(outputs, "checkBoxOut3_NoRead").Checked && Field<RadioButton>(outputs, "radioButtonOut3_Closed").Checked
+					&& Field<TextBox>(outputs, "textBoxOut3_PulseWidth").Text == "120";
 			}));
 		}
 		finally
 		{
 			try
 			{
-				Reconnect(P.Port);
+				Reconnect(mProgram.Port);
 			}
 			finally
 			{
@@ -175,16 +175,16 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 	public void CommunicationPaneAndItsDialogsWriteTheSerialSettings()
 	{
 		CommunicationSettingsPane pane = Show<CommunicationSettingsPane>();
-		User(F<ComboBox>(pane, "comboBoxBaud"), 1);
-		User(F<ComboBox>(pane, "comboBoxParity"), 2);
-		User(F<ComboBox>(pane, "comboBoxDataBits"), 0);
-		User(F<ComboBox>(pane, "comboBoxStopBits"), 1);
-		User(F<ComboBox>(pane, "comboBoxProtocol"), 1);
-		User(F<TextBox>(ShowDialog<SerialProtocolSettingsDialog>(pane), "textBoxNoRead"), "NR");
-		User(F<TextBox>(ShowDialog<ProtocolTerminatorDialog>(pane), "textBoxProtocolTerminator"), "#");
-		User(F<CheckBox>(ShowDialog<NonprintingCharactersDialog>(pane), "checkBoxUnprintableChars"), true);
-		User(F<CheckBox>(ShowDialog<BluetoothDialog>(pane), "checkBoxOfflineBuffering"), true);
-		Assert.All(P.OnUi(delegate { return new ArrayList(pane.Dialogs.Values); }).ToArray(), dialog => Assert.True(((PaneDialogBase)dialog).Active));
+		User(Field<ComboBox>(pane, "comboBoxBaud"), 1);
+		User(Field<ComboBox>(pane, "comboBoxParity"), 2);
+		User(Field<ComboBox>(pane, "comboBoxDataBits"), 0);
+		User(Field<ComboBox>(pane, "comboBoxStopBits"), 1);
+		User(Field<ComboBox>(pane, "comboBoxProtocol"), 1);
+		User(Field<TextBox>(ShowDialog<SerialProtocolSettingsDialog>(pane), "textBoxNoRead"), "NR");
+		User(Field<TextBox>(ShowDialog<ProtocolTerminatorDialog>(pane), "textBoxProtocolTerminator"), "#");
+		User(Field<CheckBox>(ShowDialog<NonprintingCharactersDialog>(pane), "checkBoxUnprintableChars"), true);
+		User(Field<CheckBox>(ShowDialog<BluetoothDialog>(pane), "checkBoxOfflineBuffering"), true);
+		Assert.All(mProgram.OnUi(delegate { return new ArrayList(pane.Dialogs.Values); }).ToArray(), dialog => Assert.True(((PaneDialogBase)dialog).Active));
 		string com = "/Communication/Interfaces/COM1/";
 		Assert.Equal("1|2|7|2|1", Reader(com + "Baud rate") + "|" + Reader(com + "Parity") + "|" + Reader(com + "Databits") + "|"
 			+ Reader(com + "Stopbits") + "|" + Reader(com + "Protocol"));
@@ -196,45 +196,45 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 	public void FormattingTestShowsTheFormattedRead()
 	{
 		DataFormattingPane pane = Show<DataFormattingPane>();
-		User(F<ComboBox>(pane, "comboBoxCodeType"), 2);
-		DataFormattingSettings settings = F<DataFormattingSettings>(pane, "dataFormattingSettings1DBarcode");
-		User(F<CheckBox>(settings, "checkBoxFormattingEnabled"), true);
-		User(F<TextBox>(settings, "textBoxLeadingText"), "[");
-		User(F<TextBox>(settings, "textBoxTrailingText"), "]");
-		User(F<TextBox>(settings, "textBoxData"), "<" + UIResources.GetString("Symbology") + ">:<" + UIResources.GetString("FullString") + ">");
+		User(Field<ComboBox>(pane, "comboBoxCodeType"), 2);
+		DataFormattingSettings settings = Field<DataFormattingSettings>(pane, "dataFormattingSettings1DBarcode");
+		User(Field<CheckBox>(settings, "checkBoxFormattingEnabled"), true);
+		User(Field<TextBox>(settings, "textBoxLeadingText"), "[");
+		User(Field<TextBox>(settings, "textBoxTrailingText"), "]");
+		User(Field<TextBox>(settings, "textBoxData"), "<" + UIResources.GetString("Symbology") + ">:<" + UIResources.GetString("FullString") + ">");
 		Assert.Equal("<isym>:<r>", Reader("/1D Barcode/Code parsing/Data formatting"));
 		Trigger();
-		P.WaitFor(delegate { return F<Button>(settings, "buttonTest").Enabled; });
-		P.OnUi(delegate { F<Button>(settings, "buttonTest").PerformClick(); });
+		mProgram.WaitFor(delegate { return Field<Button>(settings, "buttonTest").Enabled; });
+		mProgram.OnUi(delegate { Field<Button>(settings, "buttonTest").PerformClick(); });
 		Trigger();
-		P.WaitFor(delegate { return F<TextBox>(settings, "textBoxTest").Text.Length > 0; });
-		Assert.Equal("[Code 128:SIM-0123456789]", P.OnUi(delegate { return F<TextBox>(settings, "textBoxTest").Text; }));
+		mProgram.WaitFor(delegate { return Field<TextBox>(settings, "textBoxTest").Text.Length > 0; });
+		Assert.Equal("[Code 128:SIM-0123456789]", mProgram.OnUi(delegate { return Field<TextBox>(settings, "textBoxTest").Text; }));
 
 		// A click in plain text before the first token puts the insertion point at the start.
-		P.OnUi(delegate
+		mProgram.OnUi(delegate
 		{
-			TextBox data = F<TextBox>(settings, "textBoxData");
+			TextBox data = Field<TextBox>(settings, "textBoxData");
 			data.Text = "ID" + data.Text;
 			data.Select(1, 0);
 			Raise(data, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 		});
-		Assert.Equal(0, F<int>(settings, "mDataSelectionStart"));
+		Assert.Equal(0, Field<int>(settings, "mDataSelectionStart"));
 	}
 
 	[Fact]
 	public void ResultsLoggingSavesTheImagesOfReadsInAnExistingFolderOnly()
 	{
 		ResultsLoggingDialog logging = ShowDialog<ResultsLoggingDialog>(Show<SystemSettingsPane>());
-		TextBox folderBox = F<TextBox>(logging, "textBoxSaveDecodedImagesPath");
+		TextBox folderBox = Field<TextBox>(logging, "textBoxSaveDecodedImagesPath");
 		string folder = Path.Combine(Path.GetTempPath(), "setuptool-logging-" + Guid.NewGuid().ToString("N"));
 		User(folderBox, folder);
-		Assert.Equal("", P.OnUi(delegate { return folderBox.Text; }));
+		Assert.Equal("", mProgram.OnUi(delegate { return folderBox.Text; }));
 		Directory.CreateDirectory(folder);
 		try
 		{
 			User(folderBox, folder);
-			User(F<CheckBox>(logging, "checkBoxSaveDecodedImagesPrefix"), false);
-			User(F<CheckBox>(logging, "checkBoxSaveDecodedImages"), true);
+			User(Field<CheckBox>(logging, "checkBoxSaveDecodedImagesPrefix"), false);
+			User(Field<CheckBox>(logging, "checkBoxSaveDecodedImages"), true);
 			Trigger();
 			Stopwatch watch = Stopwatch.StartNew();
 			while (Directory.GetFiles(folder).Length == 0 && watch.ElapsedMilliseconds < 10000)
@@ -247,7 +247,7 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 		}
 		finally
 		{
-			User(F<CheckBox>(logging, "checkBoxSaveDecodedImages"), false);
+			User(Field<CheckBox>(logging, "checkBoxSaveDecodedImages"), false);
 			Directory.Delete(folder, true);
 		}
 	}
@@ -255,55 +255,55 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 	[Fact]
 	public void CodeQualityStaysBehindItsLicence()
 	{
-		Assert.DoesNotContain(P.OnUi(delegate { return new ArrayList(F<Hashtable>(P.Form, "panes").Values); }).ToArray(), pane => pane is CodeQualitySettingsPane);
+		Assert.DoesNotContain(mProgram.OnUi(delegate { return new ArrayList(Field<Hashtable>(mProgram.Form, "panes").Values); }).ToArray(), pane => pane is CodeQualitySettingsPane);
 		ToolBarVisible(true);
 		Form box = null;
-		P.WaitFor(delegate { foreach (Form f in Application.OpenForms) { if (f.Modal) { box = f; } } return box != null; });
-		Assert.Equal(UIResources.GetString("Unavailable"), P.OnUi(delegate { return (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box); }));
-		P.OnUi(delegate { box.DialogResult = DialogResult.OK; });
-		P.WaitFor(delegate { return !F<TD.SandBar.ToolBar>(P.Form, "toolBarCodeQuality").Visible && !box.Visible; });
+		mProgram.WaitFor(delegate { foreach (Form f in Application.OpenForms) { if (f.Modal) { box = f; } } return box != null; });
+		Assert.Equal(UIResources.GetString("Unavailable"), mProgram.OnUi(delegate { return (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box); }));
+		mProgram.OnUi(delegate { box.DialogResult = DialogResult.OK; });
+		mProgram.WaitFor(delegate { return !Field<TD.SandBar.ToolBar>(mProgram.Form, "toolBarCodeQuality").Visible && !box.Visible; });
 	}
 
 	// Sets the tool bar's visibility as the tool bars' menu does; the check runs in its VisibleChanged handler.
 	private void ToolBarVisible(bool visible)
 	{
-		SynchronizationContext ui = P.OnUi(delegate { return SynchronizationContext.Current; });
-		ui.Post(delegate { F<TD.SandBar.ToolBar>(P.Form, "toolBarCodeQuality").Visible = visible; }, null);
+		SynchronizationContext ui = mProgram.OnUi(delegate { return SynchronizationContext.Current; });
+		ui.Post(delegate { Field<TD.SandBar.ToolBar>(mProgram.Form, "toolBarCodeQuality").Visible = visible; }, null);
 	}
 
 	private void Trigger()
 	{
-		P.Run(P.Manager.GetSerialTriggerWorker(TriggerState.On));
-		P.Run(P.Manager.GetSerialTriggerWorker(TriggerState.Off));
+		mProgram.Run(mProgram.Manager.GetSerialTriggerWorker(TriggerState.On));
+		mProgram.Run(mProgram.Manager.GetSerialTriggerWorker(TriggerState.Off));
 	}
 
 	// Disconnects (not applying the changes: the reader keeps them until it reboots) and connects to the port.
 	private void Reconnect(string port)
 	{
 		Disconnect();
-		P.Connect(port);
+		mProgram.Connect(port);
 	}
 
 	private void Disconnect()
 	{
-		P.OnUi(delegate
+		mProgram.OnUi(delegate
 		{
-			P.Manager.AnyParameterChanges = false;
-			F<ConnectionPane>(P.Form, "connectionPane").buttonConnectDisconnect_Click(this, EventArgs.Empty);
+			mProgram.Manager.AnyParameterChanges = false;
+			Field<ConnectionPane>(mProgram.Form, "connectionPane").buttonConnectDisconnect_Click(this, EventArgs.Empty);
 		});
-		P.WaitFor(delegate { return !P.Manager.Connected && !P.Manager.Busy && !F<bool>(P.Form, "mInitialized"); });
+		mProgram.WaitFor(delegate { return !mProgram.Manager.Connected && !mProgram.Manager.Busy && !Field<bool>(mProgram.Form, "mInitialized"); });
 	}
 
 	/// <summary>The pane of this type as FormMain holds it, made the current pane.</summary>
 	private T Show<T>(bool advanced = true) where T : PaneBase
 	{
-		return P.OnUi(delegate
+		return mProgram.OnUi(delegate
 		{
-			foreach (PaneBase pane in F<Hashtable>(P.Form, "panes").Values)
+			foreach (PaneBase pane in Field<Hashtable>(mProgram.Form, "panes").Values)
 			{
 				if (pane is T)
 				{
-					ProgramFixture.Call(P.Form, "SetCurrentPane", pane, advanced);
+					ProgramFixture.Call(mProgram.Form, "SetCurrentPane", pane, advanced);
 					return (T)pane;
 				}
 			}
@@ -314,13 +314,13 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 	/// <summary>The dialog of this type of the pane, made the current dialog.</summary>
 	private T ShowDialog<T>(PaneBase pane) where T : PaneDialogBase
 	{
-		return P.OnUi(delegate
+		return mProgram.OnUi(delegate
 		{
 			foreach (PaneDialogBase dialog in pane.Dialogs.Values)
 			{
 				if (dialog is T)
 				{
-					ProgramFixture.Call(P.Form, "SetCurrentDialog", pane, dialog, true);
+					ProgramFixture.Call(mProgram.Form, "SetCurrentDialog", pane, dialog, true);
 					return (T)dialog;
 				}
 			}
@@ -359,7 +359,7 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 
 	private void User(Control control, object value)
 	{
-		User(P, control, value);
+		User(mProgram, control, value);
 	}
 
 	private static void Raise(Control control, string method, EventArgs e)
@@ -376,10 +376,10 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 
 	private string Reader(string path, int setup = 0)
 	{
-		return Reader(P, path, setup);
+		return Reader(mProgram, path, setup);
 	}
 
-	private static T F<T>(object owner, string field)
+	private static T Field<T>(object owner, string field)
 	{
 		return ProgramFixture.Get<T>(owner, field);
 	}
@@ -399,42 +399,42 @@ public class AllPanesFixture : ProgramFixture
 /// </summary>
 public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 {
-	private readonly AllPanesFixture P;
+	private readonly AllPanesFixture mProgram;
 
 	public AllPanesSettingsJobTests(AllPanesFixture program)
 	{
-		P = program;
+		mProgram = program;
 	}
 
 	[Fact]
 	public void LightSettingsWriteIlluminationTriggerAndExposureAndShowTheReaderAfterDefaults()
 	{
 		LightSettingsPane pane = Show<LightSettingsPane>(false);
-		LightSettingsBasic basic = F<LightSettingsBasic>(pane, "lightSettingsBasic");
-		User(F<RadioButton>(basic, "radioButtonOff"), true);
-		User(F<CheckBox>(basic, "checkBoxAimerEnabled"), false);
-		User(F<ComboBox>(basic, "comboBoxTriggerType"), 1);
-		User(F<TextBox>(basic, "textBoxBurstLength"), "7");
-		User(F<RadioButton>(basic, "radioButtonManual"), true);
-		User(F<ComboBox>(basic, "comboBoxExposure"), 5);
-		User(F<TrackBar>(basic, "trackBarGain"), 9);
-		LightSettingsAdvanced advanced = F<LightSettingsAdvanced>(Show<LightSettingsPane>(true), "lightsettingsAdvanced");
-		User(F<TextBox>(advanced, "textBoxTriggerDelay"), "20");
+		LightSettingsBasic basic = Field<LightSettingsBasic>(pane, "lightSettingsBasic");
+		User(Field<RadioButton>(basic, "radioButtonOff"), true);
+		User(Field<CheckBox>(basic, "checkBoxAimerEnabled"), false);
+		User(Field<ComboBox>(basic, "comboBoxTriggerType"), 1);
+		User(Field<TextBox>(basic, "textBoxBurstLength"), "7");
+		User(Field<RadioButton>(basic, "radioButtonManual"), true);
+		User(Field<ComboBox>(basic, "comboBoxExposure"), 5);
+		User(Field<TrackBar>(basic, "trackBarGain"), 9);
+		LightSettingsAdvanced advanced = Field<LightSettingsAdvanced>(Show<LightSettingsPane>(true), "lightsettingsAdvanced");
+		User(Field<TextBox>(advanced, "textBoxTriggerDelay"), "20");
 		// A number outside the parameter's range is refused: the box shows the reader's value again, nothing is sent.
-		User(F<TextBox>(advanced, "textBoxTriggerDelay"), "99999");
-		Assert.Equal("20", P.OnUi(delegate { return F<TextBox>(advanced, "textBoxTriggerDelay").Text; }));
-		User(F<TrackBar>(advanced, "trackBarIntens"), 50);
+		User(Field<TextBox>(advanced, "textBoxTriggerDelay"), "99999");
+		Assert.Equal("20", mProgram.OnUi(delegate { return Field<TextBox>(advanced, "textBoxTriggerDelay").Text; }));
+		User(Field<TrackBar>(advanced, "trackBarIntens"), 50);
 		Assert.Equal("0|0|1|7|false|5|9|20|50", Reader("/Camera/Illumination") + "|" + Reader("/Camera/Target LED") + "|"
 			+ Reader("/Communication/Interfaces/Input/Operation mode") + "|" + Reader("/Communication/Interfaces/Input/Visible burst length") + "|"
 			+ Reader("/Camera/Auto regulation") + "|" + Reader("/Camera/Exposure [s]") + "|" + Reader("/Camera/Gain") + "|"
 			+ Reader("/Communication/Interfaces/Input/Trigger delay [ms]") + "|" + Reader("/Camera/Intensity"));
 
-		Assert.Equal("Completed", P.Run(P.Manager.GetDefaultWorker("")));
+		Assert.Equal("Completed", mProgram.Run(mProgram.Manager.GetDefaultWorker("")));
 		Show<LightSettingsPane>(false);
-		Assert.True(P.OnUi(delegate
+		Assert.True(mProgram.OnUi(delegate
 		{
-			return F<RadioButton>(basic, "radioButtonInternal").Checked && F<CheckBox>(basic, "checkBoxAimerEnabled").Checked
-				&& F<RadioButton>(basic, "radioButtonAuto").Checked && F<ComboBox>(basic, "comboBoxTriggerType").SelectedIndex == 0;
+			return Field<RadioButton>(basic, "radioButtonInternal").Checked && Field<CheckBox>(basic, "checkBoxAimerEnabled").Checked
+				&& Field<RadioButton>(basic, "radioButtonAuto").Checked && Field<ComboBox>(basic, "comboBoxTriggerType").SelectedIndex == 0;
 		}));
 	}
 
@@ -442,7 +442,7 @@ public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 	public void CodeQualityPaneChangesAreRefusedWithoutALicence()
 	{
 		CodeQualitySettingsPane pane = Show<CodeQualitySettingsPane>(false);
-		User(F<ComboBox>(pane, "comboBoxMinPassGrade"), 1);
+		User(Field<ComboBox>(pane, "comboBoxMinPassGrade"), 1);
 		Assert.Contains("/Code Quality Settings/Minimum pass grade", (string)Answer(1)[0]);
 		Assert.Equal("2", Reader("/Code Quality Settings/Minimum pass grade"));
 	}
@@ -453,25 +453,25 @@ public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 		CodeQualitySettingsPane pane = Show<CodeQualitySettingsPane>(false);
 		// Switching code quality on is refused; the pane, which then takes it for on and uncalibrated, may ask
 		// whether to calibrate (answered No).
-		CheckBox enabled = F<CheckBox>(pane, "checkBoxCodeQualityEnabled");
-		bool asks = P.OnUi(delegate { return !enabled.Checked && !F<bool>(pane, "alreadyWarnedUncalibrated"); });
+		CheckBox enabled = Field<CheckBox>(pane, "checkBoxCodeQualityEnabled");
+		bool asks = mProgram.OnUi(delegate { return !enabled.Checked && !Field<bool>(pane, "alreadyWarnedUncalibrated"); });
 		User(enabled, true);
 		ArrayList texts = Answer(asks ? 2 : 1);
 		Assert.Contains(texts.ToArray(), text => ((string)text).Contains("/Code Quality Settings/Enabled"));
-		P.OnUi(delegate { F<Button>(pane, "buttonCalibrate").PerformClick(); });
+		mProgram.OnUi(delegate { Field<Button>(pane, "buttonCalibrate").PerformClick(); });
 		Assert.Contains("/Code Quality Settings/Code Quality Mode", (string)Answer(1)[0]);
 		CalibrationDialog dialog = null;
-		P.WaitFor(delegate { return (dialog = Open<CalibrationDialog>(true)) != null; });
+		mProgram.WaitFor(delegate { return (dialog = Open<CalibrationDialog>(true)) != null; });
 
 		// A read carries no code quality data: the dialog waits until the user cancels.
-		JobSteps.Read(P, delegate
+		JobSteps.Read(mProgram, delegate
 		{
 			ProgramFixture.Call(dialog, "CalibrationDialog_KeyDown", dialog, new KeyEventArgs(Keys.Control | Keys.T));
 			ProgramFixture.Call(dialog, "CalibrationDialog_KeyUp", dialog, new KeyEventArgs(Keys.T));
 		});
 		Assert.NotNull(Open<CalibrationDialog>());
-		P.OnUi(delegate { F<Button>(dialog, "buttonClose").PerformClick(); });
-		P.WaitFor(delegate { return Open<CalibrationDialog>() == null && F<object>(pane, "calDialog") == null; });
+		mProgram.OnUi(delegate { Field<Button>(dialog, "buttonClose").PerformClick(); });
+		mProgram.WaitFor(delegate { return Open<CalibrationDialog>() == null && Field<object>(pane, "calDialog") == null; });
 		Assert.Equal("|false|2", Reader("/Code Quality Settings/Calibration date") + "|" + Reader("/Code Quality Settings/Enabled") + "|"
 			+ Reader("/Code Quality Settings/Code Quality Mode"));
 	}
@@ -483,20 +483,20 @@ public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 		while (texts.Count < count)
 		{
 			Form box = null;
-			P.WaitFor(delegate { return (box = Open<Form>(true, "MessageBoxForm")) != null; });
-			texts.Add(P.OnUi(delegate
+			mProgram.WaitFor(delegate { return (box = Open<Form>(true, "MessageBoxForm")) != null; });
+			texts.Add(mProgram.OnUi(delegate
 			{
 				box.DialogResult = DialogResult.No;
-				return F<string>(box, "msgbox_text");
+				return Field<string>(box, "msgbox_text");
 			}));
-			P.WaitFor(delegate { return Open<Form>(true, "MessageBoxForm") != box; });
+			mProgram.WaitFor(delegate { return Open<Form>(true, "MessageBoxForm") != box; });
 		}
 		return texts;
 	}
 
 	private T Open<T>(bool modal = false, string type = null) where T : Form
 	{
-		return P.OnUi(delegate
+		return mProgram.OnUi(delegate
 		{
 			foreach (Form form in Application.OpenForms)
 			{
@@ -511,13 +511,13 @@ public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 
 	private T Show<T>(bool advanced) where T : PaneBase
 	{
-		return P.OnUi(delegate
+		return mProgram.OnUi(delegate
 		{
-			foreach (PaneBase pane in F<Hashtable>(P.Form, "panes").Values)
+			foreach (PaneBase pane in Field<Hashtable>(mProgram.Form, "panes").Values)
 			{
 				if (pane is T)
 				{
-					ProgramFixture.Call(P.Form, "SetCurrentPane", pane, advanced);
+					ProgramFixture.Call(mProgram.Form, "SetCurrentPane", pane, advanced);
 					return (T)pane;
 				}
 			}
@@ -527,15 +527,15 @@ public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 
 	private void User(Control control, object value)
 	{
-		SettingsJobTests.User(P, control, value);
+		SettingsJobTests.User(mProgram, control, value);
 	}
 
 	private string Reader(string path)
 	{
-		return SettingsJobTests.Reader(P, path, 0);
+		return SettingsJobTests.Reader(mProgram, path, 0);
 	}
 
-	private static T F<T>(object owner, string field)
+	private static T Field<T>(object owner, string field)
 	{
 		return ProgramFixture.Get<T>(owner, field);
 	}
