@@ -207,14 +207,17 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 		}
 
 		/// <summary>
-		/// The previous mode is written back only when the mode currently reads
-		/// ProtectOtherSettings; in any other state it stays as it is.
+		/// The previous mode is written back when the mode still reads On, as the constructor set
+		/// it; a mode changed from elsewhere stays as it is.
 		/// </summary>
 		private void CalibrationDialog_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if ((codeQualityModeParameter != null) && (codeQualityModeParameter.Value == (int)CodeQualityModeValue.ProtectOtherSettings))
+			if ((codeQualityModeParameter != null) && (codeQualityModeParameter.Value == (int)CodeQualityModeValue.On))
 			{
 				this.labelText.Text += UIResources.GetString("CalibrationDialogTextCompleted");
+				// Unhooked before the write, so that putting the prior mode back does not cancel the
+				// dialog's result.
+				this.codeQualityModeParameter.ValueChanged -=new ParameterValueChangedHandler(codeQualityModeParameter_ValueChanged);
 				codeQualityModeParameter.Value = currentModeVal;
 				Debug.print(this, Debug.MessageLevel.ProdDiagnostic, System.Environment.StackTrace);
 			}

@@ -458,6 +458,14 @@ public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 		User(enabled, true);
 		ArrayList texts = Answer(asks ? 2 : 1);
 		Assert.Contains(texts.ToArray(), text => ((string)text).Contains("/Code Quality Settings/Enabled"));
+		// The mode chosen before ("Protect other settings", which the reader refuses too) comes back when the dialog
+		// ends.
+		EnumerationParameter mode = mProgram.OnUi(delegate
+		{
+			return (EnumerationParameter)mProgram.Manager.SetupContainer.MainSetup.ContentDataObjects["/Code Quality Settings/Code Quality Mode"];
+		});
+		mProgram.OnUi(delegate { mode.Value = 1; });
+		Answer(1);
 		mProgram.OnUi(delegate { Field<Button>(pane, "buttonCalibrate").PerformClick(); });
 		Assert.Contains("/Code Quality Settings/Code Quality Mode", (string)Answer(1)[0]);
 		CalibrationDialog dialog = null;
@@ -471,7 +479,10 @@ public class AllPanesSettingsJobTests : IClassFixture<AllPanesFixture>
 		});
 		Assert.NotNull(Open<CalibrationDialog>());
 		mProgram.OnUi(delegate { Field<Button>(dialog, "buttonClose").PerformClick(); });
+		Assert.Equal(1, mProgram.OnUi(delegate { return mode.Value; }));
+		Assert.Contains("/Code Quality Settings/Code Quality Mode", (string)Answer(1)[0]);
 		mProgram.WaitFor(delegate { return Open<CalibrationDialog>() == null && Field<object>(pane, "calDialog") == null; });
+		mProgram.OnUi(delegate { mode.Value = 2; });
 		Assert.Equal("|false|2", Reader("/Code Quality Settings/Calibration date") + "|" + Reader("/Code Quality Settings/Enabled") + "|"
 			+ Reader("/Code Quality Settings/Code Quality Mode"));
 	}
