@@ -63,17 +63,19 @@ namespace Cognex.GalnoRia.DataMan.UI
                     if( File.Exists( path ) )
                     {
                         // Blocks the UI thread until the reconnect started above finishes
-                        // initialising; DoEvents keeps messages flowing so the connection can
-                        // complete. If the reconnect never sets mInitialized, this loop never
-                        // exits.
-                        while( !mInitialized )
+                        // initialising or fails; DoEvents keeps messages flowing so the connection
+                        // can complete. A failed reconnect (the reader unplugged) restores nothing.
+                        while( !mInitialized && !connectionPane.IsDisconnected() )
                         {
                             Thread.Sleep( 20 );
                             Application.DoEvents();
                         }
-                        openCfgWrkForSuspendResume = mManager.GetOpenConfigWorker( path );
-                        openCfgWrkForSuspendResume.Completed += new EventHandler( openCfgWrkForSuspendResume_Completed );
-                        openCfgWrkForSuspendResume.StartWorker();
+                        if( mInitialized )
+                        {
+                            openCfgWrkForSuspendResume = mManager.GetOpenConfigWorker( path );
+                            openCfgWrkForSuspendResume.Completed += new EventHandler( openCfgWrkForSuspendResume_Completed );
+                            openCfgWrkForSuspendResume.StartWorker();
+                        }
                     }
                 }
                 mSuspend = false;

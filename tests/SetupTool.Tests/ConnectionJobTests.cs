@@ -3,6 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Cognex.GalnoRia.DataMan.DataObjects;
 using Cognex.GalnoRia.DataMan.DataObjects.Parameters;
 using Cognex.GalnoRia.DataMan.UI.Panes;
@@ -167,6 +168,16 @@ public class ConnectionJobTests : IClassFixture<ProgramFixture>
 		}
 		Assert.Equal(UIResources.GetString("ConnectionLostCaption"), CloseMessageBox(mProgram, DialogResult.OK));
 		WaitDisconnected();
+		// The PC sleeps, and wakes with the reader unplugged: the reconnect fails and the program goes on.
+		reader = ReaderFixture.StartReader(out port);
+		mProgram.Connect(port);
+		mProgram.OnUi(delegate { ProgramFixture.Call(mProgram.Form, "SystemEvents_PowerModeChanged", null, new PowerModeChangedEventArgs(PowerModes.Suspend)); });
+		WaitDisconnected();
+		ReaderFixture.Stop(reader);
+		mProgram.Form.BeginInvoke((MethodInvoker)delegate { ProgramFixture.Call(mProgram.Form, "SystemEvents_PowerModeChanged", null, new PowerModeChangedEventArgs(PowerModes.Resume)); });
+		Assert.Equal(UIResources.GetString("ConnectFailedCaption"), CloseMessageBox(mProgram, DialogResult.OK));
+		mProgram.WaitFor(delegate { return !ProgramFixture.Get<bool>(mProgram.Form, "mSuspend"); });
+		File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "tmp.cfg"));
 		File.Delete(firmware);
 		Thread.Sleep(2500);
 		mProgram.Connect();
