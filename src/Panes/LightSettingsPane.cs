@@ -24,6 +24,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		string mMenuItemName;
 		private System.Windows.Forms.Timer timerLiveStream;
+		private ManagerBase.LiveStreamFrameWorker mLiveStreamWorker;
 		private ManagerBase mManager;
 		
 		private System.Windows.Forms.Panel panelBack;
@@ -188,15 +189,19 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
 
 		/// <summary>
 		/// Asks the manager for one frame and arms the one-second timer as a retry, so polling
-		/// resumes even if no frame arrives. Only runs while visible and once a manager is set, so
-		/// hidden panes stop polling.
+		/// resumes even if no frame arrives. The pane's one worker does nothing while its request
+		/// still waits, so a late frame gets no second request chain. Only runs while visible and
+		/// once a manager is set, so hidden panes stop polling.
 		/// </summary>
 		private void DoLiveStreamFrame()
 		{
 			if (this.Visible && this.mManager != null)
 			{
-				ManagerBase.LiveStreamFrameWorker worker = mManager.GetLiveStreamFrameWorker(false);
-				worker.StartWorker();
+				if (mLiveStreamWorker == null)
+				{
+					mLiveStreamWorker = mManager.GetLiveStreamFrameWorker(false);
+				}
+				mLiveStreamWorker.StartWorker();
 				this.timerLiveStream.Start();
 			}
 		}

@@ -22,6 +22,7 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private ViewState state = ViewState.Standard;
         private ManagerBase mManager;
     	private System.Windows.Forms.Timer timerLiveStream;
+        private ManagerBase.LiveStreamFrameWorker mLiveStreamWorker;
         private static int mPumpingFrames = 0;
         private TabPage tabPageMainSetup;
         private TabPage tabPageSetup1;
@@ -428,11 +429,15 @@ namespace Cognex.GalnoRia.DataMan.UI.Panes
         private void DoLiveStreamFrame()
         {
             // Frames are only requested while the pane is visible and a manager is set. Each call
-            // starts a new worker and restarts the one-second fallback timer.
+            // starts the pane's one worker, which does nothing while its request still waits, so a
+            // late frame gets no second request chain; it also restarts the one-second fallback timer.
             if(this.Visible && mManager != null)
             {
-                ManagerBase.LiveStreamFrameWorker Worker = mManager.GetLiveStreamFrameWorker(false);
-                Worker.StartWorker();
+                if (mLiveStreamWorker == null)
+                {
+                    mLiveStreamWorker = mManager.GetLiveStreamFrameWorker(false);
+                }
+                mLiveStreamWorker.StartWorker();
                 timerLiveStream.Start();
              }           
         }

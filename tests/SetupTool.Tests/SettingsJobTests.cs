@@ -57,6 +57,38 @@ public class SettingsJobTests : IClassFixture<ProgramFixture>
 			return Field<CheckBox>(second, "checkBoxEnabled").Checked && Field<RadioButton>(camera, "radioButtonManual").Checked
 				&& Field<TrackBar>(camera, "trackBarGain").Value == 12 && Field<RadioButton>(lightPipe, "radioButtonNorthSouth").Checked;
 		}));
+
+		// A live image frame held up over a second behind another job is asked for once, not again on each second.
+		HeldJob held = new HeldJob(mProgram.Manager);
+		mProgram.OnUi(delegate { held.StartWorker(); });
+		Thread.Sleep(2500);
+		Queue jobs = Field<Queue>(mProgram.Manager, "mJobs");
+		int frameRequests = 0;
+		lock (jobs)
+		{
+			foreach (object job in jobs)
+			{
+				frameRequests += job is ManagerBase.LiveStreamFrameWorker ? 1 : 0;
+			}
+		}
+		held.Release.Set();
+		held.WaitForFinish();
+		Assert.True(frameRequests <= 1, frameRequests + " frame requests waited");
+	}
+
+	// A job of the manager that holds its queue until released, as a long transfer does.
+	private class HeldJob : ManagerBase.WorkerBase
+	{
+		public readonly ManualResetEvent Release = new ManualResetEvent(false);
+
+		public HeldJob(ManagerBase manager) : base(manager)
+		{
+		}
+
+		protected override void DoWork()
+		{
+			Release.WaitOne();
+		}
 	}
 
 	[Fact]
